@@ -1,0 +1,7 @@
+namespace PrintControl.Common
+{
+	public interface IChangeRect
+	{
+		BackgroundRect GetNewRect(BackgroundRect oldRect);
+	}
+}

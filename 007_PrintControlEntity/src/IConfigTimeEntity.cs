@@ -1,0 +1,27 @@
+using System;
+
+namespace PrintControl.Entity
+{
+	/// <summary>
+	/// Allowed-time configuration header.
+	/// </summary>
+	public interface IConfigTimeEntity
+	{
+		Int32 ConfigID{ get; set; }
+        String NoPrintFlag { get; set; }
+	}
+	
+    /// <summary>
+    /// Collection of allowed-time headers over an IList.
+    /// </summary>
+    public interface IConfigTimeEntityCollection : System.Collections.ICollection
+	{	
+        ConfigTimeEntity this[int index] { get; set; }
+
+        //Adds the pConfigTimeEntity ConfigTimeEntity to the internally held IList.
+        void Add(ConfigTimeEntity pConfigTimeEntity);
+		
+		//Clears the internally held IList.
+		void Clear();
+	}
+}

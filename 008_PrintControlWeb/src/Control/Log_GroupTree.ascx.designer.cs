@@ -1,0 +1,17 @@
+namespace PrintControl.Web.Control
+{
+    public partial class DepartTreeWithCheckbox
+    {
+        protected global::System.Web.UI.WebControls.TextBox treetext;
+
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden treeid;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl resizable;
+
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl InnerTreediv;
+
+        protected global::System.Web.UI.UpdatePanel UpdatePanel7;
+
+        protected global::System.Web.UI.WebControls.TreeView TreeView1;
+    }
+}

@@ -1,0 +1,29 @@
+namespace PrintControl.Web.Control
+{
+    public partial class PrintCountSetting
+    {
+        protected global::System.Web.UI.UpdatePanel UpdatePanel4;
+
+        protected global::System.Web.UI.WebControls.Label lblMsg;
+
+        protected global::System.Web.UI.WebControls.Label Label1;
+
+        protected global::System.Web.UI.WebControls.Label lblTemplateName;
+
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+
+        protected global::System.Web.UI.WebControls.Label Label14;
+
+        protected global::System.Web.UI.WebControls.DropDownList DropDownList12;
+
+        protected global::System.Web.UI.WebControls.Label Label3;
+
+        protected global::System.Web.UI.WebControls.DropDownList DropDownList1;
+
+        protected global::System.Web.UI.WebControls.Label Label4;
+
+        protected global::System.Web.UI.WebControls.DropDownList DropDownList2;
+
+        protected global::System.Web.UI.WebControls.Button btnSave;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrintControl.Web
+{
+    public partial class Error
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
