@@ -3,7 +3,7 @@ namespace PrintControl.Entity
     /// <summary>
     /// Time rule for a configuration; NoPrintFlag is a string flag, not a bool.
     /// </summary>
-    public interface IConfigTimeEntity
+    public partial interface IConfigTimeEntity
     {
         int ConfigID
         {

@@ -5,7 +5,7 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// Allowed-time configuration header.
 	/// </summary>
-	public interface IConfigTimeEntity
+	public partial interface IConfigTimeEntity
 	{
 		Int32 ConfigID{ get; set; }
         String NoPrintFlag { get; set; }

@@ -3,7 +3,7 @@ namespace PrintControl.Entity
     /// <summary>
     /// One slot of a weekly time rule, tied to its parent rule by ConfigID.
     /// </summary>
-    public interface IConfigTimeItemEntity
+    public partial interface IConfigTimeItemEntity
     {
         int ItemID
         {

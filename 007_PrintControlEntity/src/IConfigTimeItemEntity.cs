@@ -5,7 +5,7 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// One allowed-time slot per weekday and time value.
 	/// </summary>
-	public interface IConfigTimeItemEntity
+	public partial interface IConfigTimeItemEntity
 	{
 		Int32 ItemID{ get; set; }
 		Int32 ConfigID{ get; set; }

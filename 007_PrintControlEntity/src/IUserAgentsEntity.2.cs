@@ -3,7 +3,7 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// Links a user to another user acting as agent, both by integer id.
 	/// </summary>
-	public interface IUserAgentsEntity
+	public partial interface IUserAgentsEntity
 	{
 		int AgentId { get; set; }
 		int Userid { get; set; }

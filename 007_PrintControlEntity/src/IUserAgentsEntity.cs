@@ -6,7 +6,7 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// This file represents the UserAgents business entity.<br /><br />
 	/// </summary>
-	public interface IUserAgentsEntity
+	public partial interface IUserAgentsEntity
 	{
         /// <summary>
         /// Agent-user delegation contract.

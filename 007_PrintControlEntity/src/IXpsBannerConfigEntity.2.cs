@@ -5,7 +5,7 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// Banner layout for printed pages; text, picture, barcode and QR settings share one record.
 	/// </summary>
-	public interface IXpsBannerConfigEntity
+	public partial interface IXpsBannerConfigEntity
 	{
 		int ConfigID { get; set; }
 		String BannerName { get; set; }

@@ -5,7 +5,7 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// Contract for banner settings; the length limits live in the implementing setters, not here.
 	/// </summary>
-	public interface IXpsBannerConfigEntity
+	public partial interface IXpsBannerConfigEntity
 	{
 		Int32 ConfigID{ get; set; }
 		String BannerName{ get; set; }
