@@ -1,0 +1,12 @@
+using Xunit;
+namespace PrintControl.Tests
+{
+    public class Smoke
+    {
+        [Fact]
+        public void Runs()
+        {
+            Assert.Equal(2, 1 + 1);
+        }
+    }
+}
