@@ -222,7 +222,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                             TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "ContinuousRoll").ToString();
                             break;
                         case 7:
-                            TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "ContinuousFanFoldont").ToString();
+                            TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "ContinuousFanFold").ToString();
                             break;
                         default:
                             TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "Other").ToString();
@@ -383,7 +383,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                             TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "ContinuousRoll").ToString();
                             break;
                         case 7:
-                            TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "ContinuousFanFoldont").ToString();
+                            TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "ContinuousFanFold").ToString();
                             break;
                         default:
                             TransPtrInputType = this.GetGlobalResourceObject("PrinterStatusMonitor", "Other").ToString();

@@ -230,7 +230,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         case 11: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "FuserOil").ToString(); break;
                         case 12: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "SolidWax").ToString(); break;
                         case 13: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "RibbonWax").ToString(); break;
-                        case 14: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "Waste Wax").ToString(); break;
+                        case 14: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "WasteWax").ToString(); break;
                         default: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "Other").ToString(); break;
                     }
                     // The type filter compares localized display text, so the dropdown items must
@@ -417,7 +417,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         case 11: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "FuserOil").ToString(); break;
                         case 12: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "SolidWax").ToString(); break;
                         case 13: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "RibbonWax").ToString(); break;
-                        case 14: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "Waste Wax").ToString(); break;
+                        case 14: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "WasteWax").ToString(); break;
                         default: type = this.GetGlobalResourceObject("PrinterStatusMonitor", "Other").ToString(); break;
                     }
                     var selectType = ddlMonitorMode.SelectedItem.Text;

@@ -389,6 +389,12 @@ namespace Resources {
             }
         }
         
+        internal static string OptionConvert_FileTypeUsed {
+            get {
+                return ResourceManager.GetString("OptionConvert_FileTypeUsed", resourceCulture);
+            }
+        }
+        
         internal static string OptionDataMaintainence_DeleteContent {
             get {
                 return ResourceManager.GetString("OptionDataMaintainence_DeleteContent", resourceCulture);
