@@ -259,6 +259,15 @@ namespace PrintControl.Business
         }
 
         /// <summary>
+        /// Get the cost centers of users
+        /// </summary>
+        /// <returns></returns>
+        public static List<UserCostCenterEntity> GetUserCostCenter()
+        {
+            return CommonDal.GetEntityList<UserCostCenterEntity>();
+        }
+
+        /// <summary>
         /// Get cost centers summary
         /// </summary>
         /// <param name="start"></param>

@@ -11,7 +11,6 @@ using PrintControl.Dal;
 using PrintControl.ResStrings;
 using System.Threading;
 using System.Collections;
-using Program = PrintControl.KonicaMinolta.Program;
 using System.DirectoryServices;
 namespace PrintControl.Business
 {
@@ -1326,7 +1325,7 @@ namespace PrintControl.Business
 
                     ////Separate mono and color pages
                     totalCostInQ = totalCostInQ + CostBLL.GetTotalMonoColorPaperCost(printer.PrinterIP, pItem,ref pagesPaperM, ref pagesPaperC,
-                                                                                     ref pagesTonerM,ref pagesTonerC, "P");
+                                                                                     ref pagesTonerM, "P");
                 }
 
                 if (totalCost + totalCostInQ > balance)

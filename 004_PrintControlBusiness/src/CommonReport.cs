@@ -1,5 +1,6 @@
 using PrintControl.Common;
 using PrintControl.Dal;
+using PrintControl.Business.ReportTypes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,6 +5,7 @@ using PrintControl.Common;
 using PrintControl.Dal;
 using PrintControl.Entity;
 using PrintControl.Common.DataStructure;
+using PrintControl.BO;
 
 namespace PrintControl.Business
 {

@@ -112,6 +112,45 @@ namespace PrintControl.Business
             CommonDal.SaveEntity(fileTypeEntity);
         }
 
+        /// <summary>
+        /// 获取文件类型目录
+        /// </summary>
+        /// <returns>文件类型目录（一个目录一个文件类型一行）</returns>
+        public static List<FileTypeFolderEntity> GetFileTypeFolders()
+        {
+            return CommonDal.GetEntityList<FileTypeFolderEntity>();
+        }
+
+        /// <summary>
+        /// 保存文件类型目录: the rows of the old folder name are replaced by one row per file type
+        /// under the new name.
+        /// </summary>
+        /// <param name="oldFolderName">原目录名，新增时为空</param>
+        /// <param name="folderName">目录名</param>
+        /// <param name="fileTypeIds">文件类型ID</param>
+        public static void SaveFileTypeFolder(string oldFolderName, string folderName, IEnumerable<int> fileTypeIds)
+        {
+            DeleteFileTypeFolder(new List<string> { oldFolderName });
+            foreach (int fileTypeId in fileTypeIds)
+            {
+                CommonDal.InsertEntity(new FileTypeFolderEntity
+                {
+                    FileTypeFolderID = Guid.NewGuid().ToString("N").ToUpper(),
+                    FolderName = folderName,
+                    FileTypeID = fileTypeId
+                });
+            }
+        }
+
+        /// <summary>
+        /// 删除文件类型目录
+        /// </summary>
+        /// <param name="folderNames">目录名</param>
+        public static void DeleteFileTypeFolder(List<string> folderNames)
+        {
+            GetFileTypeFolders().Where(q => folderNames.Contains(q.FolderName)).ToList().ForEach(q => CommonDal.DeleteEntity(q));
+        }
+
         #endregion
 
         #region 配置注册
@@ -518,6 +557,26 @@ namespace PrintControl.Business
             {
                 CommonDal.DeleteEntity(roleRights);
             }
+        }
+
+        /// <summary>
+        /// 更新角色权限信息: the role's rights are replaced by the given ones.
+        /// </summary>
+        /// <param name="roleRightsEntities">权限信息</param>
+        /// <param name="roleID">角色ID</param>
+        public static void UpdateRoleRights(List<RoleRightsEntity> roleRightsEntities, int roleID)
+        {
+            DeleteRoleRights(roleID);
+            roleRightsEntities.ForEach(q => CommonDal.InsertEntity(q));
+        }
+
+        /// <summary>
+        /// 删除角色的全部权限信息
+        /// </summary>
+        /// <param name="roleID">角色ID</param>
+        public static void DeleteRoleRights(int roleID)
+        {
+            GetRoleRightsByRoleID(roleID).ForEach(q => CommonDal.DeleteEntity(q));
         }
         #endregion
 

@@ -67,13 +67,13 @@ namespace PrintControl.Business
                 {
                     // A new id is made for every group, but it is kept only when the group is
                     // inserted; merged groups keep their stored id.
-                    PrintLogSumID = Guid.NewGuid().ToString(),
-                    UserID = q.Key.UserID,
+                    PrintLogSumid = Guid.NewGuid().ToString(),
+                    Userid = q.Key.UserID,
                     UserName = q.Key.User,
                     UserFullName = q.Key.UserFullName, 
-                    GroupID = q.Key.GroupID,
+                    Groupid = q.Key.GroupID,
                     GroupName = q.Key.GroupName,
-                    PrinterID = q.Key.PrinterID,
+                    Printerid = q.Key.PrinterID,
                     PrinterName = q.Key.PrinterName,
                     Color = q.Key.Color,
                     LogType = q.Key.LogType,
@@ -86,7 +86,7 @@ namespace PrintControl.Business
             {
                 // The lookup key omits the user, group and printer names, so a row whose name
                 // changed since it was stored keeps the old name and gains the new totals.
-                PrintLogsSumEntity q = PrintLogsSumDal.GetPrintLogsSum(printlogSum.UserID, printlogSum.GroupID, printlogSum.PrinterID, printlogSum.Color,
+                PrintLogsSumEntity q = PrintLogsSumDal.GetPrintLogsSum(printlogSum.Userid, printlogSum.Groupid, printlogSum.Printerid, printlogSum.Color,
                                                          printlogSum.LogType, printlogSum.PaperSize, printlogSum.SubmitMonth);
                 if (q == null)
                 {
@@ -175,12 +175,12 @@ namespace PrintControl.Business
             var q = from printlogsSum in PrintLogsSumDal.GetPrintLogsSum()
                     join userCostCenter in AgentBLL.GetUserCostCenter() on printlogsSum.UserName.ToUpper() equals userCostCenter.UserName.ToUpper()
                     select new {
-                        printlogsSum.UserID, 
+                        printlogsSum.Userid, 
                         printlogsSum.UserName, 
                         CostCenter = userCostCenter.CostCenter,
-                        printlogsSum.PrinterID, 
+                        printlogsSum.Printerid, 
                         printlogsSum.PrinterName, 
-                        printlogsSum.GroupID, 
+                        printlogsSum.Groupid, 
                         printlogsSum.GroupName, 
                         printlogsSum.Color, 
                         printlogsSum.LogType, 
@@ -234,12 +234,12 @@ namespace PrintControl.Business
                     join userCostCenter in AgentBLL.GetUserCostCenter() on printlogsSum.UserName.ToUpper() equals userCostCenter.UserName.ToUpper()
                     select new {
                         userCostCenter.CostCenter,
-                        printlogsSum.UserID,
+                        printlogsSum.Userid,
                         printlogsSum.UserName,
                         printlogsSum.UserFullName, 
-                        printlogsSum.PrinterID,
+                        printlogsSum.Printerid,
                         printlogsSum.PrinterName,
-                        printlogsSum.GroupID,
+                        printlogsSum.Groupid,
                         printlogsSum.GroupName,
                         printlogsSum.Color,
                         printlogsSum.LogType,

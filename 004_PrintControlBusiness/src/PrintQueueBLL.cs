@@ -92,7 +92,7 @@ namespace PrintControl.Business
         /// </summary>
         public static List<PrintQueueEntity> GetAuditPrintQueue(string auditUser, out bool isEditable)
         {
-            // Stays false unless the audit right is exactly RightsDetail.audit, so a caller that
+            // Stays false unless the audit right is exactly RightsDetail.Edit, so a caller that
             // may only view the jobs can list them but not act on them.
             isEditable = false;
 
@@ -104,12 +104,12 @@ namespace PrintControl.Business
             }
 
             RightsInfo rightsInfo = UsersBLL.GetRightsInfoByUser(ue);
-            if (rightsInfo.Audit == RightsDetail.no_audit)
+            if (rightsInfo.Audit == RightsDetail.None)
             {
                 return new List<PrintQueueEntity>();
             }
 
-            isEditable = rightsInfo.Audit == RightsDetail.audit;
+            isEditable = rightsInfo.Audit == RightsDetail.Edit;
             List<int> groupIds = rightsInfo.GroupView;
             // A job is listed only when its owner is in a group the auditor may view and its
             // printer is one the auditor may view. Both conditions must hold.
@@ -144,6 +144,60 @@ namespace PrintControl.Business
         {
             return PrintQueueDal.GetPrintQueue("W").Where(q => q.USER_NAME == userName).ToList();
 
+        }
+
+        /// <summary>
+        /// 获得等待客户端确认的打印队列: the job the desktop client was told about, found by the print
+        /// server name and the job id it was sent (QUEUE_ID).
+        /// </summary>
+        /// <param name="serverName">打印服务器名称</param>
+        /// <param name="jobID">QUEUE_ID</param>
+        /// <returns>打印队列实体, or null</returns>
+        public static PrintQueueEntity GetClientAuditPrintQueueByServerNameAndJobID(string serverName, string jobID)
+        {
+            return GetClientAuditPrintQueue().FirstOrDefault(q => string.Equals(q.PRINT_SERVER, serverName, StringComparison.OrdinalIgnoreCase) && q.QUEUE_ID == jobID);
+        }
+
+        /// <summary>
+        /// Whether the job needs an administrator's audit, by the same printer, user and group
+        /// flags as CommonBLL.CheckJobDetail. On a printer with audit keywords, only a job that was
+        /// queued for audit (its keyword was found) needs it.
+        /// </summary>
+        public static bool CheckAudit(PrintQueueEntity printQueue)
+        {
+            PrintersEntity printer = PrintersBLL.GetPrinterByPrinterID(printQueue.PRINTERID);
+            UsersEntity user = UsersBLL.GetUserByID(printQueue.USERID);
+            if (printer == null || user == null || printer.IsAudit != "Y")
+            {
+                return false;
+            }
+            if (printer.KeywordAudit != null && !string.IsNullOrEmpty(printer.KeywordAudit.Trim()) && !printQueue.QUEUE_STATUS.Contains("A"))
+            {
+                return false;
+            }
+            return user.IsAudit == "Y" || (user.IsAudit != "N" && CommonBLL.GetGroupIsAuditSetting(user.GroupID) == "Y");
+        }
+
+        /// <summary>
+        /// Whether the job waits for the user's card at the printer (printer, user and group flags).
+        /// </summary>
+        public static bool CheckCardRelease(PrintQueueEntity printQueue)
+        {
+            PrintersEntity printer = PrintersBLL.GetPrinterByPrinterID(printQueue.PRINTERID);
+            UsersEntity user = UsersBLL.GetUserByID(printQueue.USERID);
+            return printer != null && user != null && printer.IsCardAudit == "Y" &&
+                   (user.IsCardAudit == "Y" || (user.IsCardAudit != "N" && CommonBLL.GetGroupCardAuditSetting(user.GroupID) == "Y"));
+        }
+
+        /// <summary>
+        /// Whether the job is held for Follow Me (printer, user and group flags).
+        /// </summary>
+        public static bool CheckFollowMe(PrintQueueEntity printQueue)
+        {
+            PrintersEntity printer = PrintersBLL.GetPrinterByPrinterID(printQueue.PRINTERID);
+            UsersEntity user = UsersBLL.GetUserByID(printQueue.USERID);
+            return printer != null && user != null && printer.IsFollowMe == "Y" &&
+                   (user.IsFollowMe == "Y" || (user.IsFollowMe != "N" && CommonBLL.GetGroupFollowMeSetting(user.GroupID) == "Y"));
         }
 
         /// <summary>
@@ -1184,6 +1238,23 @@ namespace PrintControl.Business
         /// </summary>
         /// <param name="user">刷卡的用户</param>
         /// <param name="printer">刷卡的打印机</param>
+        /// <summary>
+        /// 刷卡释放: releases the card user's Card Audit jobs on the printer of the card reader.
+        /// </summary>
+        /// <param name="cardID">卡号</param>
+        /// <param name="cardReaderIp">读卡器IP</param>
+        public static void ReleaseCardAuditPrintQueue(string cardID, string cardReaderIp)
+        {
+            UsersEntity user = UsersBLL.GetUserByCardId(cardID);
+            PrintersEntity printer = PrintersBLL.GetPrinterByCardReaderIP(cardReaderIp);
+            if (user == null || printer == null)
+            {
+                log.Info(string.Format("ReleaseCardAuditPrintQueue: no user for card {0} or no printer for card reader {1}.", cardID, cardReaderIp));
+                return;
+            }
+            ReleaseCardAuditJob(user, printer);
+        }
+
         public static void ReleaseCardAuditJob(UsersEntity user, PrintersEntity printer)
         {
             log.Debug(string.Format("ReleaseCardAuditJob. user {0}, printer{1}", user.UserName, printer.PrinterIP));

@@ -64,6 +64,28 @@ namespace PrintControl.Business
             CommonDal.SaveEntity(projectInfoEntity);
         }
 
+        /// <summary>
+        /// The project's users are replaced by the selected ones; each row records who saved it,
+        /// from where and when.
+        /// </summary>
+        public static void SaveProjectUser(string projectID, List<int> userIds, string updateBy, string updateIP)
+        {
+            DeleteProjectUsersByID(projectID);
+            foreach (int userId in userIds)
+            {
+                CommonDal.InsertEntity(new ProjectUsersEntity
+                {
+                    ProjectUserID = Guid.NewGuid().ToString("N").ToUpper(),
+                    ProjectID = projectID,
+                    UserID = userId,
+                    SiteID = string.Empty,
+                    UpdateBy = updateBy,
+                    UpdateIP = updateIP,
+                    UpdateDttm = DateTime.Now
+                });
+            }
+        }
+
         #endregion
 
         public static List<ProjectUsersEntity> GetProjectUsersByProjectID(string projectID)

@@ -7,6 +7,7 @@ using System.Text;
 using System.Linq;
 using PrintControl.Common;
 using PrintControl.Common.DataStructure;
+using PrintControl.Common.Expansion;
 using PrintControl.Entity;
 using System.IO;
 
@@ -1331,7 +1332,7 @@ namespace PrintControl.Business
             bool isDomainAuth = OptionBLL.IsDomainAuth();
             if (isDomainAuth)
             {
-                if (!Utility.ValidateUserByDomain(userName, password))
+                if (!ValidateUserByDomain(userName, password))
                 {
                     return "1";
                 }

@@ -252,6 +252,11 @@ namespace PrintControl.Common
         public const string HttpFileTypeImg = "Content";
 
         /// <summary>
+        /// Name before the page number of the page images of a job's content (ContentViewer)
+        /// </summary>
+        public static readonly string TiffImageName = "TiffImage";
+
+        /// <summary>
         /// 管理员
         /// </summary>
         public static readonly string AdminName = "admin";

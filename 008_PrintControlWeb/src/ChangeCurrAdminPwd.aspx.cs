@@ -32,7 +32,7 @@ namespace PrintControl.Web
                 }
                 else
                 {
-                    Response.Redirect("~/default.aspx");
+                    Response.Redirect("~/Default.aspx");
                 }
             }
             Master.Page.Form.DefaultButton = btnSubmit.UniqueID;

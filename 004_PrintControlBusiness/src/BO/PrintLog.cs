@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-namespace PrintControl.Web.Common
+namespace PrintControl.BO
 {
     /// <summary>
     /// Wrapper for one uploaded usage report. The request is rejected when VelmeLia is missing.

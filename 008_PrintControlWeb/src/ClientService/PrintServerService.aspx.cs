@@ -2,7 +2,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using PrintControl.CSOT;
+using PrintControl.BO;
 using PrintControl.Entity;
 using PrintControl.Web.Common;
 using log4net;

@@ -98,7 +98,7 @@ namespace PrintControl.Web.ClientService
 
                 if (OptionBLL.IsDomainAuth())
                 {
-                    if (!Utility.ValidateUserByDomain(userName, password))
+                    if (!UsersBLL.ValidateUserByDomain(userName, password))
                     {
                         Response.Write("Error");
                         Response.End();

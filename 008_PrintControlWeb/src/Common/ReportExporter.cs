@@ -45,7 +45,7 @@ namespace PrintControl.Web.Common
       new List<SummaryTypeGrouped>();
         private List<SummaryTypeCountAndMoney> summaryTypeCountAndMoneys =
       new List<SummaryTypeCountAndMoney>();
-        private List<SolmemexReportSumClass> summarySolmemexReport = new List<SolmemexReportSumClass>();
+        private List<SpguReportSumClass> summarySolmemexReport = new List<SpguReportSumClass>();
         /// <summary>
         /// The UTF-8 meta tag lets the spreadsheet decode localized labels and names correctly.
         /// </summary>
@@ -63,7 +63,7 @@ namespace PrintControl.Web.Common
         /// <summary>
         /// Rank-style report with four columns: name, pages, cost and jobs.
         /// </summary>
-        public ReportExporter(List<SolmemexReportSumClass> summary, string reportName, DateTime start, DateTime end, string criteria)
+        public ReportExporter(List<SpguReportSumClass> summary, string reportName, DateTime start, DateTime end, string criteria)
         {
             this.summarySolmemexReport = summary;
             this.reportName = reportName;

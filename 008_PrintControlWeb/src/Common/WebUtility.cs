@@ -13,8 +13,6 @@ namespace PrintControl.Web.Common
     using PrintControl.Business;
     using PrintControl.Common;
     using PrintControl.Common.DataStructure;
-    using PrintControl.Web.AvalonSvc;
-    using PrintControl.Web.Master;
     using System.Web.UI.WebControls;
     using log4net;
 
@@ -276,7 +274,7 @@ namespace PrintControl.Web.Common
             HttpContext.Current.Response.End();
         }
 
-        public static void ExportReport(List<SolmemexReportSumClass> summary, string reportName, DateTime start, DateTime end, string criteria)
+        public static void ExportReport(List<SpguReportSumClass> summary, string reportName, DateTime start, DateTime end, string criteria)
         {
             var reportExporter = new ReportExporter(summary, reportName, start, end, criteria);
             var exportingText = reportExporter.GetSummarySolmemexReportText();
@@ -491,6 +489,58 @@ namespace PrintControl.Web.Common
             catch (Exception)
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Fetches a job's content file (imgFileName) from its print server, reached by address
+        /// on the print-server HTTP port, into exportPath\&lt;first two characters&gt;\imgFileName.
+        /// True when the file was fetched, so the caller may cut it into page images and later
+        /// delete it; false when it could not be had.
+        /// </summary>
+        public static bool GetPrintContent(string serverName, string serverIP, string exportPath, string imgFileName, string dpi)
+        {
+            try
+            {
+                string folder = exportPath + imgFileName.Substring(0, 2);
+                if (!Directory.Exists(folder))
+                    Directory.CreateDirectory(folder);
+                ATransfer transfer = imgFileName.Contains("@") ? (ATransfer)new TransferXPS() : new TransferPCLPS();
+                return transfer.TransferFile(imgFileName.Substring(0, imgFileName.IndexOf('.')), serverIP, Constant.PortHttpService.ToString(),
+                    folder + "\\" + imgFileName, "Content", int.Parse(dpi), "C");
+            }
+            catch (Exception ex)
+            {
+                log.Error(string.Format("GetPrintContent {0} from {1} error", imgFileName, serverName), ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Cuts a (multi-page) content image into one JPG per page beside it, named
+        /// Constant.TiffImageName plus the zero-based page number; returns the page count, 0 when
+        /// the file can't be read.
+        /// </summary>
+        public static int GetContentImage(string imageFilePath)
+        {
+            try
+            {
+                using (System.Drawing.Bitmap img = new System.Drawing.Bitmap(imageFilePath))
+                {
+                    System.Drawing.Imaging.FrameDimension dimension = new System.Drawing.Imaging.FrameDimension(img.FrameDimensionsList[0]);
+                    int pages = img.GetFrameCount(dimension);
+                    for (int i = 0; i < pages; i++)
+                    {
+                        img.SelectActiveFrame(dimension, i);
+                        img.Save(Path.Combine(Path.GetDirectoryName(imageFilePath), Constant.TiffImageName + i + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                    }
+                    return pages;
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error("GetContentImage error: " + imageFilePath, ex);
+                return 0;
             }
         }
     }

@@ -183,7 +183,7 @@ namespace PrintControl.Web.Group
 
             if ((bool)ViewState["enableMultipleGroup"])
             {
-                Response.Redirect("~/Group/GroupWithUsers.aspx");
+                Response.Redirect("~/User/UserList.aspx");
             }
             else
             {
@@ -195,7 +195,7 @@ namespace PrintControl.Web.Group
         {
             if ((bool)ViewState["enableMultipleGroup"])
             {
-                Response.Redirect("~/Group/GroupWithUsers.aspx");
+                Response.Redirect("~/User/UserList.aspx");
             }
             else
             {

@@ -132,15 +132,15 @@ namespace PrintControl.Web.Group
             hylTotalUsers.Text = GroupsBLL.GetUserCountByGroupID(groupID).ToString();
             //print jobs
             hylTotalJobs.Text = Convert.ToInt32(curGroup.TotalJobs).ToString();
-            hylTotalJobs.NavigateUrl = "~/Log/PrintLog.aspx?groupID=" + groupID;
+            hylTotalJobs.NavigateUrl = "~/Report/PrintLogReport.aspx?groupID=" + groupID;
 
             //print pages
             hylTotalPages.Text = Convert.ToInt32(curGroup.TotalPages).ToString();
-            hylTotalPages.NavigateUrl = "~/Log/PrintLog.aspx?groupID=" + groupID;
+            hylTotalPages.NavigateUrl = "~/Report/PrintLogReport.aspx?groupID=" + groupID;
 
             //total cost
             hylTotalCost.Text = WebUtility.GetCurrency() + curGroup.TotalCost.ToString("F3");
-            hylTotalCost.NavigateUrl = "~/Log/PrintLog.aspx?groupID=" + groupID;
+            hylTotalCost.NavigateUrl = "~/Report/PrintLogReport.aspx?groupID=" + groupID;
 
             if (EnableMultipleGroup == true && string.IsNullOrEmpty(curGroup.Uda01) == false && (curGroup.Uda01 != "0"))
             {

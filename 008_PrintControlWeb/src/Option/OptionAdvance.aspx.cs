@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using PrintControl.Business;
 using PrintControl.Common;
 using PrintControl.Web.Common;
+using WebUtility = PrintControl.Web.Common.WebUtility;
 using PrintControl.Entity;
 using System.IO;
 using System.Net;

@@ -69,7 +69,7 @@ namespace PrintControl.Web.Printer
 
             // The server's Uda04 value is passed along with its name to fetch that server's
             // printer list.
-            PrinterList list = PrintersBLL.GetPrinterListByServerName(serverName, se.Uda04);
+            BO.PrinterList list = PrintersBLL.GetPrinterListByServerName(serverName, se.Uda04);
 
             // Returning here with no list leaves the grid showing whatever it held before.
             if (list == null || list.Printers == null)

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Xml.Serialization;
 
 using PrintControl.Common;
-using PrintControl.Common.Utilities;
 using PrintControl.Common.DataStructure;
 using PrintControl.Entity;
 using PrintControl.Business;

@@ -284,7 +284,7 @@ namespace PrintControl.Web.Printer
         public string GetCurPrinterMainStatus(string strPrinterIP)
         {
 
-            string deviceStatus = PrintControl.Common.PrinterInforHelper.SntpDeviceStatus.DEVSTAT_UNKNOWN.ToString();
+            string deviceStatus = PrintControl.Common.PrinterInforHelper.EnumDeviceStatus.DEVSTAT_UNKNOWN.ToString();
             try
             {
                 if (ProductInfo.RegInfo.IsProfessional == "Y" && ProductInfo.RegInfo != null)
@@ -692,14 +692,14 @@ namespace PrintControl.Web.Printer
 
             if (psRes.ContainsKey("SnmpError"))
             {
-                lblCurDevStatus.Text = TransferDevstatusAsGlobal(PrintControl.Common.PrinterInforHelper.SntpDeviceStatus.DEVSTAT_UNKNOWN.ToString());
+                lblCurDevStatus.Text = TransferDevstatusAsGlobal(PrintControl.Common.PrinterInforHelper.EnumDeviceStatus.DEVSTAT_UNKNOWN.ToString());
                 lblStatusWarningMsg.Text = "";
                 log.Error(psRes["SnmpError"].ToString());
                 return;
             }
             if (psRes.ContainsKey("Exception"))
             {
-                lblCurDevStatus.Text = TransferDevstatusAsGlobal(PrintControl.Common.PrinterInforHelper.SntpDeviceStatus.DEVSTAT_UNKNOWN.ToString());
+                lblCurDevStatus.Text = TransferDevstatusAsGlobal(PrintControl.Common.PrinterInforHelper.EnumDeviceStatus.DEVSTAT_UNKNOWN.ToString());
                 lblStatusWarningMsg.Text = "";
                 log.Error(psRes["Exception"].ToString());
                 return;

@@ -12,6 +12,7 @@ using PrintControl.Entity;
 using PrintControl.BO;
 using PrintControl.Business;
 using PrintControl.Web.Common;
+using WebUtility = PrintControl.Web.Common.WebUtility;
 using System.Drawing;
 using PrintControl.Common;
 using PrintControl.Common.DataStructure;
@@ -26,7 +27,6 @@ using System.Xml.Schema;
 using System.Configuration;
 using System.Data;
 
-using PrintControl.CSOT;
 
 namespace PrintControl.Web.Printer
 {
@@ -162,11 +162,11 @@ namespace PrintControl.Web.Printer
             txtCardReaderURI.Text = pe.CardReaderURI;
             txtPrinterDesc.Text = pe.PrinterDesc;
             hylTotalJobs.Text = Convert.ToInt32(pe.TotalJobs).ToString();
-            hylTotalJobs.NavigateUrl = "~/Log/PrintLog.aspx?printerID=" + pe.PrinterID;
+            hylTotalJobs.NavigateUrl = "~/Report/PrintLogReport.aspx?printerID=" + pe.PrinterID;
             hylTotalPages.Text = Convert.ToInt32(pe.TotalPages).ToString();
-            hylTotalPages.NavigateUrl = "~/Log/PrintLog.aspx?printerID=" + pe.PrinterID;
+            hylTotalPages.NavigateUrl = "~/Report/PrintLogReport.aspx?printerID=" + pe.PrinterID;
             hylTotalCost.Text = WebUtility.GetCurrency() + pe.TotalCost.ToString("F3");
-            hylTotalCost.NavigateUrl = "~/Log/PrintLog.aspx?printerID=" + pe.PrinterID;
+            hylTotalCost.NavigateUrl = "~/Report/PrintLogReport.aspx?printerID=" + pe.PrinterID;
             chkIsVirtual.Checked = pe.IsVirtualPrinter == "Y";
             LoadChkPrinterGroupLst(pe);
             if (chkIsVirtual.Checked)
@@ -947,7 +947,7 @@ namespace PrintControl.Web.Printer
                     pe = PrintersBLL.GetPrinterByPrinterID(Convert.ToInt32(printerid));
                     int serverId = PrintersBLL.GetServerIdByPrinterId(Convert.ToInt32(printerid));
                     ServersEntity se = ServersBLL.GetServerByServerID(serverId);
-                    PrinterList pl = PrintersBLL.GetPrinterListByServerName(se.ServerName, se.Uda04);
+                    BO.PrinterList pl = PrintersBLL.GetPrinterListByServerName(se.ServerName, se.Uda04);
                     if (pl != null && pl.Printers.Count > 0)
                     {
                         t.Add(Resources.Common.Choose);

@@ -46,7 +46,7 @@ namespace PrintControl.Web.PrinterGroup
                 FillPrinterGroupList(string.Empty);
 
                 // The confirm text is embedded in a single-quoted JavaScript string.
-                btnDelete.OnClientClick = string.Format("javascript:return confirm('{0}');", PrintControl.Web.Resources.Common.Msg_Confirm);
+                btnDelete.OnClientClick = string.Format("javascript:return confirm('{0}');", Resources.Common.Msg_Confirm);
             }
         }
 
@@ -80,7 +80,7 @@ namespace PrintControl.Web.PrinterGroup
             if (liGroupId == null || liGroupId.Count == 0)
             {
                 ////实现产生一个消息框
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "btnDelete", string.Format("alert('{0}')", PrintControl.Web.Resources.Common.Msg_Delete_AtLeastOneGroup), true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "btnDelete", string.Format("alert('{0}')", Resources.Common.Msg_Delete_AtLeastOneGroup), true);
 
                 return;
             }

@@ -9,7 +9,6 @@ using PrintControl.Entity;
 using PrintControl.Business;
 using PrintControl.Common;
 using PrintControl.Web.Common;
-using PrintControl.Entity.Common;
 using PrintControl.Common.DataStructure;
 
 namespace PrintControl.Web.PrinterStatusMonitor

@@ -8,12 +8,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using PrintControl.Common;
-using PrintControl.Common.Utilities;
 using PrintControl.Common.DataStructure;
 using PrintControl.Entity;
 using PrintControl.Business;
-using PrintControl.Common.DataStructure.Printer;
-using PrintControl.Common.DataStructure.Printer.Control;
 
 namespace PrintControl.Web.PrinterStatusMonitor
 {

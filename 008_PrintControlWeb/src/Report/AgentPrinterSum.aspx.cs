@@ -85,7 +85,7 @@ namespace PrintControl.Web.Report
         /// Left empty so the grid can be rendered on its own for export without the check that it
         /// sits inside a server form.
         /// </summary>
-        public override void VerifyRenderingInServerForm(Control control)
+        public override void VerifyRenderingInServerForm(System.Web.UI.Control control)
         {
         }
     }

@@ -96,7 +96,7 @@ namespace PrintControl.Web.Report
         /// <summary>
         /// Left empty so the grid can be rendered outside the server form when exported.
         /// </summary>
-        public override void VerifyRenderingInServerForm(Control control)
+        public override void VerifyRenderingInServerForm(System.Web.UI.Control control)
         {
             // 不執行server-side form control檢查-以使用export excel功能
         }

@@ -84,7 +84,7 @@ namespace PrintControl.Web.Report
         /// <summary>
         /// Left empty so the grid can be rendered outside the form when it is exported.
         /// </summary>
-        public override void VerifyRenderingInServerForm(Control control)
+        public override void VerifyRenderingInServerForm(System.Web.UI.Control control)
         {
         }
 

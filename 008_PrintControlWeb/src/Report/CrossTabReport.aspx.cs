@@ -11,15 +11,10 @@ using System.Web.UI.WebControls;
 
 using PrintControl.Web.Common;
 using PrintControl.Common.DataStructure;
-using PrintControl.Common.Properties;
-using PrintControl.Common.Lang;
-using PrintControl.Common.Class;
 
 using PrintControl.Entity;
 using PrintControl.Business;
 
-using PrintControl.Resources;
-using PrintControl.Resources.UserControl;
 using PrintControl.Web.Control;
 using AjaxControlToolkit;
 

@@ -3,7 +3,6 @@ using System.Data;
 using PrintControl.Web.Common;
 using PrintControl.Common;
 using System.Collections.Generic;
-using PrintControl.PRISADEX.ReportUtility;
 using PrintControl.Common.DataStructure;
 using System.Text;
 using AjaxControlToolkit;

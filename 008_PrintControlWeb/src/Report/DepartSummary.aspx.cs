@@ -15,7 +15,6 @@ using Color = System.Drawing.Color;
 using System.Web.UI;
 using PrintControl.Entity;
 using PrintControl.Common;
-using PrintControl.Common.QueryBuilder;
 using PrintControl.Business;
 
 namespace PrintControl.Web.Report

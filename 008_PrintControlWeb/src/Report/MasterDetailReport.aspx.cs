@@ -547,7 +547,7 @@ namespace PrintControl.Web.Report
         /// Left empty so the grid can be rendered outside the page's server form during export.
         /// Without it, ASP.NET throws when a GridView is rendered on its own.
         /// </summary>
-        public override void VerifyRenderingInServerForm(Control control)
+        public override void VerifyRenderingInServerForm(System.Web.UI.Control control)
         {
         }
 

@@ -229,7 +229,7 @@ namespace PrintControl.Web.Report
                 }
                 else
                 {
-                    if (RightsInfo.GroupView)
+                    if (RightsInfo.GroupView.Count > 0)
                     {
                     }
                 }

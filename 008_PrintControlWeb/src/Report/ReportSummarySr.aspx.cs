@@ -2,11 +2,9 @@ using System;
 using System.Web.UI;
 
 using PrintControl.Common;
-using PrintControl.Common.Utilities;
 using PrintControl.Common.DataStructure;
 using PrintControl.Entity;
 using PrintControl.Business;
-using PrintControl.Entity.Page;
 
 namespace PrintControl.Web.Report
 {

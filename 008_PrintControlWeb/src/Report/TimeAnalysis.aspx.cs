@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using ProductInfo;
 using PrintControl.Entity;
 using PrintControl.Business;
 using PrintControl.Common;

@@ -395,7 +395,7 @@ namespace PrintControl.Web.Report
                 StringBuilder sb = new StringBuilder("<tr>");
                 while (enumerator.MoveNext())
                 {
-                    sb.Append(WebUtility.GetControlInnerHtml((Control)enumerator.Current));
+                    sb.Append(WebUtility.GetControlInnerHtml((System.Web.UI.Control)enumerator.Current));
                 }
                 sb.Append("</tr>");
                 // Export reuses this HTML as the spreadsheet header. It is overwritten on every
@@ -967,7 +967,7 @@ namespace PrintControl.Web.Report
                 StringBuilder sb = new StringBuilder("<tr>");
                 while (enumerator.MoveNext())
                 {
-                    sb.Append(WebUtility.GetControlInnerHtml((Control)enumerator.Current));
+                    sb.Append(WebUtility.GetControlInnerHtml((System.Web.UI.Control)enumerator.Current));
                 }
                 sb.Append("</tr>");
                 Session["headerStr"] = sb.ToString();

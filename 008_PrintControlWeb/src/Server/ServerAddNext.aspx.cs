@@ -7,7 +7,6 @@ using PrintControl.Common;
 using PrintControl.Web.Common;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using ProductInfo;
 using System.IO;
 using System.Threading;
 namespace PrintControl.Web.Server

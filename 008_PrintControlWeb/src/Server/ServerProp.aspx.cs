@@ -65,11 +65,11 @@ namespace PrintControl.Web.Server
             }
 
             hylTotalJobs.Text = Convert.ToInt32(servers.TotalJobs).ToString();
-            hylTotalJobs.NavigateUrl = "~/Log/PrintLog.aspx?serverID=" + servers.ServerID;
+            hylTotalJobs.NavigateUrl = "~/Report/PrintLogReport.aspx?serverID=" + servers.ServerID;
             hylTotalPages.Text = Convert.ToInt32(servers.TotalPages).ToString();
-            hylTotalPages.NavigateUrl = "~/Log/PrintLog.aspx?serverID=" + servers.ServerID;
+            hylTotalPages.NavigateUrl = "~/Report/PrintLogReport.aspx?serverID=" + servers.ServerID;
             hylTotalCost.Text = WebUtility.GetCurrency() + servers.TotalCost.ToString("F3");
-            hylTotalCost.NavigateUrl = "~/Log/PrintLog.aspx?serverID=" + servers.ServerID;
+            hylTotalCost.NavigateUrl = "~/Report/PrintLogReport.aspx?serverID=" + servers.ServerID;
             hylTotalPrinters.Text = PrintersBLL.GetPrintersByServerID(serverID).Count.ToString();
             hylTotalPrinters.NavigateUrl = "~/Printer/PrinterList.aspx?serverID=" + servers.ServerID;
             txtHttpPort.Text = servers.Uda04;

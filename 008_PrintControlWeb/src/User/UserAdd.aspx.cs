@@ -174,12 +174,12 @@ namespace PrintControl.Web.User
 
             UsersBLL.SaveUser(userNew);
 
-            Response.Redirect("~/Group/GroupWithUsers.aspx");
+            Response.Redirect("~/User/UserList.aspx");
         }
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            Response.Redirect("~/Group/GroupWithUsers.aspx");
+            Response.Redirect("~/User/UserList.aspx");
         }
 
         protected void btnAdd_Click(object sender, EventArgs e)

@@ -123,7 +123,7 @@ namespace PrintControl.Web.UserEntrance
         {
             //处理表头中的列.
             if (e.Row.RowType == DataControlRowType.Header
-                && regInfo.IsProfessional == "Y")
+                && ProductInfo.RegInfo.IsProfessional == "Y")
             {
                 // The header cell is hidden too, so column 6 stays aligned with the data rows
                 // hidden below.
@@ -140,7 +140,7 @@ namespace PrintControl.Web.UserEntrance
                 {
                     anchorContent.Visible = false;
                 }
-                if (regInfo.IsProfessional == "Y")
+                if (ProductInfo.RegInfo.IsProfessional == "Y")
                 {
                     e.Row.Cells[6].Visible = false;
                 }

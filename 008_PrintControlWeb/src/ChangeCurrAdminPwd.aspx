@@ -1,0 +1,36 @@
+<%@ Page Language="C#" MasterPageFile="~/Site.Master" AutoEventWireup="true" CodeBehind="ChangeCurrAdminPwd.aspx.cs" Inherits="PrintControl.Web.ChangeCurrAdminPwd" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="head" runat="server">
+</asp:Content>
+<asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder" runat="server">
+    <h2><asp:Label ID="Label1" runat="server" Text="<%$ Resources:Site, Site_Menu_ChangePassword %>" /></h2>
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+        <ContentTemplate>
+            <asp:Label ID="lblMsg" runat="server" />
+            <table>
+                <tr>
+                    <td><asp:Label ID="Label2" runat="server" Text="<%$ Resources:User, UserChangePwd_UserName %>" /></td>
+                    <td><asp:Label ID="lbUserName" runat="server" /></td>
+                </tr>
+                <tr>
+                    <td><asp:Label ID="Label3" runat="server" Text="<%$ Resources:User, UserChangePwd_Password %>" /></td>
+                    <td><asp:TextBox ID="txtPwd" runat="server" TextMode="Password" MaxLength="32" /></td>
+                </tr>
+                <tr>
+                    <td><asp:Label ID="Label4" runat="server" Text="<%$ Resources:User, UserChangePwd_ConfirmPassword %>" /></td>
+                    <td>
+                        <asp:TextBox ID="txtPwdC" runat="server" TextMode="Password" MaxLength="32" />
+                        <asp:CompareValidator ID="cvPassword" runat="server" ControlToValidate="txtPwdC" ControlToCompare="txtPwd"
+                            Display="Dynamic" ErrorMessage="<%$ Resources:Common, Msg_ComparePassword %>" />
+                    </td>
+                </tr>
+                <tr>
+                    <td></td>
+                    <td>
+                        <asp:Button ID="btnSubmit" runat="server" Text="<%$ Resources:Option, OptionReg_Submit %>" OnClick="btnSubmit_Click" />
+                        <asp:Button ID="btnCancel" runat="server" Text="<%$ Resources:Option, OptionReg_Cancel %>" OnClick="btnCancel_Click" CausesValidation="false" />
+                    </td>
+                </tr>
+            </table>
+        </ContentTemplate>
+    </asp:UpdatePanel>
+</asp:Content>

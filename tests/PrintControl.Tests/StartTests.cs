@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace PrintControl.Tests
+{
+    /// <summary>
+    /// The site's start and log-in (Default.aspx, the masters, ChangeCurrAdminPwd.aspx), over HTTP
+    /// against the site ./start.sh started.
+    /// </summary>
+    public class StartTests
+    {
+        /// <summary>
+        /// The admin account the schema seeds: name admin, empty password.
+        /// </summary>
+        private const string Admin = "admin";
+
+        private const string UserName = "starttestuser";
+        private const string UserPassword = "startpwd1";
+
+        [Fact]
+        public void AdminLogInReachesWelcome()
+        {
+            SitePage page = new SiteClient().LogIn(Admin, "");
+
+            Assert.Equal(200, page.Status);
+            Assert.Equal("/Home/Welcome.aspx", page.Path);
+            Assert.Contains("lbExit", page.Html);
+        }
+
+        [Fact]
+        public void AdminLogInReturnsToUrl()
+        {
+            SitePage page = new SiteClient().LogIn(Admin, "", "?url=" + Uri.EscapeDataString("/ChangeCurrAdminPwd.aspx"));
+
+            Assert.Equal("/ChangeCurrAdminPwd.aspx", page.Path);
+        }
+
+        [Fact]
+        public void UserLogInReachesUserEntrance()
+        {
+            EnsureUser();
+
+            SitePage page = new SiteClient().LogIn(UserName, UserPassword);
+
+            Assert.Equal(200, page.Status);
+            Assert.Equal("/UserEntrance/PrintedJob.aspx", page.Path);
+            Assert.Contains(UserName, page.Html);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            var client = new SiteClient();
+            SitePage page = client.LogIn(Admin, "not-the-password");
+
+            Assert.Equal("/Default.aspx", page.Path);
+            Assert.Contains("alert(", page.Html);
+            Assert.Equal("/Default.aspx", client.Get("Home/Welcome.aspx").Path);
+        }
+
+        [Fact]
+        public void WrongUserPasswordIsRefused()
+        {
+            EnsureUser();
+            var client = new SiteClient();
+            SitePage page = client.LogIn(UserName, "not-the-password");
+
+            Assert.Equal("/Default.aspx", page.Path);
+            Assert.Contains("alert(", page.Html);
+            Assert.Equal("/Default.aspx", client.Get("UserEntrance/PrintedJob.aspx").Path);
+        }
+
+        [Fact]
+        public void EmptyNameIsRefused()
+        {
+            var client = new SiteClient();
+            SitePage page = client.LogIn("", "");
+
+            Assert.Equal("/Default.aspx", page.Path);
+            Assert.Contains("alert(", page.Html);
+            Assert.Equal("/Default.aspx", client.Get("Home/Welcome.aspx").Path);
+        }
+
+        [Fact]
+        public void LogOutEndsTheSession()
+        {
+            var client = new SiteClient();
+            SitePage welcome = client.LogIn(Admin, "");
+            Assert.Equal("/Home/Welcome.aspx", welcome.Path);
+
+            SitePage page = client.PostBackEvent(welcome, "lbExit");
+
+            Assert.Equal("/Default.aspx", page.Path);
+            Assert.Equal("logout=1", page.Url.Query.TrimStart('?'));
+            Assert.Equal("/Default.aspx", client.Get("Home/Welcome.aspx").Path);
+        }
+
+        [Fact]
+        public void AdminPageWithoutSessionGoesToLogIn()
+        {
+            SitePage page = new SiteClient().Get("Home/Welcome.aspx");
+
+            Assert.Equal(200, page.Status);
+            Assert.Equal("/Default.aspx", page.Path);
+            Assert.Contains("url=", page.Url.Query);
+            Assert.Contains("btnLogin", page.Html);
+        }
+
+        [Fact]
+        public void ChangeCurrAdminPwdChangesThePasswordThatThenLogsIn()
+        {
+            const string newPassword = "startadmin2";
+            var client = new SiteClient();
+            client.LogIn(Admin, "");
+            try
+            {
+                ChangePassword(client, newPassword);
+
+                Assert.Equal("/Default.aspx", new SiteClient().LogIn(Admin, "").Path);
+                Assert.Equal("/Home/Welcome.aspx", new SiteClient().LogIn(Admin, newPassword).Path);
+            }
+            finally
+            {
+                ChangePassword(client, "");
+            }
+            Assert.Equal("/Home/Welcome.aspx", new SiteClient().LogIn(Admin, "").Path);
+        }
+
+        private static void ChangePassword(SiteClient client, string password)
+        {
+            SitePage page = client.Get("ChangeCurrAdminPwd.aspx");
+            Assert.Equal("/ChangeCurrAdminPwd.aspx", page.Path);
+            SitePage saved = client.PostBack(page, "btnSubmit", new Dictionary<string, string>
+            {
+                { "txtPwd", password },
+                { "txtPwdC", password },
+            });
+            Assert.Equal(200, saved.Status);
+        }
+
+        /// <summary>
+        /// Adds the test's end user through User/UserAdd.aspx as admin, unless it is there.
+        /// </summary>
+        private static void EnsureUser()
+        {
+            var client = new SiteClient();
+            client.LogIn(Admin, "");
+            SitePage add = client.Get("User/UserAdd.aspx");
+            Assert.Equal(200, add.Status);
+            client.PostBack(add, "btnSubmit", new Dictionary<string, string>
+            {
+                { "txtUserName", UserName },
+                { "txtPassword", UserPassword },
+            });
+        }
+    }
+}
