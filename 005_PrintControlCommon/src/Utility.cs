@@ -449,11 +449,11 @@ namespace PrintControl.Common
         }
 
         /// <summary>
-        /// Number of a weekday: Sunday 0, Monday 1 .. Saturday 6
+        /// Number of a weekday as the time rules store it (ConfigTimeItem.WeekDay 1..7): Monday 1 .. Sunday 7
         /// </summary>
         public static int WeekDay(DayOfWeek dayOfWeek)
         {
-            return (int)dayOfWeek;
+            return dayOfWeek == DayOfWeek.Sunday ? 7 : (int)dayOfWeek;
         }
 
         /// <summary>
