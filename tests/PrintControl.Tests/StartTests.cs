@@ -86,10 +86,11 @@ namespace PrintControl.Tests
         public void LogOutEndsTheSession()
         {
             var client = new SiteClient();
-            SitePage welcome = client.LogIn(Admin, "");
-            Assert.Equal("/Home/Welcome.aspx", welcome.Path);
+            client.LogIn(Admin, "");
+            SitePage inside = client.Get("ChangeCurrAdminPwd.aspx");
+            Assert.Equal("/ChangeCurrAdminPwd.aspx", inside.Path);
 
-            SitePage page = client.PostBackEvent(welcome, "lbExit");
+            SitePage page = client.PostBackEvent(inside, "lbExit");
 
             Assert.Equal("/Default.aspx", page.Path);
             Assert.Equal("logout=1", page.Url.Query.TrimStart('?'));

@@ -137,9 +137,10 @@ namespace PrintControl.Web.Option
             chkEnableOnlyChargeOnProject.Enabled = chkEnableProject.Checked = OptionBLL.EnableProject();
 
             // The stored timeout is whole seconds and must parse as an integer or the page fails
-            // to load. For example 3725 seconds shows as 1:2:5; the fields are not zero-padded.
+            // to load. For example 3725 seconds shows as 01:02:05, the fixed HH:MM:SS form the save
+            // reads back.
             int jobOverTime = int.Parse(OptionBLL.GetPauseJobOverTime());
-            txtFollowMe.Text = string.Format("{0}:{1}:{2}",
+            txtFollowMe.Text = string.Format("{0:00}:{1:00}:{2:00}",
                 jobOverTime / 3600, (jobOverTime % 3600) / 60, (jobOverTime % 3600) % 60);
             txtCurrency.Text = OptionBLL.GetCurrencySymbol();
             chkAuthByAD.Checked = OptionBLL.IsDomainAuth();

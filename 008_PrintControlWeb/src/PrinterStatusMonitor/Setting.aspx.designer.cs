@@ -13,9 +13,9 @@ namespace PrintControl.Web.PrinterStatusMonitor
         protected global::System.Web.UI.WebControls.Button btnSave;
         protected global::System.Web.UI.WebControls.Button ButtonStartMonitor;
         protected global::System.Web.UI.WebControls.Button ButtonStopMonitor;
-        protected global::PrintControl.Web.Control.AlertSetting propFunction;
-        protected global::PrintControl.Web.Control.PrintCountSetting AlertSetting1;
-        protected global::PrintControl.Web.Control.SuppliesSetting PrintCountSetting1;
-        protected global::PrintControl.Web.Control.InputSetting SuppliesSetting1;
+        protected global::PrintControl.Web.Control.AlertSetting AlertSetting1;
+        protected global::PrintControl.Web.Control.PrintCountSetting PrintCountSetting1;
+        protected global::PrintControl.Web.Control.SuppliesSetting SuppliesSetting1;
+        protected global::PrintControl.Web.Control.InputSetting InputSetting1;
     }
 }
