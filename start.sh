@@ -72,6 +72,11 @@ if ! alive "$RUN/mysql.pid"; then
         mariadb-admin --no-defaults --socket="$RUN/mysql.sock" -u"$ME" ping >/dev/null 2>&1 && break
         sleep 0.2
     done
+    if ! mariadb-admin --no-defaults --socket="$RUN/mysql.sock" -u"$ME" ping >/dev/null 2>&1; then
+        echo "MariaDB did not start (is 127.0.0.1:3306 taken?), see run/logs/mysql.err:" >&2
+        tail -5 "$RUN/logs/mysql.err" >&2
+        exit 1
+    fi
 fi
 sql -e "CREATE DATABASE IF NOT EXISTS $DB CHARACTER SET utf8mb4;
         CREATE USER IF NOT EXISTS '$DB'@'127.0.0.1' IDENTIFIED BY '$DB';

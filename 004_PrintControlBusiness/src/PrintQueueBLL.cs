@@ -806,8 +806,8 @@ namespace PrintControl.Business
                               where q.Uda03 == printerIP && q.QUEUE_STATUS == "N"
                               orderby decimal.Parse(q.Uda05)
                               select q;
-            // First() throws when no job in status "N" exists for this printer.
-            PrintQueueEntity pq = printQueues.First();
+            // null when no job in status "N" waits for this printer.
+            PrintQueueEntity pq = printQueues.FirstOrDefault();
             return pq;
         }
 

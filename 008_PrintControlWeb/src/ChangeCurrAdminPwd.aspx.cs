@@ -32,7 +32,7 @@ namespace PrintControl.Web
                 }
                 else
                 {
-                    Response.Redirect("~/Default.aspx");
+                    Response.Redirect("~/default.aspx");
                 }
             }
             Master.Page.Form.DefaultButton = btnSubmit.UniqueID;

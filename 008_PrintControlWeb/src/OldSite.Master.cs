@@ -224,7 +224,7 @@ namespace PrintControl.Web
             {
                 Response.Cookies["Password"].Expires = DateTime.Now.AddMonths(-1);
             }
-            Response.Redirect("~/Default.aspx?logout=1");
+            Response.Redirect("~/default.aspx?logout=1");
         }
 
         protected void ScriptManager_AsyncPostBackError(object sender, AsyncPostBackErrorEventArgs e)

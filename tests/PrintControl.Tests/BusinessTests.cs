@@ -252,7 +252,7 @@ namespace PrintControl.Tests
             var printer = new PrintersEntity
             {
                 ServerID = server.ServerID, PrinterName = Unique("prn"), IsMonitored = "Y", IsDeleted = "N", ConfigID = configID,
-                Color = "C", Uda03 = "N", IsVirtualPrinter = "N", IsAudit = "N", IsCardAudit = "N", IsFollowMe = "N",
+                Color = "C", Uda03 = "N", IsVirtualPrinter = "N", IsAudit = "N", IsCardAudit = "N", IsFollowMe = "N", IsSaveImg = "N", IsSaveRaw = "N",
                 IsClientAudit = "N", AddDate = DateTime.Now, UpdateDate = DateTime.Now, BeginDate = DateTime.Now
             };
             Dal.SaveEntity(printer);
@@ -302,7 +302,7 @@ namespace PrintControl.Tests
             var queue = new PrintQueueEntity
             {
                 QUEUE_ID = Guid.NewGuid().ToString("N"), PRINT_SERVER = server.ServerName, PRINTERID = printer.PrinterID,
-                PRINTER_NAME = printer.PrinterName, USERID = user.UserID, USER_NAME = user.UserName, DOCUMENT_TITLE = "doc",
+                PRINTER_NAME = printer.PrinterName, COMPUTER = "pc1", USERID = user.UserID, USER_NAME = user.UserName, DOCUMENT_TITLE = "doc", ImgFileName = string.Empty,
                 TOTAL_PAGES = 1, COPIES = 1, PAPER_SIZE = "A4", COLOR = "M", DUPLEX = "S", QUEUE_STATUS = status,
                 SUBMIT_TIME = DateTime.Now, AUDIT_DTTM = DateTime.Now
             };

@@ -68,7 +68,16 @@ namespace PrintControl.Tests
             List<KeyValuePair<string, string>> form = ReadForm(page.Html);
             Apply(form, page.Html, fields);
             string buttonName = FindName(page.Html, button);
-            form.Add(new KeyValuePair<string, string>(buttonName, InputValue(page.Html, buttonName) ?? string.Empty));
+            if (IsImageButton(page.Html, buttonName))
+            {
+                // A browser sends an image button as the click's coordinates, name.x and name.y.
+                form.Add(new KeyValuePair<string, string>(buttonName + ".x", "1"));
+                form.Add(new KeyValuePair<string, string>(buttonName + ".y", "1"));
+            }
+            else
+            {
+                form.Add(new KeyValuePair<string, string>(buttonName, InputValue(page.Html, buttonName) ?? string.Empty));
+            }
             return Post(page, form);
         }
 
@@ -80,7 +89,7 @@ namespace PrintControl.Tests
         {
             List<KeyValuePair<string, string>> form = ReadForm(page.Html);
             Apply(form, page.Html, fields);
-            Match target = Regex.Matches(page.Html, @"__doPostBack\(&#39;([^&]+)&#39;|__doPostBack\('([^']+)'")
+            Match target = Regex.Matches(page.Html, @"__doPostBack\(\\?&#39;([^&\\]+)\\?&#39;|__doPostBack\('([^']+)'")
                 .Cast<Match>()
                 .FirstOrDefault(m => EndsWithId(Group(m), control));
             if (target == null)
@@ -184,7 +193,8 @@ namespace PrintControl.Tests
                 string name = Attribute(area.Groups[1].Value, "name");
                 if (name != null)
                 {
-                    form.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(area.Groups[2].Value)));
+                    // A browser drops the one line break that follows <textarea>.
+                    form.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(Regex.Replace(area.Groups[2].Value, "^\r?\n", ""))));
                 }
             }
             return form;
@@ -230,6 +240,13 @@ namespace PrintControl.Tests
         private static bool EndsWithId(string name, string id)
         {
             return name == id || name.EndsWith("$" + id, StringComparison.Ordinal);
+        }
+
+        private static bool IsImageButton(string html, string name)
+        {
+            return Regex.Matches(html, @"<input\b[^>]*>", RegexOptions.IgnoreCase)
+                .Cast<Match>()
+                .Any(m => Attribute(m.Value, "name") == name && string.Equals(Attribute(m.Value, "type"), "image", StringComparison.OrdinalIgnoreCase));
         }
 
         private static string InputValue(string html, string name)

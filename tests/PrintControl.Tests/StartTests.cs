@@ -41,11 +41,14 @@ namespace PrintControl.Tests
         {
             EnsureUser();
 
-            SitePage page = new SiteClient().LogIn(UserName, UserPassword);
+            var client = new SiteClient();
+            SitePage page = client.LogIn(UserName, UserPassword);
 
-            Assert.Equal(200, page.Status);
             Assert.Equal("/UserEntrance/PrintedJob.aspx", page.Path);
-            Assert.Contains(UserName, page.Html);
+            SitePage entrance = client.Get("UserEntrance/ChangePwd.aspx");
+            Assert.Equal(200, entrance.Status);
+            Assert.Equal("/UserEntrance/ChangePwd.aspx", entrance.Path);
+            Assert.Contains(UserName, entrance.Html);
         }
 
         [Fact]
@@ -92,7 +95,7 @@ namespace PrintControl.Tests
 
             SitePage page = client.PostBackEvent(inside, "lbExit");
 
-            Assert.Equal("/Default.aspx", page.Path);
+            Assert.Equal("/Default.aspx", page.Path, ignoreCase: true);
             Assert.Equal("logout=1", page.Url.Query.TrimStart('?'));
             Assert.Equal("/Default.aspx", client.Get("Home/Welcome.aspx").Path);
         }

@@ -3,7 +3,9 @@ namespace PrintControl.Common.DataStructure
     /// <summary>
     /// One filter item of a report or list query. An empty Type means Name = Value, "IN" puts
     /// Value (a list text such as "(1,2)") after IN, and "Like" matches %Value%.
+    /// Serializable: pages keep lists of it in ViewState.
     /// </summary>
+    [System.Serializable]
     public class Param
     {
         /// <summary>

@@ -57,8 +57,16 @@ namespace PrintControl.Dal
             sessionFactory.CloseSession(session);
         }
 
+        /// <summary>
+        /// Deletes the entity; a null entity (a row the caller looked up and did not find) is
+        /// nothing to delete.
+        /// </summary>
         public void DeleteEntity<T>(T entity) where T : class
         {
+            if (entity == null)
+            {
+                return;
+            }
             var session = sessionFactory.OpenSession();
             session.Delete(entity);
             session.Flush();

@@ -166,6 +166,10 @@ namespace PrintControl.Web.Group
                     ListItem itemFollowMe = new ListItem(Resources.Common.Audit_A, "A");
                     ddlFollowMe.Items.Insert(0, itemFollowMe);
                 }
+                if (ddlUniversalDriverUserAudit.Items.FindByValue("A") == null)
+                {
+                    ddlUniversalDriverUserAudit.Items.Insert(0, new ListItem(Resources.Common.Audit_A, "A"));
+                }
                 ddlAudit.SelectedValue = (curGroup.IsAudit != "Y" && curGroup.IsAudit != "N") ? "A" : curGroup.IsAudit;
                 ddlCard.SelectedValue = (curGroup.IsCardAudit != "Y" && curGroup.IsCardAudit != "N") ? "A" : curGroup.IsCardAudit;
                 ddlClient.SelectedValue = (curGroup.IsClientAudit != "Y" && curGroup.IsClientAudit != "N") ? "A" : curGroup.IsClientAudit;

@@ -2,6 +2,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="head" runat="server">
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder" runat="server">
+    <%-- The texts stay outside the UpdatePanels: Mono writes a multi-line box nested in a panel with a leading
+         tab that a browser posts back as part of the text. The add buttons post the whole page. --%>
     <h2><asp:Label ID="Label1" runat="server" Text="<%$ Resources:Site, Site_Menu_Option_Notification %>" /></h2>
     <div style="float: right">
         <asp:ListBox ID="lbxNotifyProp" runat="server" SelectionMode="Multiple" Rows="20">
@@ -37,11 +39,14 @@
         </tr>
         <tr>
             <td>
-                <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+                <asp:TextBox ID="txtNotifyPrintStart" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
+                <asp:UpdatePanel ID="UpdatePanel1" runat="server" RenderMode="Inline">
                     <ContentTemplate>
-                        <asp:TextBox ID="txtNotifyPrintStart" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
                         <asp:Button ID="btnAddStart" runat="server" Text="&lt;&lt;" OnClick="btnAddStart_Click" />
                     </ContentTemplate>
+                    <Triggers>
+                        <asp:PostBackTrigger ControlID="btnAddStart" />
+                    </Triggers>
                 </asp:UpdatePanel>
             </td>
         </tr>
@@ -55,11 +60,14 @@
         </tr>
         <tr>
             <td>
-                <asp:UpdatePanel ID="UpdatePanel2" runat="server">
+                <asp:TextBox ID="txtNotifyPrintSuccess" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
+                <asp:UpdatePanel ID="UpdatePanel2" runat="server" RenderMode="Inline">
                     <ContentTemplate>
-                        <asp:TextBox ID="txtNotifyPrintSuccess" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
                         <asp:Button ID="btnAddSuccess" runat="server" Text="&lt;&lt;" OnClick="btnAddSuccess_Click" />
                     </ContentTemplate>
+                    <Triggers>
+                        <asp:PostBackTrigger ControlID="btnAddSuccess" />
+                    </Triggers>
                 </asp:UpdatePanel>
             </td>
         </tr>
@@ -73,11 +81,14 @@
         </tr>
         <tr>
             <td>
-                <asp:UpdatePanel ID="UpdatePanel3" runat="server">
+                <asp:TextBox ID="txtNotifyPrintFail" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
+                <asp:UpdatePanel ID="UpdatePanel3" runat="server" RenderMode="Inline">
                     <ContentTemplate>
-                        <asp:TextBox ID="txtNotifyPrintFail" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
                         <asp:Button ID="btnAddFail" runat="server" Text="&lt;&lt;" OnClick="btnAddFail_Click" />
                     </ContentTemplate>
+                    <Triggers>
+                        <asp:PostBackTrigger ControlID="btnAddFail" />
+                    </Triggers>
                 </asp:UpdatePanel>
             </td>
         </tr>
@@ -92,11 +103,14 @@
         </tr>
         <tr>
             <td>
-                <asp:UpdatePanel ID="UpdatePanel5" runat="server">
+                <asp:TextBox ID="txtNeedAudit" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
+                <asp:UpdatePanel ID="UpdatePanel5" runat="server" RenderMode="Inline">
                     <ContentTemplate>
-                        <asp:TextBox ID="txtNeedAudit" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
                         <asp:Button ID="btnAddNeedAudit" runat="server" Text="&lt;&lt;" OnClick="btnAddNeedAudit_Click" />
                     </ContentTemplate>
+                    <Triggers>
+                        <asp:PostBackTrigger ControlID="btnAddNeedAudit" />
+                    </Triggers>
                 </asp:UpdatePanel>
             </td>
         </tr>
@@ -110,11 +124,14 @@
         </tr>
         <tr>
             <td>
-                <asp:UpdatePanel ID="UpdatePanel6" runat="server">
+                <asp:TextBox ID="txtAuditPass" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
+                <asp:UpdatePanel ID="UpdatePanel6" runat="server" RenderMode="Inline">
                     <ContentTemplate>
-                        <asp:TextBox ID="txtAuditPass" runat="server" TextMode="MultiLine" Rows="6" Columns="60" />
                         <asp:Button ID="btnAddAuditPass" runat="server" Text="&lt;&lt;" OnClick="btnAddAuditPass_Click" />
                     </ContentTemplate>
+                    <Triggers>
+                        <asp:PostBackTrigger ControlID="btnAddAuditPass" />
+                    </Triggers>
                 </asp:UpdatePanel>
             </td>
         </tr>

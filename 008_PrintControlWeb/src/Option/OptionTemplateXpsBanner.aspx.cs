@@ -42,6 +42,10 @@ namespace PrintControl.Web.Option
                     this.ViewState["configID"] = configID;
                     _curXpsbannerConfig = PrintersBLL.GetPrinterXpsBannerByID(configID);
                 }
+                else
+                {
+                    _curXpsbannerConfig = null;
+                }
 
                 if (_curXpsbannerConfig == null)
                 {

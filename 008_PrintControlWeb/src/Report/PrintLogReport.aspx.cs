@@ -584,6 +584,7 @@ namespace PrintControl.Web.Report
             int maxPage = PrintLogsBLL.GetPrintLogsMaxPage(_pageSize, lstParam, out iAllRows);
             ViewState["count"] = iAllRows;
             ViewState["param"] = lstParam;
+            Session[SessionKeys.ContentExportParam] = lstParam;
 
             if (iAllRows == 0)
             {

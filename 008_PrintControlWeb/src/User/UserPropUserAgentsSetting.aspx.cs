@@ -190,7 +190,7 @@ namespace PrintControl.Web.User
                 CheckBox chk = (CheckBox)e.Row.Cells[0].FindControl("chkSelect");
                 // Restores the check state from SelectIds, so selections made on other pages
                 // reappear when the user returns to them.
-                chk.Checked = SelectIds.Contains(userData.UserId);
+                chk.Checked = SelectIds.Contains(userData.AgentId);
             }
         }
 

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PrintServerService.aspx.cs" Inherits="PrintControl.Web.ClientService.PrintServerService" %>

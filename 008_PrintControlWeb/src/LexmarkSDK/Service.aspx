@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Service.aspx.cs" Inherits="PrintControl.Web.LexmarkSDK.Service" %><%= result %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetStatusHandler.ashx.cs" Class="PrintControl.Web.PrinterStatusMonitor.GetStatusHandler" %>

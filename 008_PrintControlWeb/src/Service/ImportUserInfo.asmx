@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ImportUserInfo.asmx.cs" Class="PrintControl.Web.Service.ImportUserInfo" %>
