@@ -15,6 +15,9 @@ ME=$(id -un)
 export MONO_IOMAP=all
 
 mkdir -p "$RUN/logs" "$RUN/tmp"
+# One start or stop at a time (the pid files under run/ must match what runs).
+exec 9>"$RUN/start.lock"
+flock 9
 
 alive() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
 

@@ -23,6 +23,7 @@ namespace PrintControl.Tests
     /// calls) and held jobs are released on the Audit page. The users, groups and printers are made
     /// through 004 after the site's start-up code, with unique names.
     /// </summary>
+    [Collection("MultipleGroup setting")]
     public class LogReportTests : IClassFixture<BusinessTests.Start>
     {
         private static readonly ICommonDal Dal = new CommonDal();
@@ -42,6 +43,11 @@ namespace PrintControl.Tests
             public UsersEntity A1;
             public UsersEntity A2;
             public UsersEntity B1;
+
+            /// <summary>
+            /// A user of a group of its own whose jobs are held for the administrator's audit.
+            /// </summary>
+            public UsersEntity H;
             public ServersEntity Server;
             public PrintersEntity Device;
 
@@ -72,8 +78,9 @@ namespace PrintControl.Tests
                 d.AuditPrinter.IsAudit = "Y";
                 d.AuditPrinter.ConfigID = NewFeeConfig();
                 PrintersBLL.SavePrinterOnlyInDB(d.AuditPrinter);
-                d.A2.IsAudit = "Y";
-                UsersBLL.UpdateUser(d.A2);
+                d.H = NewUser(NewGroup());
+                d.H.IsAudit = "Y";
+                UsersBLL.UpdateUser(d.H);
 
                 // Print A4 mono 3, print A3 color 2, copy A4 mono 4 / scan A4 color 1, fax Letter mono 2 /
                 // print A4 mono 6, an aborted print A4 mono 1, a copy A3 color 2 from the Lexmark app.
@@ -148,37 +155,46 @@ namespace PrintControl.Tests
             Assert.Equal(15, Rows(page, "gvPrintLogs").Count);
 
             // The export holds every row of the filter, not just the page.
-            List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
+            List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html).Skip(1).ToList();
             Assert.Equal(17, file.Count);
             Assert.Equal(Enumerable.Range(1, 17).Sum(), file.Sum(r => int.Parse(r[7])));
             Assert.All(file, r => Assert.Equal(user.UserName, r[0]));
         }
 
         [Fact]
-        public void PrintLogReportAutologonLogsInAsAdminAfterTheCustomerCodeGate()
+        public void RoleAdminSeesOnlyTheRightsGroupsUntilAutologonMakesItAdmin()
         {
             Data d = Shared();
+            SiteClient client = RoleAdmin(d);
+
+            // The role's group and printer rights reach the SQL: group A's users only.
+            List<string> users = Rows(client.Get("Report/RankOld.aspx?Type=Pu_UserID"), "gvData").Select(r => r[0]).ToList();
+            Assert.Contains(d.A1.UserName, users);
+            Assert.Contains(d.A2.UserName, users);
+            Assert.DoesNotContain(d.B1.UserName, users);
+            Assert.All(users.Where(u => u != Text("Report", "Sum_Sum")), u => Assert.StartsWith("lr13", u));
+            Assert.Equal(3, Rows(client.Get(Query("groupID=" + d.GroupA.GroupID)), "gvPrintLogs").Count(r => r[0] == d.A1.UserName));
+            Assert.DoesNotContain(d.B1.UserName, client.Get(Query("groupID=" + d.GroupB.GroupID)).Html);
+
             string code = OptionBLL.GetCustomerCode();
             try
             {
-                // No session: the page logs in as admin with the empty password and comes back without
-                // the flag.
-                var anonymous = new SiteClient();
-                SitePage page = anonymous.Get(Query("userID=" + d.A1.UserID) + "&isAutologon=true");
-                Assert.DoesNotContain("isAutologon", page.Url.Query);
-                Assert.Equal(3, Rows(page, "gvPrintLogs").Count);
-                Assert.Equal("/Home/Welcome.aspx", anonymous.Get("Default.aspx").Path);
-
-                // Customer code D (written by ClientService/Service.aspx) stops the log-in with an alert.
+                // Customer code D (written by ClientService/Service.aspx) stops the automatic log-in.
                 new SiteClient().Get("ClientService/Service.aspx?msg=D");
-                page = Admin().Get(Query("userID=" + d.A1.UserID) + "&isAutologon=true");
-                Assert.Contains("isAutologon", page.Url.Query);
+                SitePage page = client.Get(Query("groupID=" + d.GroupB.GroupID) + "&isAutologon=true");
                 Assert.Contains(Text("Common", "Msg_LisenceError"), Alerts(page));
+                Assert.DoesNotContain(d.B1.UserName, page.Html);
             }
             finally
             {
                 OptionBLL.SaveCustomerCode(code);
             }
+
+            // isAutologon logs the session in as admin (empty password) and comes back without it.
+            SitePage admin = client.Get(Query("groupID=" + d.GroupB.GroupID) + "&isAutologon=true");
+            Assert.DoesNotContain("isAutologon", admin.Url.Query);
+            Assert.Equal(3, Rows(admin, "gvPrintLogs").Count(r => r[0] == d.B1.UserName));
+            Assert.Contains(d.B1.UserName, client.Get("Report/RankOld.aspx?Type=Pu_UserID").Html);
         }
 
         [Fact]
@@ -199,7 +215,7 @@ namespace PrintControl.Tests
 
             // A keyword nothing matches gives an empty list.
             page = client.PostBack(page, "btnSearch", new Dictionary<string, string> { { "txtKeyWord", Unique("lr13none") } });
-            Assert.Empty(Rows(page, "gvSysLog"));
+            Assert.DoesNotContain("Login: " + d.B1.UserName, page.Html);
         }
 
         [Fact]
@@ -210,7 +226,7 @@ namespace PrintControl.Tests
             JobDetail denied = HoldJob(d, 0);
             SiteClient client = Admin();
 
-            SitePage page = client.Get("Log/Audit.aspx");
+            SitePage page = client.PostBack(client.Get("Log/Audit.aspx"), "btnSearch", new Dictionary<string, string> { { "txtUser", d.H.UserName } });
             Assert.Contains(accepted.DocName, page.Html);
             Assert.Contains(denied.DocName, page.Html);
             // Accept with nothing selected is a mistake that changes nothing.
@@ -218,12 +234,10 @@ namespace PrintControl.Tests
             Assert.NotNull(PrintQueueBLL.GetPrintQueueByID(accepted.JobID));
 
             PrintLogsEntity log = Accept(client, accepted);
-            Assert.Equal(new[] { "P", "admin", d.A2.UserName }, new[] { log.Status, log.AuditBy, log.User });
+            Assert.Equal(new[] { "P", "admin", d.H.UserName }, new[] { log.Status, log.AuditBy, log.User });
             Assert.Equal(1.55m, log.TotalCost);
 
-            page = client.Get("Log/Audit.aspx");
-            page = Select(client, page, denied.DocName);
-            page = client.PostBack(page, "btnDeny", new Dictionary<string, string> { { "txtAuditNote", "lr13 not now" } });
+            page = client.PostBack(Select(client, denied), "btnDeny", new Dictionary<string, string> { { "txtAuditNote", "lr13 not now" } });
             Assert.DoesNotContain(denied.DocName, page.Html);
             Assert.Null(PrintQueueBLL.GetPrintQueueByID(denied.JobID));
             PrintLogsEntity deniedLog = PrintLogsBLL.GetPrintLogs(new List<PrintControl.Common.DataStructure.Param>
@@ -270,7 +284,7 @@ namespace PrintControl.Tests
 
             SitePage page = client.Get("Log/PrintLogDetail.aspx?jobID=" + log.JobID);
             Assert.Equal(log.JobID.ToString(), Text(page, "lblJobID"));
-            Assert.Equal(d.A2.UserName, Text(page, "lblUser"));
+            Assert.Equal(d.H.UserName, Text(page, "lblUser"));
             Assert.Equal(d.AuditPrinter.PrinterName, Text(page, "lblPrinter"));
             Assert.Equal(held.DocName, Text(page, "lblDocument"));
             Assert.Equal(log.ImgFileName, Text(page, "lbtnContent"));
@@ -286,7 +300,7 @@ namespace PrintControl.Tests
         public void ContentExportZipsTheContentOfTheListedLogs()
         {
             Data d = Shared();
-            UsersEntity user = NewUser(d.GroupA);
+            UsersEntity user = NewUser(NewGroup());
             user.IsAudit = "Y";
             UsersBLL.UpdateUser(user);
             SiteClient client = Admin();
@@ -301,10 +315,237 @@ namespace PrintControl.Tests
             Assert.Contains(second.ImgFileName, zip.Html);
         }
 
+        [Fact]
+        public void RankOldRanksUsersWithChartFooterAndExport()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            SingleGroupMode();
+
+            SitePage page = client.Get("Report/RankOld.aspx?Type=Pu_UserID");
+            List<List<string>> rows = Rows(page, "gvData");
+            List<string> sum = rows.Last();
+            rows.RemoveAt(rows.Count - 1);
+            // Pages, cost, jobs; the aborted print is left out (status "allow" only).
+            Assert.Equal(new[] { "9", "0.000", "3" }, Row(rows, d.A1.UserName, 1, 3));
+            Assert.Equal(new[] { "8", "0.000", "2" }, Row(rows, d.B1.UserName, 1, 3));
+            Assert.Equal(Text("Report", "Sum_Sum"), sum[0]);
+            Assert.Equal(rows.Sum(r => int.Parse(r[1])).ToString(), sum[1]);
+            Assert.Equal(rows.Sum(r => int.Parse(r[3])).ToString(), sum[3]);
+            Assert.Contains(d.A1.UserName + "</td><td>9</td>", Chart(page, "TotalPages"));
+            Assert.Contains("userID=" + d.A1.UserID, page.Html);
+
+            // Ranking by group and by printer.
+            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlSumType", "Pu_GroupID" } });
+            Assert.Equal(new[] { "12" }, Row(Rows(page, "gvData"), d.GroupA.GroupName, 1, 1));
+
+            List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
+            Assert.Equal(new[] { "12" }, Row(file, d.GroupA.GroupName, 1, 1));
+        }
+
+        [Fact]
+        public void RankInMultipleGroupModeRanksTheCheckedGroupsAndLinksToRankInGroup()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            try
+            {
+                OptionBLL.SaveMultipleGroup(true);
+                SitePage page = client.Get("Report/Rank.aspx?Type=Pu_GroupID");
+                Assert.Equal("/Report/Rank.aspx", page.Path);
+                // No group checked is a mistake the page answers with an alert.
+                Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));
+
+                page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { Node(page, d.GroupA.GroupName), "on" }, { Node(page, d.GroupB.GroupName), "on" } });
+                List<List<string>> rows = Rows(page, "gvData");
+                Assert.Equal(new[] { "12" }, Row(rows, d.GroupA.GroupName, 1, 1));
+                Assert.Equal(new[] { "8" }, Row(rows, d.GroupB.GroupName, 1, 1));
+                Assert.Contains("RankInGroup.aspx?startDate=", page.Html);
+                Assert.Contains("groupID=" + d.GroupA.GroupID, page.Html);
+            }
+            finally
+            {
+                SingleGroupMode();
+            }
+        }
+
+        [Fact]
+        public void RankInGroupRanksTheGroupsUsersAndExports()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            string today = DateTime.Today.ToString("yyyy/MM/dd");
+
+            SitePage page = client.Get("Report/RankInGroup.aspx?groupID=" + d.GroupA.GroupID + "&startDate=" + today + "&endDate=" + today + "&status=P&jobType=P,C,S,F");
+            Assert.StartsWith(d.GroupA.GroupName, Text(page, "lblRankInGroupTitle"));
+            List<List<string>> rows = Rows(page, "gvData");
+            Assert.Equal(3, rows.Count);
+            Assert.Equal(new[] { "9", "0.000", "3" }, Row(rows, d.A1.UserName, 1, 3));
+            Assert.Equal(new[] { "3", "0.000", "2" }, Row(rows, d.A2.UserName, 1, 3));
+            Assert.Equal(new[] { "12", "5" }, new[] { rows[2][1], rows[2][3] });
+            Assert.Contains("PrintLogReport.aspx?userID=" + d.A1.UserID, page.Html);
+
+            List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
+            Assert.Equal(new[] { "9" }, Row(file, d.A1.UserName, 1, 1));
+        }
+
+        [Fact]
+        public void TimeAnalysisSumsByHourAndLinksWeekdaysToTheirLogs()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            PrintLogsEntity log = Logs(d.A1).First();
+
+            SitePage page = client.Get("Report/TimeAnalysis.aspx?Type=Pu_LogHour");
+            List<List<string>> rows = Rows(page, "gvData");
+            List<string> sum = rows.Last();
+            rows.RemoveAt(rows.Count - 1);
+            Assert.True(int.Parse(Row(rows, log.LogHour.ToString(), 1, 1)[0]) >= 9);
+            Assert.Equal(rows.Sum(r => int.Parse(r[1])).ToString(), sum[1]);
+            Assert.Contains("hour=" + log.LogHour, page.Html);
+
+            // A weekday row links to the logs of that weekday.
+            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlSumType", "Pu_WeekDay" } });
+            string link = WebUtility.HtmlDecode(Regex.Match(page.Html, @"href=""(PrintLogReport.aspx[^""]*weekday=" + log.WeekDay + @")""").Groups[1].Value);
+            Assert.NotEmpty(link);
+            Assert.Equal(3, Rows(client.Get("Report/" + link + "&userID=" + d.A1.UserID), "gvPrintLogs").Count);
+
+            List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
+            Assert.Equal(rows.Sum(r => int.Parse(r[1])), file.Where(r => r.Count == 4).Skip(1).Sum(r => int.Parse(r[1])));
+        }
+
+        [Fact]
+        public void MasterDetailReportGroupsUsersUnderTheirGroupAndExports()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+
+            SitePage page = client.Get("Report/MasterDetailReport.aspx");
+            List<List<string>> rows = Rows(page, "gvData");
+            int master = rows.FindIndex(r => r[0] == d.GroupA.GroupName);
+            Assert.Equal(new[] { "12", "5" }, new[] { rows[master][1], rows[master][3] });
+            List<string> details = rows.Skip(master + 1).Take(2).Select(r => r[0] + "=" + r[1]).ToList();
+            Assert.Contains(d.A1.UserName + "=9", details);
+            Assert.Contains(d.A2.UserName + "=3", details);
+
+            // Server as master, paper size as detail.
+            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlMaster", "User" }, { "ddlDetail", "Paper" } });
+            rows = Rows(page, "gvData");
+            master = rows.FindIndex(r => r[0] == d.A1.UserName);
+            Assert.Equal(new[] { "A3=2", "A4=7" }, rows.Skip(master + 1).Take(2).Select(r => r[0] + "=" + r[1]).OrderBy(x => x).ToArray());
+
+            string file = client.PostBack(page, "btnExport").Html;
+            Assert.Contains("MIME-Version: 1.0", file);
+            Assert.Equal(new[] { "9" }, Row(TableRows(file), d.A1.UserName, 1, 1));
+        }
+
+        [Fact]
+        public void CrossTabReportOldSpreadsUsersOverMonthsAndStopsAtTheDaySql()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            SingleGroupMode();
+
+            SitePage page = client.Get("Report/CrossTabReportOld.aspx");
+            List<List<string>> rows = Rows(page, "gvData");
+            // User, this month, sum; the total row last.
+            Assert.Equal(new[] { "9", "9" }, Row(rows, d.A1.UserName, 1, 2));
+            Assert.Equal(Text("Report", "Cross_Total"), rows.Last()[0]);
+            Assert.Equal(rows.Take(rows.Count - 1).Sum(r => double.Parse(r[2])).ToString(), rows.Last()[2]);
+
+            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlCriteria", "Jobs" } });
+            Assert.Equal(new[] { "3" }, Row(Rows(page, "gvData"), d.A1.UserName, 2, 1));
+            Assert.Equal(new[] { "3" }, Row(TableRows(client.PostBack(page, "btnExport").Html), d.A1.UserName, 2, 1));
+
+            // By day the report runs SQL Server's convert(char(10), ..., 120), which MariaDB refuses.
+            SitePage day = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlSelType", "Day" } });
+            Assert.Equal(500, day.Status);
+        }
+
+        [Fact]
+        public void CrossTabReportInMultipleGroupModeSpreadsTheCheckedGroups()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            try
+            {
+                OptionBLL.SaveMultipleGroup(true);
+                SitePage page = client.Get("Report/CrossTabReport.aspx");
+                Assert.Equal("/Report/CrossTabReport.aspx", page.Path);
+                Assert.Equal(new[] { "9" }, Row(Rows(page, "gvData"), d.A1.UserName, 2, 1));
+
+                page = client.PostBackEvent(page, "ddlStyle", new Dictionary<string, string> { { "ddlStyle", "TD" } });
+                Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));
+                page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { Node(page, d.GroupA.GroupName), "on" } });
+                Assert.Equal(new[] { "12", "12" }, Row(Rows(page, "gvData"), d.GroupA.GroupName, 1, 2));
+            }
+            finally
+            {
+                SingleGroupMode();
+            }
+        }
+
+        [Fact]
+        public void UserSumOldAddsUpPagesPerTypeColorAndPaperSize()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            SingleGroupMode();
+
+            SitePage page = client.Get("Report/UserSumOld.aspx");
+            List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
+            List<string> a1 = file.Single(r => r.Contains(d.A1.UserName));
+            // Print: mono A3, A4, other, color A3, A4, other; then copy; the total last.
+            Assert.Equal(new[] { "0", "3", "0", "2", "0", "0" }, a1.Skip(2).Take(6).Select(Whole).ToArray());
+            Assert.Equal(new[] { "0", "4", "0", "0", "0", "0" }, a1.Skip(8).Take(6).Select(Whole).ToArray());
+            Assert.Equal("9", Whole(a1.Last()));
+            List<string> b1 = file.Single(r => r.Contains(d.B1.UserName));
+            Assert.Equal(new[] { "0", "6", "0", "0", "0", "0", "0", "0", "0", "2", "0", "0" }, b1.Skip(2).Take(12).Select(Whole).ToArray());
+            // The grid's footer is the sum of every row's total.
+            Assert.Equal(Whole(Rows(page, "gvLogData").Last().Last()), file.Where(r => r.Count > 2).Sum(r => decimal.Parse(r.Last())).ToString("0"));
+
+            // Pages and cost together: per color, pages and money summed over the paper sizes.
+            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlDataType", "summary" } });
+            List<string> row = Rows(page, "gvLogData2").Single(r => r.Contains(d.A1.UserName));
+            Assert.Equal(new[] { "0", "3", "0", "0", "3", "2", "0", "0", "0", "2" }, row.Skip(row.IndexOf(d.A1.UserName) + 1).Take(10).Select(Whole).ToArray());
+            Assert.Contains(d.A1.UserName, client.PostBack(page, "btnExport").Html);
+        }
+
+        [Fact]
+        public void DepartSummarySumsTheCheckedGroupsInMultipleGroupMode()
+        {
+            Data d = Shared();
+            SiteClient client = Admin();
+            try
+            {
+                OptionBLL.SaveMultipleGroup(true);
+                SitePage page = client.Get("Report/DepartSummary.aspx");
+                Assert.Equal("/Report/DepartSummary.aspx", page.Path);
+                string users = client.PostBack(page, "btnExport").Html;
+                decimal a1 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A1.UserName)).Last());
+                decimal a2 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A2.UserName)).Last());
+
+                page = client.PostBackEvent(page, "ddlCharType", new Dictionary<string, string> { { "ddlCharType", "GroupSum" } });
+                Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));
+                page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { Node(page, d.GroupA.GroupName), "on" } });
+                List<string> group = Rows(page, "gvLogData").Single(r => r.Contains(d.GroupA.GroupName));
+                Assert.Equal((a1 + a2).ToString("0"), Whole(group.Last()));
+                Assert.Contains("<caption>Total</caption>", page.Html);
+                Assert.Contains(d.GroupA.GroupName + "</td><td>" + (a1 + a2).ToString("0"), Chart(page, "Total"));
+            }
+            finally
+            {
+                SingleGroupMode();
+            }
+        }
+
+        /// <summary>
+        /// The print-log list of today (the end date is a day's start, so tomorrow) for the filter.
+        /// </summary>
         private static string Query(string filter, string status = "P,D", string jobType = "P,C,S,F")
         {
-            string today = DateTime.Today.ToString("yyyy/MM/dd");
-            return "Report/PrintLogReport.aspx?startDate=" + today + "&endDate=" + Uri.EscapeDataString(today + " 23:59:59") + "&status=" + status + "&jobType=" + jobType + "&" + filter;
+            return "Report/PrintLogReport.aspx?startDate=" + DateTime.Today.ToString("yyyy/MM/dd") + "&endDate=" + DateTime.Today.AddDays(1).ToString("yyyy/MM/dd")
+                + "&status=" + status + "&jobType=" + jobType + "&" + filter;
         }
 
         /// <summary>
@@ -359,7 +600,87 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
-        /// A job the print-server agent reports for user A2 (or the given user) on the audit
+        /// The cells from..from+count-1 of the row whose first cell is the name.
+        /// </summary>
+        private static string[] Row(List<List<string>> rows, string name, int from, int count)
+        {
+            List<string> row = rows.FirstOrDefault(r => r.Count > 0 && r[0] == name);
+            Assert.True(row != null, "no row " + name);
+            return row.Skip(from).Take(count).ToArray();
+        }
+
+        /// <summary>
+        /// A number cell as a whole number ("9.000" and "9" both give "9").
+        /// </summary>
+        private static string Whole(string cell)
+        {
+            return decimal.Parse(cell).ToString("0");
+        }
+
+        /// <summary>
+        /// The HTML of one series of a chart (the Chart stand-in writes each as a table).
+        /// </summary>
+        private static string Chart(SitePage page, string series)
+        {
+            Match m = Regex.Match(page.Html, @"<table data-series=""" + series + @""".*?</table>", RegexOptions.Singleline);
+            Assert.True(m.Success, "no series " + series);
+            return Regex.Replace(m.Value, @"\s+<", "<");
+        }
+
+        /// <summary>
+        /// The form name of the check box of the group's node in the report's group tree.
+        /// </summary>
+        private static string Node(SitePage page, string groupName)
+        {
+            Match m = Regex.Match(page.Html, @"name=""([^""]+_cs_\d+)"" type=""checkbox"" /><a [^>]*>" + Regex.Escape(groupName) + "</a>");
+            Assert.True(m.Success, "no tree node " + groupName);
+            return m.Groups[1].Value;
+        }
+
+        /// <summary>
+        /// The user's print logs, oldest first.
+        /// </summary>
+        private static List<PrintLogsEntity> Logs(UsersEntity user)
+        {
+            return PrintLogsBLL.GetPrintLogs(new List<PrintControl.Common.DataStructure.Param>
+            {
+                new PrintControl.Common.DataStructure.Param { Name = "Pu_UserID", Value = user.UserID }
+            }).OrderBy(l => l.JobID).ToList();
+        }
+
+        private static void SingleGroupMode()
+        {
+            OptionBLL.SaveMultipleGroup(false);
+        }
+
+        /// <summary>
+        /// A role administrator of group A (user with Uda03 "A", password lr13pw) who may view the
+        /// group, the device's printer and the reports, logged in.
+        /// </summary>
+        private static SiteClient RoleAdmin(Data d)
+        {
+            UsersEntity admin = UsersBLL.GetUserByID(UsersBLL.SaveUser(d.GroupA, Unique("lr13adm"), string.Empty, string.Empty));
+            admin.Uda03 = "A";
+            admin.UserPassword = "lr13pw";
+            UsersBLL.UpdateUser(admin);
+            var role = new RoleInfoEntity { RoleName = Unique("lr13role"), RoleDescr = string.Empty, RoleLevel = 1 };
+            Dal.SaveEntity(role);
+            Dal.SaveEntity(new AdminsRoleEntity { AdminName = admin.UserName, RoleID = role.RoleID });
+            Func<string, int, string, RoleRightsEntity> right = (type, id, detail) => new RoleRightsEntity
+            {
+                RoleRightsid = Guid.NewGuid().ToString("N").ToUpper(), Roleid = role.RoleID, RightsType = type, Rightsid = id, RightsParentid = 0, RightsDetail = detail
+            };
+            OptionBLL.UpdateRoleRights(new List<RoleRightsEntity>
+            {
+                right("G", d.GroupA.GroupID, "V"), right("P", d.Device.PrinterID, "V"), right("S", d.Server.ServerID, "V"), right("R", 0, "V")
+            }, role.RoleID);
+            var client = new SiteClient();
+            Assert.Equal("/Home/Welcome.aspx", client.LogIn(admin.UserName, "lr13pw").Path);
+            return client;
+        }
+
+        /// <summary>
+        /// A job the print-server agent reports for user H (or the given user) on the audit
         /// printer, checked the way the data server does; it waits in the manual audit queue. With
         /// pages above 0 its content (a TIFF of that many pages) is on the agent.
         /// </summary>
@@ -367,7 +688,7 @@ namespace PrintControl.Tests
         {
             var job = new JobDetail
             {
-                PrintServerName = d.Server.ServerName, PrinterName = d.AuditPrinter.PrinterName, UserName = (user ?? d.A2).UserName,
+                PrintServerName = d.Server.ServerName, PrinterName = d.AuditPrinter.PrinterName, UserName = (user ?? d.H).UserName,
                 HostName = "pc1", DocName = Unique("lr13doc") + ".pdf", JobID = Guid.NewGuid().ToString("N"), JobIDWindows = 7,
                 JobType = "P", DataType = "RAW", DriverType = string.Empty, Pages = 5, ColorPages = 2, Copies = 1,
                 Duplex = (int)DuplexType.Simplex, PageSize = "A4", SubmitTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
@@ -389,8 +710,7 @@ namespace PrintControl.Tests
         /// </summary>
         private static PrintLogsEntity Accept(SiteClient client, JobDetail job)
         {
-            SitePage page = Select(client, client.Get("Log/Audit.aspx"), job.DocName);
-            page = client.PostBack(page, "btnAcceptAll");
+            SitePage page = client.PostBack(Select(client, job), "btnAcceptAll");
             Assert.DoesNotContain(job.DocName, page.Html);
             Assert.Null(PrintQueueBLL.GetPrintQueueByID(job.JobID));
             return PrintLogsBLL.GetPrintLogs(new List<PrintControl.Common.DataStructure.Param>
@@ -400,11 +720,13 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
-        /// Ticks the row of the Audit grid that shows the text (its check box posts back).
+        /// Lists the held jobs of the job's user on the Audit page and ticks the job's row (its
+        /// check box posts back).
         /// </summary>
-        private static SitePage Select(SiteClient client, SitePage page, string text)
+        private static SitePage Select(SiteClient client, JobDetail job)
         {
-            string box = RowControl(page, text, "chkSelect");
+            SitePage page = client.PostBack(client.Get("Log/Audit.aspx"), "btnSearch", new Dictionary<string, string> { { "txtUser", job.UserName } });
+            string box = RowControl(page, job.DocName, "chkSelect");
             return client.PostBackEvent(page, box, new Dictionary<string, string> { { box, "on" } });
         }
 

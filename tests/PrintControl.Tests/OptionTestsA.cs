@@ -16,6 +16,7 @@ namespace PrintControl.Tests
     /// the site ./start.sh started, logged in as admin. Rows are made with unique names and the
     /// database is read through 004 after the site's start-up code.
     /// </summary>
+    [Collection("MultipleGroup setting")]
     public class OptionTestsA : IClassFixture<BusinessTests.Start>
     {
         private static readonly ICommonDal Dal = new CommonDal();

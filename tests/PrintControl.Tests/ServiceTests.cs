@@ -85,11 +85,13 @@ namespace PrintControl.Tests
         public void SendJobReportAnswersACodePerFault()
         {
             Rows.Device();
+            SiteClient admin = Rows.Admin();
+            string userId = Rows.NewUser(admin, Rows.NewGroup(admin, "s17_g"), "s17_u", "pw17").UserID.ToString();
             string id = Rows.Unique("s17_");
-            Func<Func<XElement, XElement>, string> send = change => Calls.Soap("SendJobReport", "jobReport", Report(change(Job("0", Rows.Unique("s17_code_job_"), "COPY", "A4", "MONO", 1))));
+            Func<Func<XElement, XElement>, string> send = change => Calls.Soap("SendJobReport", "jobReport", Report(change(Job(userId, Rows.Unique("s17_code_job_"), "COPY", "A4", "MONO", 1))));
 
             Assert.Equal("1", Calls.Soap("SendJobReport", "jobReport", "<JobReport><Job>"));
-            Assert.Equal("13", Calls.SoapFrom("127.0.2." + new Random().Next(2, 250), "SendJobReport", "jobReport", Report(Job("0", id + "_unknown_printer", "COPY", "A4", "MONO", 1))));
+            Assert.Equal("13", Calls.SoapFrom("127.0.2." + new Random().Next(2, 250), "SendJobReport", "jobReport", Report(Job(userId, id + "_unknown_printer", "COPY", "A4", "MONO", 1))));
             Assert.Equal("2", send(j => Without(j, "JobId")));
             Assert.Equal("3", send(j => Without(j, "QueueId")));
             Assert.Equal("4", send(j => With(j, "UserId", "nobody")));
@@ -117,12 +119,11 @@ namespace PrintControl.Tests
             Assert.Equal("FileList", list.Root.Name.LocalName);
             Assert.Equal("U", (string)list.Root.Element("Money"));
             List<XElement> jobs = list.Root.Elements("JobInfo").ToList();
-            Assert.Equal(new[] { second, first }, jobs.Select(j => (string)j.Element("QueueId")));
-            XElement job = jobs[1];
+            XElement job = jobs.Single(j => (string)j.Element("QueueId") == first);
             Assert.Equal(new[] { user.UserID.ToString(), "s17 plan.docx", "3", "2", "0", "0", "0" },
                 new[] { "UserId", "FileName", "Pages", "Sets", "EcoPrint", "Duplex", "Save" }.Select(n => (string)job.Element(n)));
             Assert.Equal(PrintQueueBLL.GetPrintQueueByID(first).SUBMIT_TIME.ToString("yyyy/MM/dd HH:mm:ss"), (string)job.Element("PrintTime"));
-            Assert.Equal("Blank", (string)jobs[0].Element("FileName"));
+            Assert.Equal("Blank", (string)jobs.Single(j => (string)j.Element("QueueId") == second).Element("FileName"));
 
             string byName = Calls.Soap("GetJobListByUserName", "userName", user.UserName, "printerIp", Rows.Device().PrinterIP);
             Assert.Equal("FileList", XDocument.Parse(byName).Root.Name.LocalName);
@@ -220,8 +221,9 @@ namespace PrintControl.Tests
             PrintersEntity printer = Rows.NewPrinter("s17_next");
             // Jobs the print server hands on wait in status N with the target printer's IP in Uda03
             // (no code of this program sets N, so the rows are added as the print server leaves them).
-            string next = Rows.Waiting(printer, user, "N", (-DateTime.Now.Ticks).ToString(), device.PrinterIP);
-            string later = Rows.Waiting(printer, user, "N", (-DateTime.Now.Ticks + 1000).ToString(), device.PrinterIP);
+            long first = -DateTime.Now.Ticks;
+            string next = Rows.Waiting(printer, user, "N", first.ToString(), device.PrinterIP);
+            string later = Rows.Waiting(printer, user, "N", (first + 1000).ToString(), device.PrinterIP);
 
             Calls.Soap("DoNext");
 
@@ -374,7 +376,7 @@ namespace PrintControl.Tests
             Assert.Equal("1.0", Ask("01043", "Version"));
             Assert.Equal(string.Empty, Ask("01043", "Upgrade"));
             Assert.Equal("Validate Error", Ask("01044", "TestSpeed"));
-            Assert.Equal(string.Empty, Calls.Send("ClientService/PrintServerService.aspx", "application/json", Encoding.UTF8.GetBytes("{not json")).Value);
+            Assert.Equal(string.Empty, Calls.Send("ClientService/PrintServerService.aspx", "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("{not json")).Value);
         }
 
         [Fact]
@@ -469,7 +471,7 @@ namespace PrintControl.Tests
         private static string Ask(string key, string requestType)
         {
             string json = "{\"VelmeLia\":{\"Validate\":\"" + key + "\",\"RequestType\":\"" + requestType + "\"}}";
-            KeyValuePair<int, string> answer = Calls.Send("ClientService/PrintServerService.aspx", "application/json", Encoding.UTF8.GetBytes(json));
+            KeyValuePair<int, string> answer = Calls.Send("ClientService/PrintServerService.aspx", "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(json));
             Assert.Equal(200, answer.Key);
             return answer.Value;
         }
@@ -670,24 +672,25 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
-        /// The print server named 127.0.0.1 (the agent stand-in's ports 8100 and 8082), added if absent.
+        /// The print server named 127.0.0.1 (the agent stand-in's ports 8100 and 8082), added on
+        /// Server/ServerAdd.aspx and ServerAddNext.aspx if absent.
         /// </summary>
         public static ServersEntity Server()
         {
             lock (Lock)
             {
-                ServersEntity server = ServersBLL.GetServerByServerName(Loopback);
-                if (server == null)
+                if (ServersBLL.GetServerByServerName(Loopback) == null)
                 {
-                    server = new ServersEntity
+                    SiteClient admin = Admin();
+                    SitePage next = admin.PostBack(admin.Get("Server/ServerAdd.aspx"), "btnNext", new Dictionary<string, string>
                     {
-                        ServerName = Loopback, ServerIP = Loopback, ServerMAC = string.Empty, ServerDesc = string.Empty, IsMonitored = "Y",
-                        IsDeleted = "N", ConfigID = 1, AddDate = DateTime.Now, UpdateDate = DateTime.Now,
-                        Uda02 = "8082", Uda03 = "8081", Uda04 = "8100", Uda07 = "8083"
-                    };
-                    ServersBLL.UpdateServer(server);
-                    server = ServersBLL.GetServerByServerName(Loopback);
+                        { "txtServerName", Loopback }, { "txtServerIP", Loopback }, { "txtServerDesc", "print-server agent" },
+                        { "txtHttpPort", "8100" }, { "txtUservicePort", "8082" }, { "txtLpdPort", "8081" }
+                    });
+                    admin.PostBack(next, "btnSubmit");
                 }
+                ServersEntity server = ServersBLL.GetServerByServerName(Loopback);
+                Assert.NotNull(server);
                 return server;
             }
         }

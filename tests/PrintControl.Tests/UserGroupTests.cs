@@ -15,8 +15,10 @@ namespace PrintControl.Tests
     /// Home, groups and users (Home/Welcome, Group/*, User/*), over HTTP against the site ./start.sh
     /// started, logged in through Default.aspx as the schema's admin; rows are read through 004 after
     /// the site's start-up code. Each test makes its own groups and users, named uniquely. The site runs
-    /// in single-group mode unless a test switches the MultipleGroup setting (and puts it back).
+    /// in single-group mode unless a test switches the MultipleGroup setting (and puts it back); the
+    /// classes that write that setting share one collection, so they do not run at the same time.
     /// </summary>
+    [Collection("MultipleGroup setting")]
     public class UserGroupTests : IClassFixture<BusinessTests.Start>
     {
         [Fact]
@@ -30,7 +32,8 @@ namespace PrintControl.Tests
             PrintLogsBLL.InsertPrintLog(new PrintLogsEntity
             {
                 Document = user.UserName, SubmitTime = lastWeek.AddHours(10), UserID = user.UserID, User = user.UserName,
-                GroupID = group.GroupID, GroupName = group.GroupName, Status = "P", LogType = "P", TotalPages = 7, MonoPages = 7
+                GroupID = group.GroupID, GroupName = group.GroupName, Status = "P", LogType = "P", TotalPages = 7, MonoPages = 7,
+                UserFullName = string.Empty, PrinterName = string.Empty, PaperSize = "A4", Color = "M"
             });
 
             SitePage page = admin.Get("Home/Welcome.aspx");

@@ -34,7 +34,7 @@ namespace PrintControl.Web.Log
             int dpi = ObjectConvertHelper.ToType<int>(ddlConvertDPI.SelectedValue);
 
             // A fresh folder per export keeps parallel requests from mixing files.
-            var exportFolder = string.Format(@"C:\{0}\", Guid.NewGuid().ToString("N"));
+            var exportFolder = Path.Combine(Utility.GetInstallPath(), "temp", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             var param = (System.Collections.Generic.List<Param>)Session["ContentExportParam"];
 
             var printLogs = PrintLogsBLL.GetPrintLogs(param);

@@ -279,7 +279,7 @@ namespace PrintControl.Web.Report
             string strWhere = GetFilterByLoginUserName(Session["LoginUser"].ToString());
             if (!String.IsNullOrEmpty(groupID) && groupID != "null")
             {
-                strWhere += string.Format("and Pu_GroupID = {0}", Convert.ToInt32(groupID));
+                strWhere += string.Format("and Pu_GroupID = {0} ", Convert.ToInt32(groupID));
             } 
             List<Summary> result = ReportBLL.GetSummary(fromDttm, toDttm, topType, t_jobTypeArray, t_statusArray, SortColumn,
                                                          isSort ? GridViewSortDirection == SortDirection.Ascending ? "ASC" : "DESC" : "DESC", strWhere);

@@ -259,7 +259,7 @@ namespace PrintControl.Web.Report
                     case 0: sb.Append("&hour=" + hlk.Text); break;
                     case 1: sb.Append("&day=" + hlk.Text); break;
                     case 2:
-                        sb.Append("&weekday=" + hlk.Text);
+                        sb.Append("&weekday=" + ((Summary)e.Row.DataItem).ID);
                         switch (hlk.Text.Trim())
                         {
                             case "0":
