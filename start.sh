@@ -37,7 +37,7 @@ stop_pid() {
 spawn() {
     local name=$1
     shift
-    setsid nohup "$@" >>"$RUN/logs/$name.log" 2>&1 </dev/null &
+    setsid nohup "$@" >>"$RUN/logs/$name.log" 2>&1 </dev/null 9>&- &
     echo $! >"$RUN/$name.pid"
 }
 
@@ -161,9 +161,9 @@ http {
 }
 EOF
 if alive "$RUN/nginx.pid"; then
-    nginx -p "$RUN/" -c "$RUN/nginx.conf" -s reload 2>/dev/null
+    nginx -p "$RUN/" -c "$RUN/nginx.conf" -s reload 2>/dev/null 9>&-
 else
-    nginx -p "$RUN/" -c "$RUN/nginx.conf"
+    nginx -p "$RUN/" -c "$RUN/nginx.conf" 9>&-
 fi
 
 # The first request compiles the markup; wait until the site answers.
