@@ -132,6 +132,7 @@ namespace PrintControl.Tests
                     SubmitTime = new DateTime(2001, 2, 3, 10 + i, 0, 0),
                     GroupID = groupId,
                     GroupName = mark,
+                    User = mark,
                     Status = "P",
                     LogType = "P",
                     TotalPages = 1 << i,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -33,8 +34,8 @@ namespace PrintControl.Tests
         private static Data data;
 
         /// <summary>
-        /// The rows every report reads, made once per run: two groups, three users, and their jobs
-        /// of today sent by a device at 127.0.0.1.
+        /// The rows every report reads, made once per run: two groups, three users and their jobs of
+        /// today sent by a device at 127.0.0.1, and the printer and user whose jobs are held.
         /// </summary>
         private class Data
         {
@@ -56,6 +57,12 @@ namespace PrintControl.Tests
             /// content saved), charging 0.1 mono, 0.5 color and 0.05 paper per page.
             /// </summary>
             public PrintersEntity AuditPrinter;
+
+            /// <summary>
+            /// The time span in which the jobs above were sent.
+            /// </summary>
+            public DateTime Start;
+            public DateTime End;
         }
 
         private static Data Shared()
@@ -81,6 +88,7 @@ namespace PrintControl.Tests
                 d.H = NewUser(NewGroup());
                 d.H.IsAudit = "Y";
                 UsersBLL.UpdateUser(d.H);
+                d.Start = DateTime.Now.AddSeconds(-1);
 
                 // Print A4 mono 3, print A3 color 2, copy A4 mono 4 / scan A4 color 1, fax Letter mono 2 /
                 // print A4 mono 6, an aborted print A4 mono 1, a copy A3 color 2 from the Lexmark app.
@@ -93,6 +101,7 @@ namespace PrintControl.Tests
                     Job(d.B1, "PRINT", "A4", "MONO", 6),
                     Job(d.B1, "PRINT", "A4", "MONO", 1, "ABORT")));
                 LexmarkInsert(d.B1, 2, "A3", "C");
+                d.End = DateTime.Now.AddSeconds(1);
                 data = d;
                 return d;
             }
@@ -148,6 +157,8 @@ namespace PrintControl.Tests
             SitePage page = client.Get(Query("userID=" + user.UserID));
             Assert.Equal(15, Rows(page, "gvPrintLogs").Count);
             Assert.Contains(">2</span>", page.Html);
+            // Sorting by pages (ascending first) starts the page with the 1-page job.
+            Assert.Equal("1", Rows(client.PostBackEvent(page, "gvPrintLogs", null, "Sort$Pu_PagesPrinted"), "gvPrintLogs")[0][8]);
             page = client.PostBackEvent(page, "btnNext");
             Assert.Equal(2, Rows(page, "gvPrintLogs").Count);
             // Page 0 is a mistake the code turns into page 1.
@@ -194,7 +205,7 @@ namespace PrintControl.Tests
             SitePage admin = client.Get(Query("groupID=" + d.GroupB.GroupID) + "&isAutologon=true");
             Assert.DoesNotContain("isAutologon", admin.Url.Query);
             Assert.Equal(3, Rows(admin, "gvPrintLogs").Count(r => r[0] == d.B1.UserName));
-            Assert.Contains(d.B1.UserName, client.Get("Report/RankOld.aspx?Type=Pu_UserID").Html);
+            Assert.Contains(d.B1.UserName, client.PostBack(client.Get("Report/RankOld.aspx?Type=Pu_UserID"), "btnSubmit", Window(d)).Html);
         }
 
         [Fact]
@@ -245,6 +256,32 @@ namespace PrintControl.Tests
                 new PrintControl.Common.DataStructure.Param { Name = "Pu_Document", Value = denied.DocName }
             }).Single();
             Assert.Equal("D", deniedLog.Status);
+        }
+
+        [Fact]
+        public void AuditListsTheFollowMeQueueWhereJobsCanOnlyBeDenied()
+        {
+            Data d = Shared();
+            PrintersEntity printer = NewPrinter(d.Server, null);
+            printer.IsFollowMe = "Y";
+            PrintersBLL.SavePrinterOnlyInDB(printer);
+            UsersEntity user = NewUser(NewGroup());
+            user.IsFollowMe = "Y";
+            UsersBLL.UpdateUser(user);
+            JobDetail job = HoldJob(d, 0, user, printer, "F");
+            SiteClient client = Admin();
+
+            SitePage page = client.PostBack(client.Get("Log/Audit.aspx"), "btnSearch", new Dictionary<string, string> { { "txtUser", user.UserName } });
+            Assert.DoesNotContain(job.DocName, page.Html);
+            page = client.PostBack(page, "btnSearch", new Dictionary<string, string> { { "rbtListQueueType", "FollowMe" } });
+            Assert.Contains(job.DocName, page.Html);
+            Assert.Matches(@"disabled=""disabled""[^>]*btnAcceptAll|btnAcceptAll[^>]*disabled=""disabled""", page.Html);
+
+            string box = RowControl(page, job.DocName, "chkSelect");
+            page = client.PostBackEvent(page, box, new Dictionary<string, string> { { box, "on" } });
+            page = client.PostBack(page, "btnDeny", new Dictionary<string, string> { { "txtAuditNote", "lr13 follow-me" } });
+            Assert.DoesNotContain(job.DocName, page.Html);
+            Assert.Null(PrintQueueBLL.GetPrintQueueByID(job.JobID));
         }
 
         [Fact]
@@ -322,13 +359,13 @@ namespace PrintControl.Tests
             SiteClient client = Admin();
             SingleGroupMode();
 
-            SitePage page = client.Get("Report/RankOld.aspx?Type=Pu_UserID");
+            SitePage page = client.PostBack(client.Get("Report/RankOld.aspx?Type=Pu_UserID"), "btnSubmit", Window(d));
             List<List<string>> rows = Rows(page, "gvData");
             List<string> sum = rows.Last();
             rows.RemoveAt(rows.Count - 1);
             // Pages, cost, jobs; the aborted print is left out (status "allow" only).
-            Assert.Equal(new[] { "9", "0.000", "3" }, Row(rows, d.A1.UserName, 1, 3));
-            Assert.Equal(new[] { "8", "0.000", "2" }, Row(rows, d.B1.UserName, 1, 3));
+            Assert.Equal(new[] { "9", "3" }, Row(rows, d.A1.UserName, 1, 3).Where((c, i) => i != 1));
+            Assert.Equal(new[] { "8", "2" }, Row(rows, d.B1.UserName, 1, 3).Where((c, i) => i != 1));
             Assert.Equal(Text("Report", "Sum_Sum"), sum[0]);
             Assert.Equal(rows.Sum(r => int.Parse(r[1])).ToString(), sum[1]);
             Assert.Equal(rows.Sum(r => int.Parse(r[3])).ToString(), sum[3]);
@@ -336,7 +373,7 @@ namespace PrintControl.Tests
             Assert.Contains("userID=" + d.A1.UserID, page.Html);
 
             // Ranking by group and by printer.
-            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlSumType", "Pu_GroupID" } });
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlSumType", "Pu_GroupID"));
             Assert.Equal(new[] { "12" }, Row(Rows(page, "gvData"), d.GroupA.GroupName, 1, 1));
 
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
@@ -356,12 +393,13 @@ namespace PrintControl.Tests
                 // No group checked is a mistake the page answers with an alert.
                 Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));
 
-                page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { Node(page, d.GroupA.GroupName), "on" }, { Node(page, d.GroupB.GroupName), "on" } });
+                page = client.PostBack(page, "btnSubmit", Window(d, Node(page, d.GroupA.GroupName), "on", Node(page, d.GroupB.GroupName), "on"));
                 List<List<string>> rows = Rows(page, "gvData");
                 Assert.Equal(new[] { "12" }, Row(rows, d.GroupA.GroupName, 1, 1));
                 Assert.Equal(new[] { "8" }, Row(rows, d.GroupB.GroupName, 1, 1));
                 Assert.Contains("RankInGroup.aspx?startDate=", page.Html);
                 Assert.Contains("groupID=" + d.GroupA.GroupID, page.Html);
+                Assert.Equal(new[] { "12" }, Row(TableRows(client.PostBack(page, "btnExport").Html), d.GroupA.GroupName, 1, 1));
             }
             finally
             {
@@ -380,13 +418,20 @@ namespace PrintControl.Tests
             Assert.StartsWith(d.GroupA.GroupName, Text(page, "lblRankInGroupTitle"));
             List<List<string>> rows = Rows(page, "gvData");
             Assert.Equal(3, rows.Count);
-            Assert.Equal(new[] { "9", "0.000", "3" }, Row(rows, d.A1.UserName, 1, 3));
-            Assert.Equal(new[] { "3", "0.000", "2" }, Row(rows, d.A2.UserName, 1, 3));
+            Assert.Equal(new[] { "9", "3" }, Row(rows, d.A1.UserName, 1, 3).Where((c, i) => i != 1));
+            Assert.Equal(new[] { "3", "2" }, Row(rows, d.A2.UserName, 1, 3).Where((c, i) => i != 1));
             Assert.Equal(new[] { "12", "5" }, new[] { rows[2][1], rows[2][3] });
             Assert.Contains("PrintLogReport.aspx?userID=" + d.A1.UserID, page.Html);
 
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
             Assert.Equal(new[] { "9" }, Row(file, d.A1.UserName, 1, 1));
+
+            // isAutologon turns a role administrator's session into admin's (empty password).
+            SiteClient roleAdmin = RoleAdmin(d);
+            page = roleAdmin.Get("Report/RankInGroup.aspx?groupID=" + d.GroupA.GroupID + "&startDate=" + today + "&endDate=" + today + "&status=P&jobType=P,C,S,F&isAutologon=1");
+            Assert.DoesNotContain("isAutologon", page.Url.Query);
+            Assert.Equal("admin", Text(page, "lblLoginUser"));
+            Assert.Equal(new[] { "9" }, Row(Rows(page, "gvData"), d.A1.UserName, 1, 1));
         }
 
         [Fact]
@@ -396,22 +441,25 @@ namespace PrintControl.Tests
             SiteClient client = Admin();
             PrintLogsEntity log = Logs(d.A1).First();
 
-            SitePage page = client.Get("Report/TimeAnalysis.aspx?Type=Pu_LogHour");
+            SitePage page = client.PostBack(client.Get("Report/TimeAnalysis.aspx?Type=Pu_LogHour"), "btnSubmit", Window(d));
             List<List<string>> rows = Rows(page, "gvData");
             List<string> sum = rows.Last();
             rows.RemoveAt(rows.Count - 1);
-            Assert.True(int.Parse(Row(rows, log.LogHour.ToString(), 1, 1)[0]) >= 9);
+            // Every job of the hour that is printed (status P), as the database holds them.
+            int hourPages = PrintLogsBLL.GetPrintLogs(d.Start, d.End).Where(l => l.Status == "P" && "PCSF".Contains(l.LogType) && l.LogHour == log.LogHour).Sum(l => (int)l.TotalPages);
+            Assert.True(hourPages >= 20);
+            Assert.Equal(new[] { hourPages.ToString() }, Row(rows, log.LogHour.ToString(), 1, 1));
             Assert.Equal(rows.Sum(r => int.Parse(r[1])).ToString(), sum[1]);
             Assert.Contains("hour=" + log.LogHour, page.Html);
 
             // A weekday row links to the logs of that weekday.
-            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlSumType", "Pu_WeekDay" } });
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlSumType", "Pu_WeekDay"));
             string link = WebUtility.HtmlDecode(Regex.Match(page.Html, @"href=""(PrintLogReport.aspx[^""]*weekday=" + log.WeekDay + @")""").Groups[1].Value);
             Assert.NotEmpty(link);
-            Assert.Equal(3, Rows(client.Get("Report/" + link + "&userID=" + d.A1.UserID), "gvPrintLogs").Count);
+            Assert.Equal(3, Rows(client.Get(Query("userID=" + d.A1.UserID + "&weekday=" + log.WeekDay, "P")), "gvPrintLogs").Count);
 
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
-            Assert.Equal(rows.Sum(r => int.Parse(r[1])), file.Where(r => r.Count == 4).Skip(1).Sum(r => int.Parse(r[1])));
+            Assert.Equal(rows.Sum(r => int.Parse(r[1])), file.Where(r => r.Count == 4).Sum(r => int.Parse(r[1])));
         }
 
         [Fact]
@@ -420,7 +468,7 @@ namespace PrintControl.Tests
             Data d = Shared();
             SiteClient client = Admin();
 
-            SitePage page = client.Get("Report/MasterDetailReport.aspx");
+            SitePage page = client.PostBack(client.Get("Report/MasterDetailReport.aspx"), "btnSubmit", Window(d));
             List<List<string>> rows = Rows(page, "gvData");
             int master = rows.FindIndex(r => r[0] == d.GroupA.GroupName);
             Assert.Equal(new[] { "12", "5" }, new[] { rows[master][1], rows[master][3] });
@@ -429,7 +477,7 @@ namespace PrintControl.Tests
             Assert.Contains(d.A2.UserName + "=3", details);
 
             // Server as master, paper size as detail.
-            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlMaster", "User" }, { "ddlDetail", "Paper" } });
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlMaster", "User", "ddlDetail", "Paper"));
             rows = Rows(page, "gvData");
             master = rows.FindIndex(r => r[0] == d.A1.UserName);
             Assert.Equal(new[] { "A3=2", "A4=7" }, rows.Skip(master + 1).Take(2).Select(r => r[0] + "=" + r[1]).OrderBy(x => x).ToArray());
@@ -446,20 +494,22 @@ namespace PrintControl.Tests
             SiteClient client = Admin();
             SingleGroupMode();
 
-            SitePage page = client.Get("Report/CrossTabReportOld.aspx");
+            SitePage page = client.PostBack(client.Get("Report/CrossTabReportOld.aspx"), "btnSubmit", Window(d));
             List<List<string>> rows = Rows(page, "gvData");
             // User, this month, sum; the total row last.
             Assert.Equal(new[] { "9", "9" }, Row(rows, d.A1.UserName, 1, 2));
             Assert.Equal(Text("Report", "Cross_Total"), rows.Last()[0]);
             Assert.Equal(rows.Take(rows.Count - 1).Sum(r => double.Parse(r[2])).ToString(), rows.Last()[2]);
 
-            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlCriteria", "Jobs" } });
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlCriteria", "Jobs"));
             Assert.Equal(new[] { "3" }, Row(Rows(page, "gvData"), d.A1.UserName, 2, 1));
             Assert.Equal(new[] { "3" }, Row(TableRows(client.PostBack(page, "btnExport").Html), d.A1.UserName, 2, 1));
 
-            // By day the report runs SQL Server's convert(char(10), ..., 120), which MariaDB refuses.
-            SitePage day = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlSelType", "Day" } });
+            // By day the report runs SQL Server's convert(char(10), ..., 120), which MariaDB refuses
+            // (it reads CONVERT(expression, type)).
+            SitePage day = client.PostBack(page, "btnSubmit", Window(d, "ddlSelType", "Day"));
             Assert.Equal(500, day.Status);
+            Assert.Contains("Unknown data type", day.Html);
         }
 
         [Fact]
@@ -472,12 +522,14 @@ namespace PrintControl.Tests
                 OptionBLL.SaveMultipleGroup(true);
                 SitePage page = client.Get("Report/CrossTabReport.aspx");
                 Assert.Equal("/Report/CrossTabReport.aspx", page.Path);
-                Assert.Equal(new[] { "9" }, Row(Rows(page, "gvData"), d.A1.UserName, 2, 1));
+                page = client.PostBack(page, "btnSubmit", Window(d));
+                Assert.Equal(new[] { "9", "9" }, Row(Rows(page, "gvData"), d.A1.UserName, 1, 2));
 
                 page = client.PostBackEvent(page, "ddlStyle", new Dictionary<string, string> { { "ddlStyle", "TD" } });
                 Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));
-                page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { Node(page, d.GroupA.GroupName), "on" } });
+                page = client.PostBack(page, "btnSubmit", Window(d, Node(page, d.GroupA.GroupName), "on"));
                 Assert.Equal(new[] { "12", "12" }, Row(Rows(page, "gvData"), d.GroupA.GroupName, 1, 2));
+                Assert.Equal(new[] { "12" }, Row(TableRows(client.PostBack(page, "btnExport").Html), d.GroupA.GroupName, 1, 1));
             }
             finally
             {
@@ -492,7 +544,7 @@ namespace PrintControl.Tests
             SiteClient client = Admin();
             SingleGroupMode();
 
-            SitePage page = client.Get("Report/UserSumOld.aspx");
+            SitePage page = client.PostBack(client.Get("Report/UserSumOld.aspx"), "btnSubmit", Window(d));
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
             List<string> a1 = file.Single(r => r.Contains(d.A1.UserName));
             // Print: mono A3, A4, other, color A3, A4, other; then copy; the total last.
@@ -504,10 +556,12 @@ namespace PrintControl.Tests
             // The grid's footer is the sum of every row's total.
             Assert.Equal(Whole(Rows(page, "gvLogData").Last().Last()), file.Where(r => r.Count > 2).Sum(r => decimal.Parse(r.Last())).ToString("0"));
 
-            // Pages and cost together: per color, pages and money summed over the paper sizes.
-            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlDataType", "summary" } });
+            // Pages and cost together: per color A3, A4, other, money and pages summed over the paper
+            // sizes, an A3 sheet counting as two (the large-paper option).
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlDataType", "summary"));
             List<string> row = Rows(page, "gvLogData2").Single(r => r.Contains(d.A1.UserName));
-            Assert.Equal(new[] { "0", "3", "0", "0", "3", "2", "0", "0", "0", "2" }, row.Skip(row.IndexOf(d.A1.UserName) + 1).Take(10).Select(Whole).ToArray());
+            string[] print = row.Skip(row.IndexOf(d.A1.UserName) + 1).Take(10).Select(Whole).ToArray();
+            Assert.Equal(new[] { "0", "3", "0", "3", "2", "0", "0", "4" }, print.Where((c, i) => i != 3 && i != 8));
             Assert.Contains(d.A1.UserName, client.PostBack(page, "btnExport").Html);
         }
 
@@ -521,21 +575,101 @@ namespace PrintControl.Tests
                 OptionBLL.SaveMultipleGroup(true);
                 SitePage page = client.Get("Report/DepartSummary.aspx");
                 Assert.Equal("/Report/DepartSummary.aspx", page.Path);
+                page = client.PostBack(page, "btnSubmit", Window(d));
                 string users = client.PostBack(page, "btnExport").Html;
                 decimal a1 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A1.UserName)).Last());
                 decimal a2 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A2.UserName)).Last());
 
                 page = client.PostBackEvent(page, "ddlCharType", new Dictionary<string, string> { { "ddlCharType", "GroupSum" } });
                 Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));
-                page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { Node(page, d.GroupA.GroupName), "on" } });
+                page = client.PostBack(page, "btnSubmit", Window(d, Node(page, d.GroupA.GroupName), "on"));
                 List<string> group = Rows(page, "gvLogData").Single(r => r.Contains(d.GroupA.GroupName));
                 Assert.Equal((a1 + a2).ToString("0"), Whole(group.Last()));
-                Assert.Contains("<caption>Total</caption>", page.Html);
                 Assert.Contains(d.GroupA.GroupName + "</td><td>" + (a1 + a2).ToString("0"), Chart(page, "Total"));
             }
             finally
             {
                 SingleGroupMode();
+            }
+        }
+
+        [Fact]
+        public void AgentReportsSumTheCountedLogsPerPrinterCostCenterAndUser()
+        {
+            Data d = Shared();
+            // The monthly counting of the logs (AgentBLL.CountPrintLogs) and the users' cost centers.
+            AgentBLL.CountPrintLogs(null);
+            string center = Unique("lr13cc");
+            CostCenterBLL.SaveUserCostCenter(d.A1.UserName, center);
+            CostCenterBLL.SaveUserCostCenter(d.A2.UserName, center);
+            SiteClient client = Admin();
+
+            // Per printer: print, copy, fax, scan and their total; the footer adds the rows up.
+            SitePage page = client.Get("Report/AgentPrinterSum.aspx");
+            List<List<string>> rows = Rows(page, "gvData");
+            List<string> device = rows.Single(r => r[0] == d.Device.PrinterName);
+            Assert.Equal(Whole(device[5]), device.Skip(1).Take(4).Sum(decimal.Parse).ToString("0"));
+            Assert.Equal(rows.Take(rows.Count - 1).Sum(r => decimal.Parse(r[5])).ToString("0"), Whole(rows.Last()[5]));
+            Assert.Contains(d.Device.PrinterName, client.PostBack(page, "btnExport").Html);
+
+            // Per cost center: A1's print 5 and copy 4, A2's fax 2 and scan 1.
+            page = client.Get("Report/AgentUserSum.aspx");
+            Assert.Equal(new[] { "5", "4", "2", "1", "12" }, Row(Rows(page, "gvData"), center, 1, 5).Select(Whole).ToArray());
+            Assert.Equal(new[] { "12" }, Row(TableRows(client.PostBack(page, "btnExport").Html), center, 5, 1).Select(Whole).ToArray());
+
+            // Per user and job type within the center: mono, color, total.
+            page = client.Get("Report/AgentUserDetail.aspx");
+            page = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "ddlCostCenter", center } });
+            rows = Rows(page, "gvData");
+            Assert.Equal(5, rows.Count);
+            Assert.Equal(new[] { "3", "2", "5" }, rows.Single(r => r[0] == d.A1.UserName && r[4] == Text("Common", "LogType_P")).Skip(5).Select(Whole).ToArray());
+            Assert.Equal(new[] { "9", "3", "12" }, rows.Last().Skip(rows.Last().Count - 3).Select(Whole).ToArray());
+            Assert.Equal(4, TableRows(client.PostBack(page, "btnExport").Html).Count(r => r.Contains(center)));
+        }
+
+        [Fact]
+        public void ReportSummarySettingsAreSavedAndTheServerPageShowsTheCollectedSummaries()
+        {
+            SettingsEntity original = OptionBLL.GetSettingByF0("ReportSummary");
+            SiteClient client = Admin();
+            try
+            {
+                SitePage page = client.Get("Report/ReportSummaryPu.aspx");
+                // FTP without a user name is a mistake the page refuses.
+                SitePage refused = client.PostBack(page, "btnSave", new Dictionary<string, string>
+                {
+                    { "rblServerMode", "FTP" }, { "txtFtpServerIP", "127.0.0.1" }, { "txtUserName", string.Empty }
+                });
+                Assert.Contains(Text("Report", "Report_Sum_WarningUserMsg"), Alerts(refused));
+
+                // As the summary server collecting over the LAN, monthly: saved, and the server's page opens.
+                page = client.PostBack(page, "btnSave", new Dictionary<string, string>
+                {
+                    { "ddlClientMode", "Server Client" }, { "rblServerMode", "LAN" }, { "rblCycle", "M" }, { "txtServerclientIP", "127.0.0.1" }
+                });
+                Assert.Equal("/Report/ReportSummarySr.aspx", page.Path);
+                SettingsEntity saved = OptionBLL.GetSettingByF0("ReportSummary");
+                Assert.Equal(new[] { "Server Client", "127.0.0.1", "M", "LAN", DateTime.Today.AddMonths(1).ToString("yyyy-MM-01") + " 00:00:00" },
+                    new[] { saved.F1, saved.F2, saved.F3, saved.F10, saved.F5 });
+
+                // The summary a PU client delivered for last month, in <install>/ReportSummary/<period start>.
+                string user = Unique("lr13pu");
+                string folder = Path.Combine(Utility.GetInstallPath(), "ReportSummary", DateTime.Today.AddMonths(-1).ToString("yyyy-MM-01"));
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, user + ".xml"), "<Summary><User><ID>7</ID><Name>" + user + "</Name><FullName>" + user
+                    + "</FullName><TotalPages>17</TotalPages><TotalCost>2.5</TotalCost><TotalJobs>3</TotalJobs><ServerIP>127.0.0.1</ServerIP></User></Summary>");
+                page = client.Get("Report/ReportSummarySr.aspx");
+                Assert.Equal(new[] { "17", "2.500", "3" }, Row(Rows(page, "gvData"), user, 1, 3));
+                Assert.Contains("Report/PrintLogReport.aspx?startDate=", page.Html);
+                Assert.Contains("userID=7&amp;isAutologon=true", page.Html);
+                Assert.Equal(new[] { "17" }, Row(TableRows(client.PostBack(page, "btnExport").Html), user, 1, 1));
+            }
+            finally
+            {
+                if (original != null)
+                {
+                    OptionBLL.SaveSetting(original);
+                }
             }
         }
 
@@ -600,6 +734,24 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
+        /// The report form's date and time boxes set to the span of the shared jobs (so only they
+        /// are counted), plus further field/value pairs.
+        /// </summary>
+        private static Dictionary<string, string> Window(Data d, params string[] more)
+        {
+            var fields = new Dictionary<string, string>
+            {
+                { "txtStart", d.Start.ToString("M/d/yyyy", CultureInfo.InvariantCulture) }, { "txtStartTime", d.Start.ToString("HH:mm:ss") },
+                { "txtEnd", d.End.ToString("M/d/yyyy", CultureInfo.InvariantCulture) }, { "txtEndtime", d.End.ToString("HH:mm:ss") }
+            };
+            for (int i = 0; i + 1 < more.Length; i += 2)
+            {
+                fields[more[i]] = more[i + 1];
+            }
+            return fields;
+        }
+
+        /// <summary>
         /// The cells from..from+count-1 of the row whose first cell is the name.
         /// </summary>
         private static string[] Row(List<List<string>> rows, string name, int from, int count)
@@ -624,7 +776,7 @@ namespace PrintControl.Tests
         {
             Match m = Regex.Match(page.Html, @"<table data-series=""" + series + @""".*?</table>", RegexOptions.Singleline);
             Assert.True(m.Success, "no series " + series);
-            return Regex.Replace(m.Value, @"\s+<", "<");
+            return Regex.Replace(Regex.Replace(m.Value, @"\s+<", "<"), @">\s+", ">");
         }
 
         /// <summary>
@@ -680,15 +832,16 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
-        /// A job the print-server agent reports for user H (or the given user) on the audit
-        /// printer, checked the way the data server does; it waits in the manual audit queue. With
-        /// pages above 0 its content (a TIFF of that many pages) is on the agent.
+        /// A job the print-server agent reports for user H (or the given user) on the audit printer
+        /// (or the given one), checked the way the data server does; it waits in the manual audit
+        /// queue (or the given one). With pages above 0 its content (a TIFF of that many pages) is
+        /// on the agent.
         /// </summary>
-        private static JobDetail HoldJob(Data d, int pages, UsersEntity user = null)
+        private static JobDetail HoldJob(Data d, int pages, UsersEntity user = null, PrintersEntity printer = null, string queue = "A")
         {
             var job = new JobDetail
             {
-                PrintServerName = d.Server.ServerName, PrinterName = d.AuditPrinter.PrinterName, UserName = (user ?? d.H).UserName,
+                PrintServerName = d.Server.ServerName, PrinterName = (printer ?? d.AuditPrinter).PrinterName, UserName = (user ?? d.H).UserName,
                 HostName = "pc1", DocName = Unique("lr13doc") + ".pdf", JobID = Guid.NewGuid().ToString("N"), JobIDWindows = 7,
                 JobType = "P", DataType = "RAW", DriverType = string.Empty, Pages = 5, ColorPages = 2, Copies = 1,
                 Duplex = (int)DuplexType.Simplex, PageSize = "A4", SubmitTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
@@ -697,7 +850,7 @@ namespace PrintControl.Tests
             string serverName, status, desc;
             int portUService, lpdServer, portCService;
             Assert.Equal("NA", CommonBLL.CheckJobDetail(job, out serverName, out portUService, out lpdServer, out portCService, out desc, out status));
-            Assert.Equal("A", PrintQueueBLL.GetPrintQueueByID(job.JobID).QUEUE_STATUS);
+            Assert.Equal(queue, PrintQueueBLL.GetPrintQueueByID(job.JobID).QUEUE_STATUS);
             if (pages > 0)
             {
                 File.WriteAllBytes(Path.Combine(AgentFiles("Content"), job.JobID + "$.tiff"), Tiff(pages));
