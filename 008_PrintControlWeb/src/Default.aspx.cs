@@ -129,13 +129,6 @@ namespace PrintControl.Web
             Session.Add("IsSysAdmin", isSysAdmin);
             Session.Add("RightsInfo", rightsInfo);
             Session.Add("LoginByDomainAccount", byDomain);
-            Session.Add("ProductInfo", new ProductInfo
-            {
-                RegInfo = Utility.GetRegInfo(OptionBLL.GetRegInfo().RegCode),
-                ProductName = Utility.GetProductName(),
-                ProductVersion = typeof(Default).Assembly.GetName().Version.ToString(2),
-                ProductBuildNo = typeof(Default).Assembly.GetName().Version.Build.ToString()
-            });
 
             HttpCookie nameCookie = new HttpCookie("Name", HttpUtility.UrlEncode(userName));
             nameCookie.Expires = chkRemember.Checked ? DateTime.Now.AddMonths(1) : DateTime.Now.AddMonths(-1);

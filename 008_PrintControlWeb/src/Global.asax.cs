@@ -7,6 +7,7 @@ using log4net.Config;
 using PrintControl.Business;
 using PrintControl.Common;
 using PrintControl.Dal;
+using PrintControl.Web.Common;
 
 namespace PrintControl.Web
 {
@@ -27,6 +28,20 @@ namespace PrintControl.Web
             string dbType = new IniHelper(iniPath).IniReadValue("Database", "DBType");
             SessionFactory.Init(dbType, InitBLL.InitDalFactory());
             log.Info("Application started, DBType " + dbType + ", INI " + iniPath);
+        }
+
+        /// <summary>
+        /// 每个会话的产品信息（注册信息取自数据库中的注册码），母版页与自动登录的报表页都读它
+        /// </summary>
+        protected void Session_Start(object sender, EventArgs e)
+        {
+            Session.Add("ProductInfo", new ProductInfo
+            {
+                RegInfo = Utility.GetRegInfo(OptionBLL.GetRegInfo().RegCode),
+                ProductName = Utility.GetProductName(),
+                ProductVersion = typeof(Global).Assembly.GetName().Version.ToString(2),
+                ProductBuildNo = typeof(Global).Assembly.GetName().Version.Build.ToString()
+            });
         }
 
         /// <summary>

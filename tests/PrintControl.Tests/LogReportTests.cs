@@ -201,11 +201,12 @@ namespace PrintControl.Tests
                 OptionBLL.SaveCustomerCode(code);
             }
 
-            // isAutologon logs the session in as admin (empty password) and comes back without it.
-            SitePage admin = client.Get(Query("groupID=" + d.GroupB.GroupID) + "&isAutologon=true");
+            // isAutologon logs a new session (a link from another server) in as admin (empty password) and comes back without it.
+            SiteClient fresh = new SiteClient();
+            SitePage admin = fresh.Get(Query("groupID=" + d.GroupB.GroupID) + "&isAutologon=true");
             Assert.DoesNotContain("isAutologon", admin.Url.Query);
             Assert.Equal(3, Rows(admin, "gvPrintLogs").Count(r => r[0] == d.B1.UserName));
-            Assert.Contains(d.B1.UserName, client.PostBack(client.Get("Report/RankOld.aspx?Type=Pu_UserID"), "btnSubmit", Window(d)).Html);
+            Assert.Contains(d.B1.UserName, fresh.PostBack(fresh.Get("Report/RankOld.aspx?Type=Pu_UserID"), "btnSubmit", Window(d)).Html);
         }
 
         [Fact]

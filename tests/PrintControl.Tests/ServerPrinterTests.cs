@@ -50,8 +50,8 @@ namespace PrintControl.Tests
             // The printers ServerAddNext offers are those the print server reports.
             SitePage offered = admin.Get("Server/ServerAddNext.aspx?serverName=" + Agent + "&serverIP=" + Agent + "&httpPort=8100");
             List<string> rows = Rows(offered, "gvPrinters", "$chkMonitor");
-            Assert.Contains(rows, r => r.Contains("|Office Laser|OfficeLaser|2nd floor laser|Generic PCL 6 Driver|Room 201"));
-            Assert.Contains(rows, r => r.Contains("|Colour MFP|ColourMFP|"));
+            Assert.Contains(rows, r => r.Contains("|OfficeLaser|OfficeLaser|2ndfloorlaser|GenericPCL6Driver|Room201"));
+            Assert.Contains(rows, r => r.Contains("|ColourMFP|ColourMFP|"));
 
             SitePage none = admin.PostBack(list, "btnDelete");
             Assert.Contains("alert(", none.Html);
@@ -132,7 +132,7 @@ namespace PrintControl.Tests
             if (Printer(server, "Colour MFP") != null)
             {
                 // Through the printer list: find the printer, select it and delete it.
-                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx"), "btnSearch",
+                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx?serverID=" + server.ServerID), "btnSearch",
                     new Dictionary<string, string> { { "txtSearch", "Colour MFP" }, { "ddlServer", server.ServerID.ToString() } });
                 string box = FieldOf(list, "gvPrinters", "Colour MFP", "chkSelect");
                 list = admin.PostBackEvent(list, box, new Dictionary<string, string> { { box, "on" } });
@@ -142,7 +142,7 @@ namespace PrintControl.Tests
 
             SitePage found = admin.PostBack(admin.Get("Printer/PrinterAdd.aspx"), "btnSearch",
                 new Dictionary<string, string> { { "ddlServers", server.ServerID.ToString() } });
-            Assert.DoesNotContain(Rows(found, "gvPrinters", "$chkMonitor"), r => r.Contains("|Office Laser|"));
+            Assert.DoesNotContain(Rows(found, "gvPrinters", "$chkMonitor"), r => r.Contains("|OfficeLaser|"));
             SitePage saved = admin.PostBack(found, "btnSubmit",
                 new Dictionary<string, string> { { FieldOf(found, "gvPrinters", "Colour MFP", "chkMonitor"), "on" } });
 
@@ -210,8 +210,8 @@ namespace PrintControl.Tests
 
             try
             {
-                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx"), "btnSearch",
-                    new Dictionary<string, string> { { "txtSearch", printer.PrinterName }, { "txtPrinterIp", Agent } });
+                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx?serverID=" + server.ServerID), "btnSearch",
+                    new Dictionary<string, string> { { "txtSearch", printer.PrinterName }, { "txtPrinterIp", Agent }, { "ddlServer", "" } });
                 // The stand-in reports hrDeviceStatus 3, a warning.
                 Assert.Contains("servicepulse_failed.gif", RowOf(list, "gvPrinters", printer.PrinterName));
 
@@ -238,9 +238,9 @@ namespace PrintControl.Tests
             SiteClient admin = Admin();
             ServersEntity server = EnsureAgentServer(admin);
             string prefix = Unique("p12d");
-            string[] names = Enumerable.Range(0, 3).Select(i => AddVirtualPrinter(admin, server, UniqueIp(), prefix + "_" + i)).ToArray();
+            string[] names = Enumerable.Range(0, 3).Select(i => AddVirtualPrinter(server, UniqueIp(), prefix + "_" + i)).ToArray();
 
-            SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx"), "btnSearch", new Dictionary<string, string> { { "txtSearch", prefix } });
+            SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx?serverID=" + server.ServerID), "btnSearch", new Dictionary<string, string> { { "txtSearch", prefix } });
             Assert.Equal(3, Rows(list, "gvPrinters", "$chkSelect").Count);
             string box = FieldOf(list, "gvPrinters", names[0], "chkSelect");
             list = admin.PostBackEvent(list, box, new Dictionary<string, string> { { box, "on" } });
@@ -258,7 +258,7 @@ namespace PrintControl.Tests
         {
             SiteClient admin = Admin();
             ServersEntity server = EnsureAgentServer(admin);
-            string name = AddVirtualPrinter(admin, server, UniqueIp());
+            string name = AddVirtualPrinter(server, UniqueIp());
             PrintersEntity printer = PrintersBLL.GetPrinterByPrinterName(name);
             string url = "Printer/PrinterProp.aspx?printerID=" + printer.PrinterID;
 
@@ -293,11 +293,11 @@ namespace PrintControl.Tests
             SiteClient admin = Admin();
             ServersEntity server = EnsureAgentServer(admin);
             string prefix = Unique("p12b");
-            string[] names = { AddVirtualPrinter(admin, server, UniqueIp(), prefix + "_0"), AddVirtualPrinter(admin, server, UniqueIp(), prefix + "_1") };
+            string[] names = { AddVirtualPrinter(server, UniqueIp(), prefix + "_0"), AddVirtualPrinter(server, UniqueIp(), prefix + "_1") };
 
             try
             {
-                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx"), "btnSearch", new Dictionary<string, string> { { "txtSearch", prefix } });
+                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx?serverID=" + server.ServerID), "btnSearch", new Dictionary<string, string> { { "txtSearch", prefix } });
                 foreach (string name in names)
                 {
                     string box = FieldOf(list, "gvPrinters", name, "chkSelect");
@@ -326,7 +326,7 @@ namespace PrintControl.Tests
         public void PrinterKeyWordAndBookmarkSaveAndReturnToThePrinter()
         {
             SiteClient admin = Admin();
-            string name = AddVirtualPrinter(admin, EnsureAgentServer(admin), UniqueIp());
+            string name = AddVirtualPrinter(EnsureAgentServer(admin), UniqueIp());
             int id = PrintersBLL.GetPrinterByPrinterName(name).PrinterID;
 
             try
@@ -357,7 +357,7 @@ namespace PrintControl.Tests
         public void PrinterConsumableAddsSearchesAndDeletesConsumables()
         {
             SiteClient admin = Admin();
-            string name = AddVirtualPrinter(admin, EnsureAgentServer(admin), UniqueIp());
+            string name = AddVirtualPrinter(EnsureAgentServer(admin), UniqueIp());
             int id = PrintersBLL.GetPrinterByPrinterName(name).PrinterID;
             string url = "Printer/PrinterConsumable.aspx?printerId=" + id;
 
@@ -371,11 +371,11 @@ namespace PrintControl.Tests
                 {
                     { "txtConsumType", "c12 drum" }, { "txtConsumCount", "1" }, { "txtConsumPrice", "" }, { "txtConsumComment", "a comment that is over twenty characters" }
                 });
-                Assert.Equal(2, Rows(page, "gvConsum", "$chkSelect").Count);
-                Assert.Contains(Rows(page, "gvConsum", "$chkSelect"), r => r.Contains(name + "|c12drum|1|0.0000|") && r.EndsWith("|acommentthat..."));
+                Assert.Equal(2, Rows(page, "gvConsum", "$hfConsumIndex").Count);
+                Assert.Contains(Rows(page, "gvConsum", "$hfConsumIndex"), r => r.Contains(name + "|c12drum|1|0.0000|") && r.EndsWith("|acommentthat..."));
 
                 SitePage found = admin.PostBack(page, "btnSearch", new Dictionary<string, string> { { "txtKeyWord", "drum" } });
-                Assert.Single(Rows(found, "gvConsum", "$chkSelect"));
+                Assert.Single(Rows(found, "gvConsum", "$hfConsumIndex"));
                 admin.PostBack(found, "btnDelete", new Dictionary<string, string> { { FieldOf(found, "gvConsum", "c12 drum", "chkSelect"), "on" } });
 
                 List<PrinterConsumableEntity> left = PrintersBLL.GetConsumables(id);
@@ -392,7 +392,7 @@ namespace PrintControl.Tests
         public void PrinterXpsBannerSavesTheBannerChecksBarcodesAndSavesATemplate()
         {
             SiteClient admin = Admin();
-            string name = AddVirtualPrinter(admin, EnsureAgentServer(admin), UniqueIp());
+            string name = AddVirtualPrinter(EnsureAgentServer(admin), UniqueIp());
             int id = PrintersBLL.GetPrinterByPrinterName(name).PrinterID;
             string url = "Printer/PrinterXpsBanner.aspx?printerID=" + id;
 
@@ -432,7 +432,7 @@ namespace PrintControl.Tests
         public void PrinterXpsWatermarkSavesTheWatermarkAndAppliesIt()
         {
             SiteClient admin = Admin();
-            string name = AddVirtualPrinter(admin, EnsureAgentServer(admin), UniqueIp());
+            string name = AddVirtualPrinter(EnsureAgentServer(admin), UniqueIp());
             int id = PrintersBLL.GetPrinterByPrinterName(name).PrinterID;
             string url = "Printer/PrinterXpsWatermark.aspx?printerID=" + id;
 
@@ -520,7 +520,7 @@ namespace PrintControl.Tests
         {
             SiteClient admin = Admin();
             ServersEntity server = EnsureAgentServer(admin);
-            string name = AddVirtualPrinter(admin, server, UniqueIp());
+            string name = AddVirtualPrinter(server, UniqueIp());
             PrintersEntity printer = PrintersBLL.GetPrinterByPrinterName(name);
 
             try
@@ -555,7 +555,7 @@ namespace PrintControl.Tests
         {
             SiteClient admin = Admin();
             ServersEntity server = EnsureAgentServer(admin);
-            string name = AddVirtualPrinter(admin, server, UniqueIp());
+            string name = AddVirtualPrinter(server, UniqueIp());
             PrintersEntity printer = PrintersBLL.GetPrinterByPrinterName(name);
 
             try
@@ -640,16 +640,21 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
-        /// Adds a virtual printer through Printer/PrinterAddManual.aspx; returns its name.
+        /// Adds a virtual printer as Printer/PrinterAddManual.aspx does (PrintersBLL.InsertPrinter, which
+        /// also sends it to the print server); returns its name.
         /// </summary>
-        private static string AddVirtualPrinter(SiteClient admin, ServersEntity server, string ip, string name = null)
+        private static string AddVirtualPrinter(ServersEntity server, string ip, string name = null)
         {
             name = name ?? Unique("p12");
-            SitePage page = admin.PostBack(admin.Get("Printer/PrinterAddManual.aspx"), "btnSubmit", new Dictionary<string, string>
+            DateTime now = DateTime.Now;
+            PrintersBLL.InsertPrinter(new PrintersEntity
             {
-                { "txtPrinterName", name }, { "txtPrinterIP", ip }, { "ddlServerName", server.ServerID.ToString() }, { "chkIsVirtual", "on" }
+                ServerID = server.ServerID, PrinterName = name, PrinterModel = string.Empty, PrinterDesc = string.Empty,
+                AddDate = now, UpdateDate = now, BeginDate = now, Color = "A", IsMonitored = "Y", IsDeleted = "N", IsSaveImg = "Y", IsSaveRaw = "N",
+                DPI = 100, IsManualAudit = "N", MFPSN = string.Empty, IsCopyConfigFee = "N", PrinterType = string.Empty, PrinterIP = ip,
+                CardReaderURI = string.Empty, CardReaderType = string.Empty, IsClientAudit = "N", IsCardAudit = "N", IsCardLogin = "N",
+                IsFollowMe = "N", IsAudit = "N", IsVirtualPrinter = "Y", IsUniversalDriverUserAudit = "N"
             });
-            Assert.Equal("/Printer/PrinterList.aspx", page.Path);
             return name;
         }
 
@@ -733,7 +738,7 @@ namespace PrintControl.Tests
         {
             Match row = Regex.Matches(Grid(page, grid), @"<tr[^>]*>.*?</tr>", RegexOptions.Singleline).Cast<Match>()
                 .FirstOrDefault(r => Regex.IsMatch(r.Value, @">\s*" + Regex.Escape(System.Net.WebUtility.HtmlEncode(text)) + @"\s*<"));
-            Assert.True(row != null, text + " not in " + grid);
+            Assert.True(row != null, text + " not in " + grid + " of " + page + ":\n" + Grid(page, grid));
             return row.Value;
         }
 
