@@ -150,6 +150,14 @@ http {
         listen 127.0.0.1:$PORT;
         root $SITE;
         index Default.aspx;
+        # The content viewer's pages (TiffViewer: ~/Export/PrintImage/...) are written under the install path's
+        # Avalon/Export; the extension is matched in any case, as the viewer upper-cases it.
+        location ~* ^/Export/(.+)\.jpg\$ {
+            alias $RUN/Avalon/Export/\$1.jpg;
+        }
+        location ~* ^/Export/(.+)\.png\$ {
+            alias $RUN/Avalon/Export/\$1.png;
+        }
         location / {
             fastcgi_index Default.aspx;
             fastcgi_pass unix:$RUN/fastcgi.sock;

@@ -300,7 +300,11 @@ namespace PrintControl.Tests
             PrintLogsEntity log = Accept(client, held);
             page = client.Get("Log/ViewContent.aspx?jobID=" + log.JobID);
             Assert.Equal(new[] { "1", "3" }, new[] { Text(page, "lblCurrentPage"), Text(page, "lblTotalPage") });
-            Assert.Contains("PrintImage", page.Html);
+            // The viewer's image: the first page converted to JPEG under the install path and served at its URL.
+            string src = Regex.Match(page.Html, "id=\"[^\"]*imgContent\"[^>]*src=\"([^\"]*)\"|src=\"([^\"]*)\"[^>]*id=\"[^\"]*imgContent\"").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
+            SitePage image = client.Get(WebUtility.HtmlDecode(src).Replace('\\', '/').TrimStart('/'));
+            Assert.Equal(200, image.Status);
+            Assert.Contains("JFIF", image.Html);
             page = client.PostBackEvent(page, "btnNext");
             Assert.Equal("2", Text(page, "lblCurrentPage"));
             Assert.StartsWith("II*", client.PostBackEvent(page, "lbtnDownload").Html);
