@@ -17,8 +17,9 @@ namespace PrintControl.Tests
     /// the site ./start.sh started, logged in through Default.aspx as the schema's admin; rows are read
     /// through 004 after the site's start-up code. The print server is the print-server agent stand-in,
     /// reached through the Servers row named 127.0.0.1 (made through ServerAdd/ServerAddNext when missing);
-    /// printer status comes over SNMP from the SNMP agent stand-in on 127.0.0.1. Other printers are
-    /// virtual ones each test adds under a unique name and address, and deletes at its end.
+    /// printer status comes over SNMP from the SNMP agent stand-in on 127.0.0.1 (the printer at that address
+    /// stays). Other printers are virtual ones each test adds as PrinterAddManual does, under a unique name
+    /// and address, and deletes at its end.
     /// </summary>
     public class ServerPrinterTests : IClassFixture<BusinessTests.Start>
     {
@@ -54,7 +55,7 @@ namespace PrintControl.Tests
             Assert.Contains(rows, r => r.Contains("|ColourMFP|ColourMFP|"));
 
             SitePage none = admin.PostBack(list, "btnDelete");
-            Assert.Contains("alert(", none.Html);
+            Assert.Contains(Alert(Res("Common", "Msg_Delete_AtLeastOneServer")), none.Html);
             string box = FieldOf(list, "gvServers", name, "chkSelect");
             list = admin.PostBackEvent(list, box, new Dictionary<string, string> { { box, "on" } });
             admin.PostBack(list, "btnDelete");
@@ -196,40 +197,28 @@ namespace PrintControl.Tests
         {
             SiteClient admin = Admin();
             ServersEntity server = EnsureAgentServer(admin);
-            // A printer whose address is the SNMP agent's.
-            string added = null;
+            // The printer at the SNMP agent's address (the device on this machine; other tests use it too, so it stays).
             if (PrintersBLL.GetPrinterByPrinterIP(Agent) == null)
             {
-                added = Unique("p12s");
                 admin.PostBack(admin.Get("Printer/PrinterAddManual.aspx"), "btnSubmit", new Dictionary<string, string>
                 {
-                    { "txtPrinterName", added }, { "txtPrinterIP", Agent }, { "ddlServerName", server.ServerID.ToString() }, { "chkIsVirtual", "on" }
+                    { "txtPrinterName", Unique("p12s") }, { "txtPrinterIP", Agent }, { "ddlServerName", server.ServerID.ToString() }, { "chkIsVirtual", "on" }
                 });
             }
             PrintersEntity printer = PrintersBLL.GetPrinterByPrinterIP(Agent);
 
-            try
-            {
-                SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx?serverID=" + server.ServerID), "btnSearch",
-                    new Dictionary<string, string> { { "txtSearch", printer.PrinterName }, { "txtPrinterIp", Agent }, { "ddlServer", "" } });
-                // The stand-in reports hrDeviceStatus 3, a warning.
-                Assert.Contains("servicepulse_failed.gif", RowOf(list, "gvPrinters", printer.PrinterName));
+            SitePage list = admin.PostBack(admin.Get("Printer/PrinterList.aspx?serverID=" + server.ServerID), "btnSearch",
+                new Dictionary<string, string> { { "txtSearch", printer.PrinterName }, { "txtPrinterIp", Agent }, { "ddlServer", "" } });
+            // The stand-in reports hrDeviceStatus 3, a warning.
+            Assert.Contains("servicepulse_failed.gif", RowOf(list, "gvPrinters", printer.PrinterName));
 
-                SitePage detail = admin.PostBack(list, FieldOf(list, "gvPrinters", printer.PrinterName, "btnImgStatus"));
-                Assert.Equal(Agent, Text(detail, "lblCurPrinterIp"));
-                Assert.Equal(Res("Printer", "Printer_DeviceStatus_Warning"), Text(detail, "lblCurDevStatus"));
-                Assert.Contains("808", Text(detail, "lblStatusWarningMsg"));
+            SitePage detail = admin.PostBack(list, FieldOf(list, "gvPrinters", printer.PrinterName, "btnImgStatus"));
+            Assert.Equal(Agent, Text(detail, "lblCurPrinterIp"));
+            Assert.Equal(Res("Printer", "Printer_DeviceStatus_Warning"), Text(detail, "lblCurDevStatus"));
+            Assert.Contains("808", Text(detail, "lblStatusWarningMsg"));
 
-                SitePage closed = admin.PostBack(detail, "btnClose");
-                Assert.DoesNotContain("lblCurDevStatus", closed.Html);
-            }
-            finally
-            {
-                if (added != null)
-                {
-                    Delete(added);
-                }
-            }
+            SitePage closed = admin.PostBack(detail, "btnClose");
+            Assert.DoesNotContain("lblCurDevStatus", closed.Html);
         }
 
         [Fact]
