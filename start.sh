@@ -12,7 +12,6 @@ SITE=$ROOT/008_PrintControlWeb/src
 PORT=8090
 DB=printcontrol
 ME=$(id -un)
-export MONO_IOMAP=all
 
 mkdir -p "$RUN/logs" "$RUN/tmp"
 # One start or stop at a time (the pid files under run/ must match what runs).
