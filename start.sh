@@ -12,6 +12,8 @@ SITE=$ROOT/008_PrintControlWeb/src
 PORT=8090
 DB=printcontrol
 ME=$(id -un)
+# Mono maps the Windows-style paths the code builds (with backslashes) onto this file system.
+export MONO_IOMAP=all
 
 mkdir -p "$RUN/logs" "$RUN/tmp"
 # One start or stop at a time (the pid files under run/ must match what runs).

@@ -9,5 +9,6 @@ if [ -x ./start.sh ]; then
     trap './start.sh stop' EXIT
 fi
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
+export MONO_IOMAP=all
 mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
     tests/PrintControl.Tests/bin/Debug/net48/PrintControl.Tests.dll -parallel none -noshadow

@@ -449,11 +449,11 @@ namespace PrintControl.Common
         }
 
         /// <summary>
-        /// Number of a weekday as the time rules store it (ConfigTimeItem.WeekDay 1..7): Monday 1 .. Sunday 7
+        /// Number of a weekday: Sunday 0, Monday 1 .. Saturday 6 (TimeAnalysis names the stored values so)
         /// </summary>
         public static int WeekDay(DayOfWeek dayOfWeek)
         {
-            return dayOfWeek == DayOfWeek.Sunday ? 7 : (int)dayOfWeek;
+            return (int)dayOfWeek;
         }
 
         /// <summary>

@@ -40,9 +40,9 @@ namespace PrintControl.Tests
 
             Assert.Equal(new[] { 1, 1, 2, 3, 4 }, Array.ConvertAll(new[] { 1, 3, 4, 9, 12 }, Utility.Quarter));
 
-            // The time rules' rows are weekdays 1..7 (PropTime, ConfigsBLL), so Sunday must be 7, not 0.
-            Assert.Equal(1, Utility.WeekDay(DayOfWeek.Monday));
-            Assert.Equal(7, Utility.WeekDay(DayOfWeek.Sunday));
+            // TimeAnalysis labels the stored WeekDay 0 as Sunday and 6 as Saturday.
+            Assert.Equal(0, Utility.WeekDay(DayOfWeek.Sunday));
+            Assert.Equal(6, Utility.WeekDay(DayOfWeek.Saturday));
         }
 
         [Fact]

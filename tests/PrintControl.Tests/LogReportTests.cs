@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using PrintControl.BO;
 using PrintControl.Business;
 using PrintControl.Common;
@@ -88,7 +89,10 @@ namespace PrintControl.Tests
                 d.H = NewUser(NewGroup());
                 d.H.IsAudit = "Y";
                 UsersBLL.UpdateUser(d.H);
-                d.Start = DateTime.Now.AddSeconds(-1);
+                // The window starts on a whole second of its own, as the report pages' time boxes read it,
+                // so logs made before it stay out.
+                Thread.Sleep(1001 - DateTime.Now.Millisecond);
+                d.Start = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerSecond * TimeSpan.TicksPerSecond);
 
                 // Print A4 mono 3, print A3 color 2, copy A4 mono 4 / scan A4 color 1, fax Letter mono 2 /
                 // print A4 mono 6, an aborted print A4 mono 1, a copy A3 color 2 from the Lexmark app.

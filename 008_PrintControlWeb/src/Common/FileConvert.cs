@@ -114,7 +114,7 @@ namespace PrintControl.Web.Common
                 // makes Substring throw.
                 string pdwinprinterkey = Path.GetFileNameWithoutExtension(FileFullPath).Substring(0, 32);
 
-                string ttname = string.Format("{0}/{1}{2}.jpg", Path.GetDirectoryName(FileFullPath), pdwinprinterkey, 0);
+                string ttname = string.Format(@"{0}\{1}{2}.jpg", Path.GetDirectoryName(FileFullPath), pdwinprinterkey, 0);
                 // Output files are numbered from 1, so an existing file numbered 0 skips the whole
                 // conversion.
                 if (!File.Exists(ttname))
@@ -122,7 +122,7 @@ namespace PrintControl.Web.Common
                     for (int i = 0; i < Pages; i++)
                     {
                         img.SelectActiveFrame(objDimension, i);
-                        string filename = string.Format("{0}/{1}{2}.jpg", Path.GetDirectoryName(FileFullPath), pdwinprinterkey, i + 1);
+                        string filename = string.Format(@"{0}\{1}{2}.jpg", Path.GetDirectoryName(FileFullPath), pdwinprinterkey, i + 1);
                         using (var fileStream = new FileStream(filename, FileMode.Create))
                         {
                             img.Save(fileStream, ImageFormat.Jpeg);

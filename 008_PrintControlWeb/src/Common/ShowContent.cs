@@ -181,7 +181,7 @@ namespace PrintControl.Web.Common
                     Directory.CreateDirectory(path);
                 }
 
-                path = path + "/" + fileName;
+                path = path + "\\" + fileName;
                 log.Info(string.Format("path:{0}", path));
                 if (!System.IO.File.Exists(path))
                 {
