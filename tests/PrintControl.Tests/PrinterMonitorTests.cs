@@ -30,6 +30,8 @@ namespace PrintControl.Tests
         [Fact]
         public void SettingStartsAndStopsTheMonitorOnThePrintServers()
         {
+            // The monitor runs on the print servers: the one at this machine (the agent stand-in).
+            Rows.Server();
             SiteClient client = Admin();
             try
             {

@@ -150,6 +150,8 @@ namespace PrintControl.Tests
         {
             var client = new SiteClient();
             client.LogIn(Admin, "");
+            // UserAdd needs a group to put the user in (a second add of the same name is refused).
+            client.PostBack(client.Get("Group/GroupAdd.aspx"), "btnSubmit", new Dictionary<string, string> { { "txtGroupName", "starttestgroup" } });
             SitePage add = client.Get("User/UserAdd.aspx");
             Assert.Equal(200, add.Status);
             client.PostBack(add, "btnSubmit", new Dictionary<string, string>

@@ -27,6 +27,7 @@ namespace PrintControl.Tests
             SiteClient admin = Admin();
             GroupsEntity group = AddGroup(admin, Unique("u11g"));
             UsersEntity user = AddUser(admin, Unique("u11w"), group.GroupID);
+            PrintControl.Tests.Rows.NewPrinter("u11p");
             // A job printed on Thursday of last week (weeks start on Monday), as a print server logs it.
             DateTime lastWeek = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7) - 4);
             PrintLogsBLL.InsertPrintLog(new PrintLogsEntity
