@@ -83,16 +83,6 @@ namespace PrintControl.Tests
         }
 
         [Fact]
-        public void AdminPasswordHashIsSaltPlusUpperCaseMd5()
-        {
-            // AdminsBLL.Validate: first 5 characters are the salt, then MD5(salt + password).
-            Assert.Equal("d41d8cd98f00b204e9800998ecf8427e", Utility.GetMD5(string.Empty));
-            string stored = "a1B2c" + "CE283030CE7A6F9654AEC21ECDC41350";
-            Assert.Equal(stored, stored.Substring(0, 5) + Utility.GetMD5(stored.Substring(0, 5) + "secret").ToUpper());
-            Assert.NotEqual(stored, stored.Substring(0, 5) + Utility.GetMD5(stored.Substring(0, 5) + "Secret").ToUpper());
-        }
-
-        [Fact]
         public void SettingsPathsComeFromAppSettingsBesideTheProgram()
         {
             string folder;

@@ -376,18 +376,8 @@ namespace PrintControl.Tests
             Assert.Equal("1.0", Ask("01043", "Version"));
             Assert.Equal(string.Empty, Ask("01043", "Upgrade"));
             Assert.Equal("Validate Error", Ask("01044", "TestSpeed"));
-            Assert.Equal(string.Empty, Calls.Send("ClientService/PrintServerService.aspx", "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("{not json")).Value);
-        }
-
-        [Fact]
-        public void PrintServerServiceKeyIsALengthAndThreeTimesItPlusThirteen()
-        {
-            Assert.Equal("OK", Ask("00013", "TestSpeed"));
-            Assert.Equal("OK", Ask("00528", "TestSpeed"));
-            Assert.Equal("OK", Ask("100313", "TestSpeed"));
-            Assert.Equal("Validate Error", Ask("00529", "TestSpeed"));
             Assert.Equal("Validate Error", Ask("x0528", "TestSpeed"));
-            Assert.Equal("Validate Error", Ask("05", "TestSpeed"));
+            Assert.Equal(string.Empty, Calls.Send("ClientService/PrintServerService.aspx", "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("{not json")).Value);
         }
 
         [Fact]

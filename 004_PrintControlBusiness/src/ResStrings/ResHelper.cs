@@ -76,14 +76,11 @@ namespace PrintControl.ResStrings
             { "ResultDesc_FindFilterKeyWord", "Denied keyword in the document" }
         };
 
-        private readonly string _language;
-
         /// <summary>
-        /// language is "ENG" or a user's ClientLanguage; it may be null or empty.
+        /// language is "ENG" or a user's ClientLanguage; it may be null or empty (every language gets the same texts).
         /// </summary>
         public ResHelper(string language)
         {
-            _language = language;
         }
 
         /// <summary>
