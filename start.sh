@@ -10,6 +10,9 @@ ROOT=$(pwd)
 RUN=$ROOT/run
 SITE=$ROOT/008_PrintControlWeb/src
 PORT=8090
+# The print-server agent stand-in's LPD receiver (the uservice's [Sys] LPDServerPort); not 515, so it needs
+# no root and leaves a system lpd alone.
+LPD_PORT=8515
 DB=printcontrol
 ME=$(id -un)
 # Mono maps the Windows-style paths the code builds (with backslashes) onto this file system.
@@ -104,6 +107,7 @@ ConnectString=Server=127.0.0.1;Uid=$DB;Pwd=$DB;Database=$DB
 [Sys]
 MasterServer=127.0.0.1
 CassiniPort=$PORT
+LPDServerPort=$LPD_PORT
 EOF
 mkdir -p "$RUN/Avalon/bin" "$RUN/Avalon/Help" "$RUN/Avalon/Download" "$RUN/Avalon/Export/PrintImage" \
     "$RUN/Avalon/ScaleImages/XpsBanner" "$RUN/Avalon/ScaleImages/Watermark" "$RUN/content" "$RUN/ReportSummary"
@@ -121,7 +125,7 @@ agent=$(find stubs/PrintServerAgent -name PrintServerAgent.exe -path '*/bin/*' 2
 if [ -n "$agent" ] && ! alive "$RUN/standin-agent.pid"; then
     mkdir -p "$RUN/agent-files"
     spawn standin-agent mono "$agent" --printers stubs/PrintServerAgent/printers.txt --files "$RUN/agent-files" \
-        --agent 8100,8082 --client 8083 --snmp-service 8084
+        --agent 8100,8082 --client 8083 --snmp-service 8084 --lpd $LPD_PORT
 fi
 
 # --- web server: fastcgi-mono-server4 behind nginx ---------------------------------------------

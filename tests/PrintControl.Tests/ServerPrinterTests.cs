@@ -418,6 +418,36 @@ namespace PrintControl.Tests
         }
 
         [Fact]
+        public void PrinterXpsBannerHandsAnUploadedPictureToThePrintService()
+        {
+            SiteClient admin = Admin();
+            string name = AddVirtualPrinter(EnsureAgentServer(admin), UniqueIp());
+            int id = PrintersBLL.GetPrinterByPrinterName(name).PrinterID;
+            string url = "Printer/PrinterXpsBanner.aspx?printerID=" + id;
+            byte[] picture = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==");
+
+            try
+            {
+                SitePage uploaded = admin.PostBackFile(admin.Get(url), "ucPrinterXpsBanner$btnUploadImgfile", "ucPrinterXpsBanner$FileUpload1", "p12 banner.png", picture,
+                    new Dictionary<string, string> { { "rblBannerTypes", "1" } });
+                Assert.Contains(Alert(Res("Control", "Uctrl_Banner_WarningMsg4")), uploaded.Html);
+                SitePage back = admin.PostBack(uploaded, "ContentPlaceHolder$btnSave", new Dictionary<string, string>
+                {
+                    { "chkXpsBannerEnabled", "on" }, { "rblBannerTypes", "1" }
+                });
+                Assert.Equal("/Printer/PrinterProp.aspx", back.Path);
+                XpsBannerConfigEntity banner = PrintersBLL.GetPrinterXpsBannerByID(int.Parse(PrintersBLL.GetPrinterByPrinterID(id).XpsBanner));
+                Assert.Equal("1", banner.BannerType);
+                // The print-server agent stand-in is the local print service: it stores what it received as <queue>/<name>.
+                Assert.Equal(picture, File.ReadAllBytes(Path.Combine(Utility.GetInstallPath(), "agent-files", "XpsBanner", banner.Uda02)));
+            }
+            finally
+            {
+                Delete(name);
+            }
+        }
+
+        [Fact]
         public void PrinterXpsWatermarkSavesTheWatermarkAndAppliesIt()
         {
             SiteClient admin = Admin();

@@ -82,6 +82,31 @@ namespace PrintControl.Tests
         }
 
         /// <summary>
+        /// Posts the page's form back as a press of <paramref name="button"/> with a file chosen in the
+        /// file input <paramref name="fileInput"/>, as a browser sends it: multipart/form-data.
+        /// </summary>
+        public SitePage PostBackFile(SitePage page, string button, string fileInput, string fileName, byte[] content, IDictionary<string, string> fields = null)
+        {
+            List<KeyValuePair<string, string>> form = ReadForm(page.Html);
+            Apply(form, page.Html, fields);
+            string buttonName = FindName(page.Html, button);
+            form.Add(new KeyValuePair<string, string>(buttonName, InputValue(page.Html, buttonName) ?? string.Empty));
+            string boundary = "----PrintControlTests" + Guid.NewGuid().ToString("N");
+            using (var body = new MemoryStream())
+            {
+                foreach (KeyValuePair<string, string> field in form)
+                {
+                    Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
+                }
+                Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + FindName(page.Html, fileInput) + "\"; filename=\"" + fileName
+                    + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                body.Write(content, 0, content.Length);
+                Write(body, "\r\n--" + boundary + "--\r\n");
+                return Send(FormAction(page), body.ToArray(), "multipart/form-data; boundary=" + boundary);
+            }
+        }
+
+        /// <summary>
         /// Posts the form back as __doPostBack does for a LinkButton or an AutoPostBack control
         /// with server ID <paramref name="control"/>.
         /// </summary>
@@ -116,13 +141,28 @@ namespace PrintControl.Tests
 
         private SitePage Post(SitePage page, List<KeyValuePair<string, string>> form)
         {
-            Match action = Regex.Match(page.Html, @"<form[^>]*\saction=""([^""]*)""", RegexOptions.IgnoreCase);
-            Uri target = action.Success ? new Uri(page.Url, WebUtility.HtmlDecode(action.Groups[1].Value)) : page.Url;
             string body = string.Join("&", form.Select(p => WebUtility.UrlEncode(p.Key) + "=" + WebUtility.UrlEncode(p.Value)));
-            return Send(target, body);
+            return Send(FormAction(page), body);
+        }
+
+        private static Uri FormAction(SitePage page)
+        {
+            Match action = Regex.Match(page.Html, @"<form[^>]*\saction=""([^""]*)""", RegexOptions.IgnoreCase);
+            return action.Success ? new Uri(page.Url, WebUtility.HtmlDecode(action.Groups[1].Value)) : page.Url;
+        }
+
+        private static void Write(Stream stream, string text)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         private SitePage Send(Uri url, string body)
+        {
+            return Send(url, body == null ? null : Encoding.UTF8.GetBytes(body), "application/x-www-form-urlencoded");
+        }
+
+        private SitePage Send(Uri url, byte[] body, string contentType)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.CookieContainer = cookies;
@@ -132,11 +172,10 @@ namespace PrintControl.Tests
             if (body != null)
             {
                 request.Method = "POST";
-                request.ContentType = "application/x-www-form-urlencoded";
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                request.ContentType = contentType;
                 using (Stream stream = request.GetRequestStream())
                 {
-                    stream.Write(bytes, 0, bytes.Length);
+                    stream.Write(body, 0, body.Length);
                 }
             }
             HttpWebResponse response;
