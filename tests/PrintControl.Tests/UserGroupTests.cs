@@ -57,7 +57,7 @@ namespace PrintControl.Tests
 
             SitePage form = admin.Get("Group/GroupAdd.aspx");
             Assert.Contains("UserSumOld.aspx", form.Html);
-            admin.PostBack(form, "btnSubmit", new Dictionary<string, string> { { "txtGroupName", first }, { "txtGroupDesc", "one" } });
+            SitePage list = admin.PostBack(form, "btnSubmit", new Dictionary<string, string> { { "txtGroupName", first }, { "txtGroupDesc", "one" } });
             admin.PostBack(admin.Get("Group/GroupAdd.aspx"), "btnSubmit", new Dictionary<string, string> { { "txtGroupName", second } });
             SitePage same = admin.PostBack(admin.Get("Group/GroupAdd.aspx"), "btnSubmit", new Dictionary<string, string> { { "txtGroupName", first }, { "txtGroupDesc", "again" } });
 
@@ -65,8 +65,35 @@ namespace PrintControl.Tests
             Assert.Equal(new[] { "one", "0", first, "1", "0", "N" }, new[] { group.GroupDesc, group.Uda01, group.Uda02, group.Uda03, group.Uda04, group.IsAudit });
             Assert.Equal(2, group.ConfigID);
             Assert.NotNull(GroupsBLL.GetGroupByName(second));
-            Assert.Contains("alert(", same.Html);
+            Assert.Contains("alert('A group with this name already exists.')", same.Html);
             Assert.Equal(1, GroupsBLL.GetGroups().Count(g => g.GroupName == first));
+
+            // The add lands on the group list (no parent, no users, no jobs yet), whose link opens the group.
+            Assert.Equal("/Group/GroupList.aspx", list.Path);
+            Assert.Contains("||" + first + "|\u00A0|0|0|0|0.000", Rows(list, "gvGroups"));
+            string link = System.Net.WebUtility.HtmlDecode(Regex.Match(list.Html, @"href=""([^""]*)"">" + first + "<").Groups[1].Value);
+            SitePage prop = admin.Get(new Uri(list.Url, link).ToString());
+            Assert.Equal("/Group/GroupProp.aspx", prop.Path);
+            Assert.Equal(first, Value(prop, "txtGroupName"));
+        }
+
+        [Fact]
+        public void GroupListDeletesTheTickedGroupWithItsUsers()
+        {
+            SiteClient admin = Admin();
+            GroupsEntity group = AddGroup(admin, Unique("u11g")), kept = AddGroup(admin, Unique("u11g"));
+            UsersEntity user = AddUser(admin, Unique("u11d"), group.GroupID);
+
+            SitePage list = admin.Get("Group/GroupList.aspx");
+            Assert.Contains("||" + group.GroupName + "|\u00A0|1|0|0|0.000", Rows(list, "gvGroups"));
+            Assert.Contains("alert('Select at least one group.')", admin.PostBack(list, "btnDelete").Html);
+            Assert.NotNull(GroupsBLL.GetGroupByID(group.GroupID));
+            SitePage deleted = admin.PostBack(list, "btnDelete", new Dictionary<string, string> { { CheckBoxOf(list, "gvGroups", group.GroupName), "on" } });
+
+            Assert.Null(GroupsBLL.GetGroupByID(group.GroupID));
+            Assert.Null(UsersBLL.GetUserByID(user.UserID));
+            Assert.DoesNotContain(group.GroupName, deleted.Html);
+            Assert.Contains(kept.GroupName, deleted.Html);
         }
 
         [Fact]

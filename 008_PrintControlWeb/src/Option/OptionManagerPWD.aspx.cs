@@ -32,8 +32,8 @@ namespace PrintControl.Web.Option
                 if (Request.Params["AdminName"] != null)
                 {
                     string adminName = Convert.ToString(Request.Params["AdminName"]);
-                    AdminsEntity entity = AdminsBLL.GetAdminsByName(adminName);
-                    if (entity == null)
+                    // OptionManager lists the administrators of the Users table; the Admins table holds the others.
+                    if (AdminsBLL.GetAdminsByName(adminName) == null && UsersBLL.GetUserByName(adminName) == null)
                     {
                         Response.Redirect("OptionManager.aspx");
                     }
@@ -68,8 +68,18 @@ namespace PrintControl.Web.Option
             }
 
             // The name is read from the label rather than the query string, so it must stay
-            // decoded to match the stored admin name.
-            AdminsBLL.UpdatePassword(HttpUtility.HtmlDecode(this.lbUserName.Text), password);
+            // decoded to match the stored admin name. A name with no Admins row is a user's.
+            string adminName = HttpUtility.HtmlDecode(this.lbUserName.Text);
+            if (AdminsBLL.GetAdminsByName(adminName) != null)
+            {
+                AdminsBLL.UpdatePassword(adminName, password);
+            }
+            else
+            {
+                UsersEntity user = UsersBLL.GetUserByName(adminName);
+                user.UserPassword = password;
+                UsersBLL.UpdateUser(user);
+            }
 
             Response.Redirect("OptionManager.aspx");
         }

@@ -79,7 +79,7 @@ namespace Resources {
         }
         
         /// <summary>
-        ///   查找类似 parent group and subgroup cannot be the same 的本地化字符串。
+        ///   查找类似 A group with this name already exists. 的本地化字符串。
         /// </summary>
         internal static string GroupAdd_Same {
             get {
