@@ -27,6 +27,7 @@ namespace PrintControl.Web
         protected global::System.Web.UI.WebControls.Repeater rptServers;
         protected global::AjaxControlToolkit.AccordionPane divGroup;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink29;
+        protected global::System.Web.UI.WebControls.HyperLink HyperLink49;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink32;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink30;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divCardAddBalance;
@@ -57,6 +58,7 @@ namespace PrintControl.Web
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divProject;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink35;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink14;
+        protected global::System.Web.UI.WebControls.HyperLink HyperLink48;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink15;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divNotify;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink17;

@@ -273,6 +273,30 @@ namespace PrintControl.Tests
             Assert.Equal("/Option/OptionManager.aspx", saved.Path);
             Assert.False(AdminsBLL.Validate(name, "old"));
             Assert.Equal("/Home/Welcome.aspx", new SiteClient().LogIn(name, "new1").Path);
+
+            // An administrator OptionManager lists (a user with Uda03 "A"), through its reset-password link.
+            UsersEntity listed = NewUser(NewGroup());
+            UsersBLL.SaveAdminUsers(new List<int> { listed.UserID }, false);
+            try
+            {
+                SitePage list = SearchAdmin(client, listed.UserName);
+                string link = WebUtility.HtmlDecode(Regex.Match(list.Html, @"href=""([^""]*OptionManagerPWD\.aspx\?AdminName=" + listed.UserName + @")""").Groups[1].Value);
+                page = client.Get(new Uri(list.Url, link).ToString());
+                Assert.Equal("/Option/OptionManagerPWD.aspx", page.Path);
+                Assert.Contains(listed.UserName, page.Html);
+                mismatch = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "TextBox1", "new2" }, { "TextBox2", "new3" } });
+                Assert.Contains("Password Not Same", mismatch.Html);
+                Assert.Equal("oapw", UsersBLL.GetUserByID(listed.UserID).UserPassword);
+
+                saved = client.PostBack(page, "btnSubmit", new Dictionary<string, string> { { "TextBox1", "new2" }, { "TextBox2", "new2" } });
+                Assert.Equal("/Option/OptionManager.aspx", saved.Path);
+                Assert.Equal("/Home/Welcome.aspx", new SiteClient().LogIn(listed.UserName, "new2").Path);
+                Assert.Equal("/Default.aspx", new SiteClient().LogIn(listed.UserName, "oapw").Path);
+            }
+            finally
+            {
+                UsersBLL.DeleteAdmins(new List<int> { listed.UserID });
+            }
         }
 
         [Fact]
@@ -317,9 +341,19 @@ namespace PrintControl.Tests
             int id = OptionBLL.GetPaperTypeByName(name).PaperTypeID;
             try
             {
-                SitePage page = client.Get("Option/OptionPaperTypeDetail.aspx?PaperTypeId=" + id);
+                // Option -> Paper Type lists the paper types, each linking to its detail page.
+                SitePage home = client.Get("Home/Welcome.aspx");
+                string menu = WebUtility.HtmlDecode(Regex.Match(home.Html, @"href=""([^""]*)"">Option Paper Type</a>").Groups[1].Value);
+                SitePage list = client.Get(new Uri(home.Url, menu).ToString());
+                Assert.Equal("/Option/OptionPaperType.aspx", list.Path);
+                Assert.Contains(">A3</a>", list.Html);
+                Assert.Contains(">A4</a>", list.Html);
+                string link = WebUtility.HtmlDecode(Regex.Match(list.Html, @"href=""([^""]*)"">" + name + "</a>").Groups[1].Value);
+                SitePage page = client.Get(new Uri(list.Url, link).ToString());
+                Assert.Equal("/Option/OptionPaperTypeDetail.aspx?PaperTypeId=" + id, page.Url.PathAndQuery);
+
                 Assert.Equal("200", Value(page, "txtPaperHeight").Split('.')[0]);
-                client.PostBack(page, "btnAdd", new Dictionary<string, string>
+                list = client.PostBack(page, "btnAdd", new Dictionary<string, string>
                 {
                     { "txtPaperTypeName", name + "b" }, { "txtPaperWidth", "297" }, { "txtPaperHeight", "420.5" }, { "ddlSize", "L" },
                 });
@@ -327,10 +361,21 @@ namespace PrintControl.Tests
                 Assert.Equal(new object[] { name + "b", name + "b", 297m, 420.5m, "L" },
                     new object[] { edited.PaperTypeName, edited.PaperTypeCode, edited.PaperWidth, edited.PaperHeight, edited.SizeLevel });
                 Assert.True(OptionBLL.IsLargePaper(name + "b"));
+                Assert.Equal("/Option/OptionPaperType.aspx", list.Path);
+                Assert.Matches(">" + name + @"b</a></td><td>297(\.0*)?</td><td>420\.50*</td><td>L</td>", list.Html);
+
+                // The list deletes the ticked paper type.
+                SitePage deleted = client.PostBack(list, "btnDelete", new Dictionary<string, string> { { RowField(list, name + "b", "chkSelect"), "on" } });
+                Assert.Null(OptionBLL.GetPaperType(id));
+                Assert.DoesNotContain(">" + name + "b</a>", deleted.Html);
+                Assert.Contains(">A4</a>", deleted.Html);
             }
             finally
             {
-                OptionBLL.DeletePaperType(id);
+                if (OptionBLL.GetPaperType(id) != null)
+                {
+                    OptionBLL.DeletePaperType(id);
+                }
             }
         }
 

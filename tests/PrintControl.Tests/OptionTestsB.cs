@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using PrintControl.Business;
 using PrintControl.Dal;
@@ -259,6 +260,66 @@ namespace PrintControl.Tests
             Assert.NotNull(PrintersBLL.GetPrinterXpsBannerByName(template.BannerName));
         }
 
+        [Fact]
+        public void OptionTemplateListListsTheTemplatesAndOpensTheirPages()
+        {
+            SiteClient client = Admin();
+            // A group's own config, saved as a template from GroupProp's template bar.
+            GroupsEntity group = NewGroup(0);
+            group.ConfigID = GroupsBLL.SaveGroupConfigByTemplate(group.GroupName, 2);
+            Dal.SaveEntity(group);
+            string template = Unique("obtpl");
+            client.PostBack(client.Get("Group/GroupProp.aspx?groupID=" + group.GroupID), "tempBar$btnSaveAsTemp",
+                new Dictionary<string, string> { { "tempBar$txtTempName", template } });
+
+            SitePage list = Follow(client, client.Get("Home/Welcome.aspx"), "Option Template");
+            Assert.Equal("/Option/OptionTemplateList.aspx", list.Path);
+            foreach (Tuple<string, int, string> row in new[]
+            {
+                Tuple.Create("Server", 1, "OptionTemplateServer"), Tuple.Create("Group", 2, "OptionTemplateGroup"),
+                Tuple.Create(template, group.ConfigID, "OptionTemplateGroup"),
+            })
+            {
+                SitePage page = Follow(client, list, row.Item1);
+                Assert.Equal("/Option/" + row.Item3 + ".aspx?configID=" + row.Item2, page.Url.PathAndQuery);
+                Assert.Contains("value=\"" + row.Item1 + "\"", page.Html);
+            }
+            SitePage apply = Follow(client, list, "Apply", template);
+            Assert.Equal("/Option/OptionTemplateApply.aspx?configID=" + group.ConfigID, apply.Url.PathAndQuery);
+            Assert.Contains(">" + template + "<", apply.Html);
+            Assert.Contains(group.GroupName, Options(apply, "lstApplyList"));
+        }
+
+        [Fact]
+        public void OptionTemplateListDeletesTheTemplatesNoObjectUses()
+        {
+            SiteClient client = Admin();
+            string unusedName = Unique("obtpl"), usedName = Unique("obtpl");
+            int unused = NewTemplate(GroupsBLL.SaveGroupConfigByTemplate(unusedName, 2));
+            int used = NewTemplate(GroupsBLL.SaveGroupConfigByTemplate(usedName, 2));
+            GroupsEntity group = NewGroup(0);
+            group.ConfigID = used;
+            Dal.SaveEntity(group);
+            XpsBannerConfigEntity banner = NewBanner("Y");
+
+            SitePage list = client.Get("Option/OptionTemplateList.aspx");
+            Assert.Contains("Delete Alert", Alerts(client.PostBack(list, "btnDelete")));
+            SitePage deleted = client.PostBack(list, "btnDelete", new Dictionary<string, string>
+            {
+                { RowField(list, unusedName, "chkSelect"), "on" }, { RowField(list, usedName, "chkSelect"), "on" },
+                { RowField(list, banner.BannerName, "chkSelect"), "on" },
+            });
+
+            Assert.Contains("Delete Alert 2", Alerts(deleted));
+            Assert.Null(ConfigsBLL.GetConfigByConfigID(unused));
+            Assert.Null(ConfigsBLL.GetConfigTimeByConfigID(unused));
+            Assert.Null(PrintersBLL.GetPrinterXpsBannerByID(banner.ConfigID));
+            Assert.NotNull(ConfigsBLL.GetConfigByConfigID(used));
+            Assert.DoesNotContain(">" + unusedName + "<", deleted.Html);
+            Assert.DoesNotContain(">" + banner.BannerName + "<", deleted.Html);
+            Assert.Contains(">" + usedName + "<", deleted.Html);
+        }
+
         [Theory]
         [InlineData("OptionTemplateServer")]
         [InlineData("OptionTemplatePrinter")]
@@ -296,11 +357,21 @@ namespace PrintControl.Tests
             {
                 SitePage saved = SaveBanner(client, "", name, new Dictionary<string, string> { { "txtBannerContent", "text " + name } });
                 Assert.Equal("/Option/OptionTemplateList.aspx", saved.Path);
+                Assert.Contains(">" + name + "<", saved.Html);
             }
             // Two new templates, not the second saved over the first.
             XpsBannerConfigEntity banner = PrintersBLL.GetPrinterXpsBannerByName(first);
             Assert.Equal(new[] { "Y", "0", "text " + first }, new[] { banner.IsTemplate, banner.BannerType, banner.Textcontent });
             Assert.NotNull(PrintersBLL.GetPrinterXpsBannerByName(second));
+
+            // The list links the banner's page and its apply page.
+            SitePage list = client.Get("Option/OptionTemplateList.aspx");
+            SitePage opened = Follow(client, list, first);
+            Assert.Equal("/Option/OptionTemplateXpsBanner.aspx?configID=" + banner.ConfigID, opened.Url.PathAndQuery);
+            Assert.Contains("value=\"" + first + "\"", opened.Html);
+            SitePage apply = Follow(client, list, "Apply", first);
+            Assert.Equal("/Option/OptionTemplateApplyXpsBnrwmk.aspx?configID=" + banner.ConfigID + "&templateType=Banner", apply.Url.PathAndQuery);
+            Assert.Contains(">" + first + "<", apply.Html);
 
             Assert.Contains("Warning Msg 4", Alerts(SaveBanner(client, "", first, null)));
             SitePage edited = SaveBanner(client, "?configID=" + banner.ConfigID, first, new Dictionary<string, string> { { "txtBannerContent", "edited" } });
@@ -329,6 +400,7 @@ namespace PrintControl.Tests
                     { "txtName", name }, { "txtDesc", "desc " + name }, { "txtWatermarkContent", "text " + name },
                 });
                 Assert.Equal("/Option/OptionTemplateList.aspx", saved.Path);
+                Assert.Contains(">" + name + "<", saved.Html);
             }
             XpsWaterMarkConfigEntity watermark = PrintersBLL.GetPrinterXpsWatermarkByName(first);
             Assert.Equal(new[] { "Y", "text " + first, "desc " + first }, new[] { watermark.IsTemplate, watermark.Textcontent, watermark.Uda01 });
@@ -337,7 +409,8 @@ namespace PrintControl.Tests
             SitePage duplicate = client.PostBack(client.Get("Option/OptionTemplateWatermark.aspx"), "btnSave", new Dictionary<string, string> { { "txtName", second } });
             Assert.Contains("Warning Msg 4", Alerts(duplicate));
 
-            SitePage edit = client.Get("Option/OptionTemplateWatermark.aspx?configID=" + watermark.ConfigID);
+            SitePage edit = Follow(client, client.Get("Option/OptionTemplateList.aspx"), first);
+            Assert.Equal("/Option/OptionTemplateWatermark.aspx?configID=" + watermark.ConfigID, edit.Url.PathAndQuery);
             client.PostBack(edit, "btnSave", new Dictionary<string, string> { { "txtWatermarkContent", "edited" } });
             Assert.Equal("edited", PrintersBLL.GetPrinterXpsWatermarkByName(first).Textcontent);
         }
@@ -439,6 +512,19 @@ namespace PrintControl.Tests
         {
             Func<string, bool> isChecked = box => Regex.IsMatch(page.Html, @"<input[^>]*name=""[^""]*\$" + item + @"\$" + box + @"""[^>]*checked");
             return isChecked("chkEdit") ? "E" : isChecked("chkView") ? "V" : string.Empty;
+        }
+
+        /// <summary>
+        /// Follows the link whose text is <paramref name="text"/>, in the table row that shows
+        /// <paramref name="rowText"/> when one is given, as a browser does.
+        /// </summary>
+        private static SitePage Follow(SiteClient client, SitePage page, string text, string rowText = null)
+        {
+            string html = rowText == null ? page.Html : Regex.Matches(page.Html, @"<tr\b.*?</tr>", RegexOptions.Singleline).Cast<Match>()
+                .Select(m => m.Value).First(r => r.Contains(">" + rowText + "<"));
+            string href = Regex.Match(html, @"<a\b[^>]*href=""([^""]*)""[^>]*>" + Regex.Escape(text) + "</a>").Groups[1].Value;
+            Assert.NotEqual(string.Empty, href);
+            return client.Get(new Uri(page.Url, WebUtility.HtmlDecode(href)).ToString());
         }
 
         private static SitePage AddRole(SiteClient client, string name)
