@@ -381,12 +381,18 @@ namespace PrintControl.Tests
             Assert.Contains(d.A1.UserName + "</td><td>9</td>", Chart(page, "TotalPages"));
             Assert.Contains("userID=" + d.A1.UserID, page.Html);
 
-            // Ranking by group and by printer.
-            page = client.PostBack(page, "btnSubmit", Window(d, "ddlSumType", "Pu_GroupID"));
+            // Rank.aspx ranks by group, server and printer (index's links) through RankOld in single-group mode.
+            page = client.PostBack(client.Get("Report/Rank.aspx?Type=Pu_GroupID"), "btnSubmit", Window(d));
             Assert.Equal(new[] { "12" }, Row(Rows(page, "gvData"), d.GroupA.GroupName, 1, 1));
-
+            Assert.Equal(new[] { "8" }, Row(Rows(page, "gvData"), d.GroupB.GroupName, 1, 1));
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
             Assert.Equal(new[] { "12" }, Row(file, d.GroupA.GroupName, 1, 1));
+
+            List<PrintLogsEntity> made = PrintLogsBLL.GetPrintLogs(d.Start, d.End).Where(l => l.Status == "P" && "PCSF".Contains(l.LogType)).ToList();
+            page = client.PostBack(client.Get("Report/Rank.aspx?Type=Pu_ServerID"), "btnSubmit", Window(d));
+            Assert.Equal(new[] { made.Where(l => l.ServerID == d.Server.ServerID).Sum(l => (int)l.TotalPages).ToString() }, Row(Rows(page, "gvData"), d.Server.ServerName, 1, 1));
+            page = client.PostBack(client.Get("Report/Rank.aspx?Type=Pu_PrinterID"), "btnSubmit", Window(d));
+            Assert.Equal(new[] { made.Where(l => l.PrinterID == d.Device.PrinterID).Sum(l => (int)l.TotalPages).ToString() }, Row(Rows(page, "gvData"), d.Device.PrinterName, 1, 1));
         }
 
         [Fact]
@@ -469,6 +475,12 @@ namespace PrintControl.Tests
 
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
             Assert.Equal(rows.Sum(r => int.Parse(r[1])), file.Where(r => r.Count == 4).Sum(r => int.Parse(r[1])));
+
+            // By quarter every log of the window, the Lexmark copy too, is in the current quarter.
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlSumType", "Pu_LogQuarter"));
+            rows = Rows(page, "gvData");
+            int pages = PrintLogsBLL.GetPrintLogs(d.Start, d.End).Where(l => l.Status == "P" && "PCSF".Contains(l.LogType)).Sum(l => (int)l.TotalPages);
+            Assert.Equal(new[] { Utility.Quarter(d.Start.Month) + "=" + pages }, rows.Take(rows.Count - 1).Select(r => r[0] + "=" + r[1]));
         }
 
         [Fact]
@@ -513,6 +525,10 @@ namespace PrintControl.Tests
             page = client.PostBack(page, "btnSubmit", Window(d, "ddlCriteria", "Jobs"));
             Assert.Equal(new[] { "3" }, Row(Rows(page, "gvData"), d.A1.UserName, 2, 1));
             Assert.Equal(new[] { "3" }, Row(TableRows(client.PostBack(page, "btnExport").Html), d.A1.UserName, 2, 1));
+
+            // By quarter B1's Lexmark copy (2) counts with its print (6).
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlCriteria", "Pages", "ddlSelType", "Quarter"));
+            Assert.Equal(new[] { "8", "8" }, Row(Rows(page, "gvData"), d.B1.UserName, 1, 2));
 
             // By day the report runs SQL Server's convert(char(10), ..., 120), which MariaDB refuses
             // (it reads CONVERT(expression, type)).
@@ -572,6 +588,11 @@ namespace PrintControl.Tests
             string[] print = row.Skip(row.IndexOf(d.A1.UserName) + 1).Take(10).Select(Whole).ToArray();
             Assert.Equal(new[] { "0", "3", "0", "3", "2", "0", "0", "4" }, print.Where((c, i) => i != 3 && i != 8));
             Assert.Contains(d.A1.UserName, client.PostBack(page, "btnExport").Html);
+
+            // And back to pages.
+            page = client.PostBack(page, "btnSubmit", Window(d, "ddlDataType", "page"));
+            Assert.Equal(200, page.Status);
+            Assert.Equal("9", Whole(Rows(page, "gvLogData").Single(r => r.Contains(d.A1.UserName)).Last()));
         }
 
         [Fact]
@@ -588,6 +609,12 @@ namespace PrintControl.Tests
                 string users = client.PostBack(page, "btnExport").Html;
                 decimal a1 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A1.UserName)).Last());
                 decimal a2 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A2.UserName)).Last());
+
+                // Summary, then back to pages.
+                page = client.PostBack(page, "btnSubmit", Window(d, "ddlDataType", "summary"));
+                page = client.PostBack(page, "btnSubmit", Window(d, "ddlDataType", "page"));
+                Assert.Equal(200, page.Status);
+                Assert.Equal(a1.ToString("0"), Whole(Rows(page, "gvLogData").Single(r => r.Contains(d.A1.UserName)).Last()));
 
                 page = client.PostBackEvent(page, "ddlCharType", new Dictionary<string, string> { { "ddlCharType", "GroupSum" } });
                 Assert.Contains(Text("Common", "Msg_Delete_AtLeastOneGroup"), Alerts(client.PostBack(page, "btnSubmit")));

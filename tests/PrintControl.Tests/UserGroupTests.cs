@@ -34,7 +34,7 @@ namespace PrintControl.Tests
             {
                 Document = user.UserName, SubmitTime = lastWeek.AddHours(10), UserID = user.UserID, User = user.UserName,
                 GroupID = group.GroupID, GroupName = group.GroupName, Status = "P", LogType = "P", TotalPages = 7, MonoPages = 7,
-                UserFullName = string.Empty, PrinterName = string.Empty, PaperSize = "A4", Color = "M"
+                UserFullName = string.Empty, PrinterName = string.Empty, PrinterServer = string.Empty, PaperSize = "A4", Color = "M"
             });
 
             SitePage page = admin.Get("Home/Welcome.aspx");

@@ -289,6 +289,7 @@ namespace PrintControl.Web.LexmarkSDK
                 FileType = "UNKNOWN",
                 AppType = string.Empty,
                 LogYear = DateTime.Now.Year,
+                LogQuarter = Utility.Quarter(DateTime.Now.Month),
                 LogMonth = DateTime.Now.Month,
                 LogDay = DateTime.Now.Day,
                 LogHour = DateTime.Now.Hour,

@@ -1110,7 +1110,7 @@ namespace PrintControl.Web.Report
 
             if (e.Row.RowType == DataControlRowType.DataRow || e.Row.RowType == DataControlRowType.Footer)
             {
-                if (ddlDataType.SelectedValue == "page")
+                if (curDataType == "page")
                 {
                     // Cells 2–42 must parse as decimals; cell 43 keeps its unformatted text.
                     for (int i = 2; i <= 42; i++)

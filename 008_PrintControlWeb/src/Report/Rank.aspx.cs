@@ -121,7 +121,7 @@ namespace PrintControl.Web.Report
             // page. The return stops the rest of the load.
             if (!OptionBLL.EnableMultipleGroup())
             {
-                Response.Redirect("~/Report/RankOld.aspx");
+                Response.Redirect("~/Report/RankOld.aspx" + Request.Url.Query);
                 return;
             }
 

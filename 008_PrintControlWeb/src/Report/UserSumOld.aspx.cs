@@ -977,7 +977,7 @@ namespace PrintControl.Web.Report
             // their raw ToString form.
             if (e.Row.RowType == DataControlRowType.DataRow || e.Row.RowType == DataControlRowType.Footer)
             {
-                if (ddlDataType.SelectedValue == "page")
+                if (curDataType == "page")
                 {
                     // Cells 2 to 42 are rounded to whole numbers, including the cost cells. The
                     // cells must hold numeric text, or Convert.ToDecimal throws.
