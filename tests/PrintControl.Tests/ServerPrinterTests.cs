@@ -343,6 +343,48 @@ namespace PrintControl.Tests
         }
 
         [Fact]
+        public void PrinterBannerSavesTheItemsAndPageThePrintServerTakesAndRefusesABadPage()
+        {
+            SiteClient admin = Admin();
+            PrintersEntity printer = EnsureAgentPrinter(admin, EnsureAgentServer(admin), "Office Laser");
+            string url = "Printer/PrinterProp.aspx?printerID=" + printer.PrinterID;
+
+            try
+            {
+                SitePage banner = admin.PostBack(admin.Get(url), "btnSetBanner");
+                Assert.Equal("/Printer/PrinterBanner.aspx", banner.Path);
+                Assert.Contains("Office Laser", banner.Html);
+                banner = admin.PostBack(banner, "btnAdd", new Dictionary<string, string> { { "lbList", "User" } });
+                banner = admin.PostBack(banner, "btnAdd", new Dictionary<string, string> { { "lbList", "Document" } });
+
+                SitePage refused = admin.PostBack(banner, "btnSubmit", new Dictionary<string, string> { { "chkAll", null }, { "txtPage", "two" } });
+                Assert.Contains(Alert(Res("Printer", "PrinterBanner_Note")), refused.Html);
+                Assert.Equal(string.Empty, PrintersBLL.GetPrinterByPrinterID(printer.PrinterID).PrinterModel);
+
+                SitePage prop = admin.PostBack(refused, "btnSubmit", new Dictionary<string, string> { { "chkAll", null }, { "txtPage", "2" } });
+                Assert.Equal("/Printer/PrinterProp.aspx", prop.Path);
+                Assert.Equal("User,Document " + Res("Printer", "PrinterBanner_BannerInsertTo") + "2", Text(prop, "lblBanner"));
+                Assert.Contains("\"Banner\":\"User,Document$2\"", UserPortalTests.AgentLog());
+
+                // Reopened, the stored banner is chosen; all pages, then no item at all.
+                banner = admin.PostBack(prop, "btnSetBanner");
+                Assert.Matches(@"<select[^>]*lbSelect[^>]*>\s*<option value=""User"">[^<]*</option>\s*<option value=""Document"">", banner.Html);
+                prop = admin.PostBack(banner, "btnSubmit", new Dictionary<string, string> { { "chkAll", "on" } });
+                Assert.Equal("User,Document " + Res("Printer", "PrinterBanner_BannerInsertTo") + Res("Printer", "PrinterBanner_All"), Text(prop, "lblBanner"));
+                banner = admin.PostBack(admin.PostBack(prop, "btnSetBanner"), "btnRemove", new Dictionary<string, string> { { "lbSelect", "User" } });
+                prop = admin.PostBack(admin.PostBack(banner, "btnRemove", new Dictionary<string, string> { { "lbSelect", "Document" } }), "btnSubmit");
+                Assert.Equal(string.Empty, Text(prop, "lblBanner"));
+                Assert.Equal(string.Empty, PrintersBLL.GetPrinterByPrinterID(printer.PrinterID).PrinterModel);
+            }
+            finally
+            {
+                printer = PrintersBLL.GetPrinterByPrinterID(printer.PrinterID);
+                printer.PrinterModel = string.Empty;
+                PrintersBLL.UpdatePrinter(printer, null, null);
+            }
+        }
+
+        [Fact]
         public void PrinterConsumableAddsSearchesAndDeletesConsumables()
         {
             SiteClient admin = Admin();

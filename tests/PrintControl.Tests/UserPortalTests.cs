@@ -284,7 +284,7 @@ namespace PrintControl.Tests
         /// <summary>
         /// What the print-server agent stand-in was sent (its log under the install path).
         /// </summary>
-        private static string AgentLog()
+        internal static string AgentLog()
         {
             using (var stream = new FileStream(Utility.GetInstallPath() + "/logs/standin-agent.log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var reader = new StreamReader(stream))
