@@ -65,6 +65,7 @@ namespace PrintControl.Web
         protected global::System.Web.UI.WebControls.HyperLink HyperLink13;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink7;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink37;
+        protected global::System.Web.UI.WebControls.HyperLink HyperLink50;
         protected global::AjaxControlToolkit.AccordionPane divLog;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink3;
         protected global::System.Web.UI.WebControls.HyperLink HyperLink4;

@@ -399,7 +399,7 @@ namespace PrintControl.Tests
                 Assert.Equal("admin", project.UpdateBy);
 
                 SitePage duplicate = client.PostBack(client.Get("Option/OptionProjectDetail.aspx"), "btnSave", new Dictionary<string, string> { { "txtProjectName", first } });
-                Assert.Contains("Add Alert", Alerts(duplicate));
+                Assert.Contains("A project with this name already exists.", Alerts(duplicate));
                 Assert.Equal("/Option/OptionProjectDetail.aspx", client.PostBack(client.Get("Option/OptionProjectDetail.aspx"), "btnSave").Path);
 
                 SitePage edit = client.Get("Option/OptionProjectDetail.aspx?projectID=" + project.ProjectID);

@@ -90,7 +90,7 @@ namespace PrintControl.Tests
             }
             SitePage duplicate = AddRole(client, first);
             Assert.Equal("/Option/OptionRoleAdd.aspx", duplicate.Path);
-            Assert.Contains("Add Alert", Alerts(duplicate));
+            Assert.Contains("A role with this name already exists.", Alerts(duplicate));
             Assert.Single(OptionBLL.GetRoleInfo(), q => q.RoleName == first);
 
             RoleInfoEntity role = Role(second);
@@ -288,6 +288,15 @@ namespace PrintControl.Tests
             Assert.Equal("/Option/OptionTemplateApply.aspx?configID=" + group.ConfigID, apply.Url.PathAndQuery);
             Assert.Contains(">" + template + "<", apply.Html);
             Assert.Contains(group.GroupName, Options(apply, "lstApplyList"));
+
+            // The menu's watermark entry opens a blank watermark template; saved with a name, it lands on the list.
+            SitePage blank = Follow(client, client.Get("Home/Welcome.aspx"), "Watermark");
+            Assert.Equal("/Option/OptionTemplateWatermark.aspx", blank.Url.PathAndQuery);
+            Assert.Contains("value=\"WaterMark Template1\"", blank.Html);
+            string watermark = Unique("obwm");
+            SitePage saved = client.PostBack(blank, "btnSave", new Dictionary<string, string> { { "txtName", watermark } });
+            Assert.Equal("/Option/OptionTemplateList.aspx", saved.Path);
+            Assert.Contains(">" + watermark + "<", saved.Html);
         }
 
         [Fact]
@@ -303,14 +312,14 @@ namespace PrintControl.Tests
             XpsBannerConfigEntity banner = NewBanner("Y");
 
             SitePage list = client.Get("Option/OptionTemplateList.aspx");
-            Assert.Contains("Delete Alert", Alerts(client.PostBack(list, "btnDelete")));
+            Assert.Contains("Select at least one template.", Alerts(client.PostBack(list, "btnDelete")));
             SitePage deleted = client.PostBack(list, "btnDelete", new Dictionary<string, string>
             {
                 { RowField(list, unusedName, "chkSelect"), "on" }, { RowField(list, usedName, "chkSelect"), "on" },
                 { RowField(list, banner.BannerName, "chkSelect"), "on" },
             });
 
-            Assert.Contains("Delete Alert 2", Alerts(deleted));
+            Assert.Contains("Templates that a user, group, server or printer still uses were not deleted.", Alerts(deleted));
             Assert.Null(ConfigsBLL.GetConfigByConfigID(unused));
             Assert.Null(ConfigsBLL.GetConfigTimeByConfigID(unused));
             Assert.Null(PrintersBLL.GetPrinterXpsBannerByID(banner.ConfigID));
@@ -373,7 +382,7 @@ namespace PrintControl.Tests
             Assert.Equal("/Option/OptionTemplateApplyXpsBnrwmk.aspx?configID=" + banner.ConfigID + "&templateType=Banner", apply.Url.PathAndQuery);
             Assert.Contains(">" + first + "<", apply.Html);
 
-            Assert.Contains("Warning Msg 4", Alerts(SaveBanner(client, "", first, null)));
+            Assert.Contains("Another banner or watermark already has this name, so enter another name.", Alerts(SaveBanner(client, "", first, null)));
             SitePage edited = SaveBanner(client, "?configID=" + banner.ConfigID, first, new Dictionary<string, string> { { "txtBannerContent", "edited" } });
             Assert.Equal("/Option/OptionTemplateList.aspx", edited.Path);
             Assert.Equal("edited", PrintersBLL.GetPrinterXpsBannerByID(banner.ConfigID).Textcontent);
@@ -383,7 +392,7 @@ namespace PrintControl.Tests
             {
                 { "rblBannerTypes", "2" }, { "ddlBarcodeType", "CODE128C" }, { "txtBarcodeContent", "12AB" },
             });
-            Assert.Contains("Warning Msg 7", Alerts(refused));
+            Assert.Contains("A CODE128C bar code can contain only digits.", Alerts(refused));
             Assert.Null(PrintersBLL.GetPrinterXpsBannerByName(barcode));
         }
 
@@ -407,7 +416,7 @@ namespace PrintControl.Tests
             Assert.NotNull(PrintersBLL.GetPrinterXpsWatermarkByName(second));
 
             SitePage duplicate = client.PostBack(client.Get("Option/OptionTemplateWatermark.aspx"), "btnSave", new Dictionary<string, string> { { "txtName", second } });
-            Assert.Contains("Warning Msg 4", Alerts(duplicate));
+            Assert.Contains("Another banner or watermark already has this name, so enter another name.", Alerts(duplicate));
 
             SitePage edit = Follow(client, client.Get("Option/OptionTemplateList.aspx"), first);
             Assert.Equal("/Option/OptionTemplateWatermark.aspx?configID=" + watermark.ConfigID, edit.Url.PathAndQuery);

@@ -94,6 +94,8 @@ namespace PrintControl.Tests
             Assert.Null(UsersBLL.GetUserByID(user.UserID));
             Assert.DoesNotContain(group.GroupName, deleted.Html);
             Assert.Contains(kept.GroupName, deleted.Html);
+            SitePage log = admin.PostBack(admin.Get("Log/SysLog.aspx"), "btnSearch", new Dictionary<string, string> { { "txtKeyWord", group.GroupName } });
+            Assert.Contains("Group " + group.GroupName + " deleted by admin", log.Html);
         }
 
         [Fact]
