@@ -1456,7 +1456,8 @@ namespace PrintControl.Business
             IList<ConfigTimeItemEntity> configTimeItems = ConfigsBLL.GetConfigTimeItemsByConfigID(configTime.ConfigID);
             DateTime now = DateTime.Now;
 
-            int day = Utility.WeekDay(now.DayOfWeek);
+            // The time rules number the days Monday 1 .. Sunday 7 (PropTime)
+            int day = now.DayOfWeek == DayOfWeek.Sunday ? 7 : Utility.WeekDay(now.DayOfWeek);
             int hour = now.Hour;
 
             if (configTime.NoPrintFlag == "Y")

@@ -99,6 +99,27 @@ namespace PrintControl.Tests
         }
 
         [Fact]
+        public void JobInAnHourTheUsersTimeRuleBlocksIsDeleted()
+        {
+            ServersEntity server = NewServer();
+            PrintersEntity printer = NewPrinter(server, 0);
+            UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
+            user.ConfigID = NewConfig("U");
+            UsersBLL.UpdateUser(user);
+            Dal.InsertEntity(new ConfigTimeEntity { ConfigID = user.ConfigID, NoPrintFlag = "Y" });
+            // Today as PropTime's day list numbers it (Monday 1 .. Sunday 7), this hour and the next.
+            int today = ((int)DateTime.Today.DayOfWeek + 6) % 7 + 1, hour = DateTime.Now.Hour;
+            foreach (int blocked in new[] { hour, (hour + 1) % 24 })
+            {
+                Dal.InsertEntity(new ConfigTimeItemEntity { ConfigID = user.ConfigID, WeekDay = today, ItemTime = blocked, IsMonitored = "Y" });
+            }
+
+            string desc;
+            Assert.Equal("DEL", Check(NewJob(server, printer, user), out desc));
+            Assert.Equal("OutOfTime", desc);
+        }
+
+        [Fact]
         public void AuditFlagsOfPrinterUserAndGroupRouteTheJob()
         {
             ServersEntity server = NewServer();
