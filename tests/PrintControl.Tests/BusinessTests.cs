@@ -4,6 +4,7 @@ using System.Linq;
 using PrintControl.BO;
 using PrintControl.Business;
 using PrintControl.Common;
+using PrintControl.Common.DataStructure;
 using PrintControl.Dal;
 using PrintControl.Entity;
 using Xunit;
@@ -106,13 +107,12 @@ namespace PrintControl.Tests
             UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
             user.ConfigID = NewConfig("U");
             UsersBLL.UpdateUser(user);
-            Dal.InsertEntity(new ConfigTimeEntity { ConfigID = user.ConfigID, NoPrintFlag = "Y" });
-            // Today as PropTime's day list numbers it (Monday 1 .. Sunday 7), this hour and the next.
-            int today = ((int)DateTime.Today.DayOfWeek + 6) % 7 + 1, hour = DateTime.Now.Hour;
-            foreach (int blocked in new[] { hour, (hour + 1) % 24 })
-            {
-                Dal.InsertEntity(new ConfigTimeItemEntity { ConfigID = user.ConfigID, WeekDay = today, ItemTime = blocked, IsMonitored = "Y" });
-            }
+            ConfigsBLL.InsertConfigTime(new ConfigTimeEntity { ConfigID = user.ConfigID, NoPrintFlag = "Y" });
+            // Today as PropTime's day list numbers it (Monday 1 .. Sunday 7): this hour and the next are blocked.
+            ConfigTime today = new ConfigTime { Week = (((int)DateTime.Today.DayOfWeek + 6) % 7 + 1).ToString() };
+            today.SetValue(DateTime.Now.Hour, "N");
+            today.SetValue((DateTime.Now.Hour + 1) % 24, "N");
+            ConfigsBLL.InsertConfigTimeItem(new List<ConfigTime> { today }, user.ConfigID);
 
             string desc;
             Assert.Equal("DEL", Check(NewJob(server, printer, user), out desc));
