@@ -1180,6 +1180,7 @@ namespace PrintControl.MySqlDAL
             strSql.Append("QuotaValue=?,");
             strSql.Append("QuotaType=?,");
             strSql.Append("AllowOver=?,");
+            strSql.Append("OverType=?,");
             strSql.Append("MaxOver=?,");
             strSql.Append("ColorPrintValue=?,");
             strSql.Append("MonoPrintValue=?,");
@@ -1194,6 +1195,7 @@ namespace PrintControl.MySqlDAL
                 new OdbcParameter("?QuotaValue",configQuotaEntity.QuotaValue),
                 new OdbcParameter("?QuotaType",configQuotaEntity.QuotaType),
                 new OdbcParameter("?AllowOver",configQuotaEntity.AllowOver),
+                new OdbcParameter("?OverType",configQuotaEntity.OverType),
                 new OdbcParameter("?MaxOver",configQuotaEntity.MaxOver),
                 new OdbcParameter("?ColorPrintValue",configQuotaEntity.ColorPrintValue),
                 new OdbcParameter("?MonoPrintValue",configQuotaEntity.MonoPrintValue),
