@@ -159,9 +159,10 @@ namespace PrintControl.MySqlDAL
                 };
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
-                // Convert.ToInt32 turns a null scalar into 0. So if the statement yields no result
-                // set, the caller gets 0, not an ID.
-                return  Convert.ToInt32(OdbcHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), sqlParams));
+                // The insert runs first, then the ID assigned in this same session is read back.
+                // Convert.ToInt32 turns a null scalar into 0.
+                OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), sqlParams);
+                return  Convert.ToInt32(OdbcHelper.ExecuteScalar(conn, CommandType.Text, "SELECT LAST_INSERT_ID()"));
             }
         }
         /// <summary>
@@ -204,9 +205,8 @@ namespace PrintControl.MySqlDAL
                 };
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
-                // The result is whatever scalar the UPDATE yields, converted with Convert.ToInt32,
-                // and it becomes 0 when there is none.
-                return Convert.ToInt32(OdbcHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), sqlParams));
+                // The result is the affected-row count of the UPDATE, so 0 means no row matched.
+                return Convert.ToInt32(OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), sqlParams));
             }
         }
         /// <summary>

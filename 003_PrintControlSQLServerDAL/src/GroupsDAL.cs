@@ -282,9 +282,8 @@ sqlDataReader.Close();
 
            using (SqlConnection conn = new SqlConnection(SqlHelper.ConnStr))
            {
-               // The returned value comes from ExecuteScalar. A plain INSERT produces no result
-               // set, so the scalar is null and Convert.ToInt32(null) gives 0 unless the command
-               // returns the new identity.
+               // The returned value comes from ExecuteScalar, which reads the SCOPE_IDENTITY()
+               // selected after the INSERT; Convert.ToInt32(null) would give 0.
                int id = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text, sb.ToString(), parameters.ToArray()));
                return id;
            }
