@@ -8,6 +8,7 @@ using PrintControl.Entity;
 using PrintControl.Common;
 using PrintControl.Common.DataStructure;
 using System.Linq;
+using System.Globalization;
 
 namespace PrintControl.MySqlDAL
 {
@@ -1624,14 +1625,14 @@ namespace PrintControl.MySqlDAL
             List<OdbcParameter> paras = new List<OdbcParameter>();
             cmd.Append("select ");
             groupBy.ForEach(q => cmd.Append("p.").Append(CheckColumnName(q)).Append(","));
-            cmd.Append("sum(p.TotalPages) ,");
+            cmd.Append("sum(p.TotalBytes) ,");
             cmd.Append("sum(p.TotalPages) ,");
             cmd.Append("sum(p.MonoPages*p.Copies) ,");
             cmd.Append("sum(p.ColorPages*p.Copies) ,");
             cmd.Append("sum(p.TotalCost) ,");
             cmd.Append("count(p.JobID)  ");
             cmd.Append("from PrintLogs p ");
-            cmd.Append(string.Format("where p.SubmitTime>='{0}' and p.SubmitTime<='{1}' ", start.ToString("yyyy/MM/dd HH:mm:ss"), end.ToString("yyyy/MM/dd HH:mm:ss")));
+            cmd.Append(string.Format("where p.SubmitTime>='{0}' and p.SubmitTime<='{1}' ", start.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), end.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)));
             cmd.Append("and p.LogType in (");
             logTypes.ForEach(q => { cmd.Append("?,"); paras.Add(new OdbcParameter("?LogType", q)); });
             cmd.Replace(",", ") ", cmd.Length - 1, 1);
@@ -1719,7 +1720,7 @@ namespace PrintControl.MySqlDAL
             cmd.Append("sum(p.ColorPages*p.Copies) ,");
             cmd.Append("count(p.JobID)  ");
             cmd.Append("from PrintLogs p ");
-            cmd.Append(string.Format("where p.SubmitTime>='{0}' and p.SubmitTime<='{1}' ", start.ToString("yyyy/MM/dd HH:mm:ss"), end.ToString("yyyy/MM/dd HH:mm:ss")));
+            cmd.Append(string.Format("where p.SubmitTime>='{0}' and p.SubmitTime<='{1}' ", start.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), end.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)));
             if (printerIDs != null)
             {
                 cmd.Append("and p.PrinterID in(");

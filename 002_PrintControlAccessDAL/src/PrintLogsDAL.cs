@@ -1780,7 +1780,7 @@ namespace PrintControl.AccessDAL
             cmd.Append("sum(p.ColorPages*p.Copies) ,");
             cmd.Append("count(p.JobID)  ");
             cmd.Append("from PrintLogs p ");
-            cmd.Append(string.Format("where p.SubmitTime>=#{0}# and p.SubmitTime<=#{1}# ", start.ToString("yyyy/MM/dd HH:mm:ss"), end.ToString("yyyy/MM/dd HH:mm:ss")));
+            cmd.Append(string.Format("where p.SubmitTime>=#{0}# and p.SubmitTime<=#{1}# ", start.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), end.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)));
             if(printerIDs!=null)
             {
                 cmd.Append("and p.PrinterID in(");
