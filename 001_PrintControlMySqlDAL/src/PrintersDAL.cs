@@ -76,9 +76,9 @@ namespace PrintControl.MySqlDAL
         {
             // Returns the first matching printer that is not deleted, or null when none matches.
             StringBuilder strSql = new StringBuilder(Select);
-            strSql.Append("WHERE IsDeleted='N' AND PrinterID=@PrinterID ");
-            // ODBC uses positional markers, so whether "@PrinterID" in the SQL text is accepted
-            // depends on the driver. The parameter name itself is not used for binding.
+            strSql.Append("WHERE IsDeleted='N' AND PrinterID=? ");
+            // ODBC uses positional markers, so the value fills the '?' by position. The parameter
+            // name itself is not used for binding.
             OdbcParameter p = new OdbcParameter("@PrinterID", id);
 
             List<PrintersEntity> EntityList = new List<PrintersEntity>();
@@ -112,7 +112,7 @@ namespace PrintControl.MySqlDAL
             string strSql1 = strSql.ToString();
 
             StringBuilder strSql2 = new StringBuilder(strSql1);
-            strSql2.Append("WHERE IsDeleted='N' AND PrinterGroupID=@PrinterGroupID ");
+            strSql2.Append("WHERE IsDeleted='N' AND PrinterGroupID=? ");
 
             OdbcParameter p = new OdbcParameter("@PrinterGroupID", printergroupid);
 
@@ -148,7 +148,7 @@ namespace PrintControl.MySqlDAL
             string strSql1 = strSql.ToString();
 
             StringBuilder strSql2 = new StringBuilder(strSql1);
-            strSql2.Append("WHERE IsDeleted='N' AND PrinterGroupName=@PrinterGroupName ");
+            strSql2.Append("WHERE IsDeleted='N' AND PrinterGroupName=? ");
             OdbcParameter p = new OdbcParameter("@PrinterGroupName", printergroupname);
 
             List<PrinterGroupsEntity> EntityList = new List<PrinterGroupsEntity>();
@@ -177,7 +177,7 @@ namespace PrintControl.MySqlDAL
             // Looks up a printer by IP. If more than one live printer has the same IP, only the
             // first row returned is used.
             StringBuilder strSql = new StringBuilder(Select);
-            strSql.Append("WHERE IsDeleted='N' AND PrinterIP=@PrinterIP ");
+            strSql.Append("WHERE IsDeleted='N' AND PrinterIP=? ");
             OdbcParameter p = new OdbcParameter("@PrinterIP", printerIP);
 
             List<PrintersEntity> EntityList = new List<PrintersEntity>();
@@ -203,15 +203,16 @@ namespace PrintControl.MySqlDAL
         /// </summary>
         public void InsertPrinter(PrintersEntity printersEntity)
         {
-            // The column order in the inherited Insert text must match the parameter list built by
-            // InitParameters.
-            StringBuilder strSql = new StringBuilder(Insert);
+            // The column order in the inherited InsertMySql text must match the parameter list
+            // built by InitParameters.
+            StringBuilder strSql = new StringBuilder(InsertMySql);
 
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
-                // InitParameters ends with PrinterID. The INSERT statement therefore has to
-                // consume or tolerate that extra trailing value.
+                // InitParameters ends with PrinterID, which the INSERT does not use, so it is
+                // dropped before binding the values by position.
                 List<OdbcParameter> p = InitParameters(printersEntity);
+                p.RemoveAt(p.Count - 1);
                 OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), p.ToArray());
             }
         }
@@ -232,14 +233,15 @@ namespace PrintControl.MySqlDAL
             strSql.Append(") ");
             strSql.Append("VALUES ");
             strSql.Append("( ");
-            strSql.Append("@PrinterGroupName,@PrinterType,@IsDeleted");
+            strSql.Append("?,?,?");
             strSql.Append(") ");
 
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
-                // The parameter list starts with PrinterGroupID, but the INSERT names only three
-                // values. Binding depends on how the driver maps those markers.
+                // The parameter list starts with PrinterGroupID, which the INSERT does not use,
+                // so it is dropped before binding the three values by position.
                 List<OdbcParameter> p = InitPrinterGroupParameters(printerGroupsEntity);
+                p.RemoveAt(0);
                 OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), p.ToArray());
             }
         }
@@ -268,16 +270,18 @@ namespace PrintControl.MySqlDAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("UPDATE PrinterGroup SET ");
-            strSql.Append("PrinterGroupName=@PrinterGroupName,");
-            strSql.Append("PrinterType=@PrinterType,");
-            strSql.Append("IsDeleted=@IsDeleted ");
-            // PrinterGroupID appears last in the SQL but first in the parameter list. Any
-            // positional binding follows the list order.
-            strSql.Append("WHERE PrinterGroupID=@PrinterGroupID");
+            strSql.Append("PrinterGroupName=?,");
+            strSql.Append("PrinterType=?,");
+            strSql.Append("IsDeleted=? ");
+            // PrinterGroupID appears last in the SQL but first in the parameter list, so it is
+            // moved to the end before positional binding.
+            strSql.Append("WHERE PrinterGroupID=?");
 
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
                 List<OdbcParameter> p = InitPrinterGroupParameters(printerGroupsEntity);
+                p.Add(p[0]);
+                p.RemoveAt(0);
                 OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), p.ToArray());
             }
         }
