@@ -260,8 +260,7 @@ namespace PrintControl.SQLServerDAL
                 SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.Text, select.ToString());
                 if (reader.Read())
                 {
-                    // GetInt32 requires ServerID to be an int column. A bigint column would throw
-                    // here.
+                    // The ID query casts the identity to int, so GetInt32 reads it.
                     ServerID = (  reader.IsDBNull(0)?0: reader.GetInt32(0));
                 }
             }
