@@ -379,10 +379,10 @@ namespace PrintControl.MySqlDAL
 
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
-                // The scalar result of the command is converted with Convert.ToInt32, which turns
-                // a null or DBNull result into 0. The returned number is whatever the command
-                // yields and is not read back from the table here.
-                int obj = Convert.ToInt32(OdbcHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(),parms.ToArray()));
+                // The insert runs first, then the UserID assigned in this same session is read
+                // back and converted with Convert.ToInt32.
+                OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(),parms.ToArray());
+                int obj = Convert.ToInt32(OdbcHelper.ExecuteScalar(conn, CommandType.Text, "SELECT LAST_INSERT_ID()"));
                 return obj;
             }
         }
@@ -486,9 +486,9 @@ namespace PrintControl.MySqlDAL
 
             using (OdbcConnection conn = new OdbcConnection(OdbcHelper.ConnStr))
             {
-                // The value returned comes from Convert.ToInt32 applied to the scalar result, so a
-                // null or DBNull result becomes 0.
-                int obj = Convert.ToInt32(OdbcHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), parms.ToArray()));
+                // The value returned comes from Convert.ToInt32 applied to the affected-row count,
+                // so 0 means no row matched.
+                int obj = Convert.ToInt32(OdbcHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), parms.ToArray()));
                 return obj;
             }
         }

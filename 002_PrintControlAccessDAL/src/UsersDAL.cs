@@ -547,9 +547,11 @@ namespace PrintControl.AccessDAL
 
             using (OleDbConnection conn = new OleDbConnection(OleDbHelper.ConnStr))
             {
-                // The result of the UPDATE is passed through Convert.ToInt32 like InsertUser, so a
-                // null result gives 0.
-                return Convert.ToInt32(OleDbHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), list_params.ToArray()));
+                // The returned number is the count of rows affected by the update.
+                conn.Open();
+                OleDbCommand cmd = new OleDbCommand(strSql.ToString(), conn);
+                cmd.Parameters.AddRange(list_params.ToArray());
+                return cmd.ExecuteNonQuery();
             }
         }
 

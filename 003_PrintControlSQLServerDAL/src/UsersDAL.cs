@@ -469,7 +469,7 @@ strSql.Append("IsAudit=@IsAudit ");
             // Each call opens and disposes its own connection, so this update cannot be part of a
             // caller's transaction.
             using (SqlConnection conn = new SqlConnection(SqlHelper.ConnStr)) {
-                return Convert.ToInt32( SqlHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), parm.ToArray()));
+                return Convert.ToInt32( SqlHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), parm.ToArray()));
             }
 
         }
