@@ -237,9 +237,15 @@ namespace PrintControl.AccessDAL
 
             using (OleDbConnection conn = new OleDbConnection(OleDbHelper.ConnStr))
             {
-                // The scalar from the insert is converted with Convert.ToInt32. A null result
-                // becomes 0, and a value that cannot be converted throws.
-                return Convert.ToInt32(OleDbHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), parameterList.ToArray()));
+                // The identity of the inserted row is read on the same connection and converted
+                // with Convert.ToInt32. A null result becomes 0.
+                conn.Open();
+                OleDbCommand cmd = new OleDbCommand(strSql.ToString(), conn);
+                cmd.Parameters.AddRange(parameterList.ToArray());
+                cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                cmd.CommandText = "SELECT @@IDENTITY";
+                return Convert.ToInt32(cmd.ExecuteScalar());
             }
         }
 
@@ -295,9 +301,11 @@ namespace PrintControl.AccessDAL
 
             using (OleDbConnection conn = new OleDbConnection(OleDbHelper.ConnStr))
             {
-                // The returned number is whatever the scalar call yields, converted with
-                // Convert.ToInt32, so a null becomes 0.
-                return Convert.ToInt32(OleDbHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), parameterList.ToArray()));
+                // The returned number is the count of rows affected by the update.
+                conn.Open();
+                OleDbCommand cmd = new OleDbCommand(strSql.ToString(), conn);
+                cmd.Parameters.AddRange(parameterList.ToArray());
+                return cmd.ExecuteNonQuery();
             }
         }
 
