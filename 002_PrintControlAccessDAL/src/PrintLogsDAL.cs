@@ -8,6 +8,7 @@ using PrintControl.DAL;
 using PrintControl.Entity;
 using PrintControl.Common.DataStructure;
 using System.Data.Common;
+using System.Globalization;
 
 namespace PrintControl.AccessDAL
 {
@@ -1688,14 +1689,14 @@ namespace PrintControl.AccessDAL
 
             cmd.Append("select ");
             groupBy.ForEach(q => cmd.Append("p." + string.Format("{0}", q) + ","));
-            cmd.Append("sum(p.TotalPages) ,");
+            cmd.Append("sum(p.TotalBytes) ,");
             cmd.Append("sum(p.TotalPages) ,");
             cmd.Append("sum(p.MonoPages*p.Copies) ,");
             cmd.Append("sum(p.ColorPages*p.Copies) ,");
             cmd.Append("sum(p.TotalCost) ,");
             cmd.Append("count(p.JobID)  ");
             cmd.Append("from PrintLogs p ");
-            cmd.Append(string.Format("where p.SubmitTime>=#{0}# and p.SubmitTime<=#{1}# ", start.ToString("yyyy/MM/dd HH:mm:ss"), end.ToString("yyyy/MM/dd HH:mm:ss")));
+            cmd.Append(string.Format("where p.SubmitTime>=#{0}# and p.SubmitTime<=#{1}# ", start.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), end.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)));
             cmd.Append("and p.LogType in (");
             logTypes.ForEach(q => cmd.Append("'" + (q ?? string.Empty).Replace("'", "''") + "'" + ","));
             cmd.Replace(",", ") ", cmd.Length - 1, 1);
@@ -1736,6 +1737,7 @@ namespace PrintControl.AccessDAL
                     reader.IsDBNull(7)? 0:reader.GetValue(7)
                 });
             }
+            reader.Close();
 
             List<Summary> sumList = new List<Summary>();
             foreach (object[] s in sumDataList)
@@ -1784,7 +1786,7 @@ namespace PrintControl.AccessDAL
             if(printerIDs!=null)
             {
                 cmd.Append("and p.PrinterID in(");
-                printerIDs.ForEach(q => cmd.Append("'" + (q ?? string.Empty).Replace("'", "''") + "'" + ","));
+                printerIDs.ForEach(q => cmd.Append(Convert.ToInt32(q) + ","));
                 cmd.Replace(",", ") ", cmd.Length - 1, 1);
             }
             if (justOut)
@@ -1821,6 +1823,7 @@ namespace PrintControl.AccessDAL
                     reader.IsDBNull(12)? 0:reader.GetValue(12),
                 });
             }
+            reader.Close();
 
             List<SummaryTyped> sumList = new List<SummaryTyped>();
             foreach (object[] s in sumDataList)
