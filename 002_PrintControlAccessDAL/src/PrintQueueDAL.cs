@@ -133,7 +133,7 @@ namespace PrintControl.AccessDAL
                 new OleDbParameter("@AUDIT_BY", auditBy),
                 new OleDbParameter("@AUDIT_IP", auditIP),
                 new OleDbParameter("@AUDIT_NOTES", auditNote),
-                new OleDbParameter("@AUDIT_DTTM", System.DateTime.Now),
+                new OleDbParameter("@AUDIT_DTTM", OleDbType.Date) { Value = System.DateTime.Now },
                 new OleDbParameter("@QUEUE_ID",queueId)
             };
 
@@ -170,7 +170,7 @@ namespace PrintControl.AccessDAL
                 new OleDbParameter("@PRINT_PROCESSOR", printQueueEntity.PRINT_PROCESSOR),
                 new OleDbParameter("@DATA_TYPE", printQueueEntity.DATA_TYPE),
                 new OleDbParameter("@DRIVER_NAME", printQueueEntity.DRIVER_NAME),
-                new OleDbParameter("@SUBMIT_TIME", printQueueEntity.SUBMIT_TIME),
+                new OleDbParameter("@SUBMIT_TIME", printQueueEntity.SUBMIT_TIME) { OleDbType = OleDbType.Date },
                 new OleDbParameter("@ORIENTATION", printQueueEntity.ORIENTATION),
                 new OleDbParameter("@PAPER_SIZE", printQueueEntity.PAPER_SIZE),
                 new OleDbParameter("@COLOR", printQueueEntity.COLOR),
@@ -181,7 +181,7 @@ namespace PrintControl.AccessDAL
                 new OleDbParameter("@AUDIT_BY", printQueueEntity.AUDIT_BY),
                 new OleDbParameter("@AUDIT_IP",printQueueEntity.AUDIT_IP),
                 new OleDbParameter("@AUDIT_NOTES",printQueueEntity.AUDIT_NOTES),
-                new OleDbParameter("@AUDIT_DTTM",printQueueEntity.AUDIT_DTTM),
+                new OleDbParameter("@AUDIT_DTTM",printQueueEntity.AUDIT_DTTM) { OleDbType = OleDbType.Date },
 
                 new OleDbParameter("@Uda01",printQueueEntity.Uda01),
                 new OleDbParameter("@Uda02",printQueueEntity.Uda02),
