@@ -428,9 +428,17 @@ namespace PrintControl.AccessDAL
             // on a connection the caller already has.
             using (OleDbConnection conn = new OleDbConnection(OleDbHelper.ConnStr))
             {
-                // The scalar result is passed through Convert.ToInt32, so a null result becomes 0.
-                // A caller cannot tell 0 apart from a real ID of 0.
-                return Convert.ToInt32(OleDbHelper.ExecuteScalar(conn, CommandType.Text, strSql.ToString(), list_params.ToArray()));
+                // The new UserID is read with @@IDENTITY on the same open connection as the insert,
+                // and passed through Convert.ToInt32.
+                conn.Open();
+                using (OleDbCommand cmd = new OleDbCommand(strSql.ToString(), conn))
+                {
+                    cmd.Parameters.AddRange(list_params.ToArray());
+                    cmd.ExecuteNonQuery();
+                    cmd.Parameters.Clear();
+                    cmd.CommandText = "SELECT @@IDENTITY";
+                    return Convert.ToInt32(cmd.ExecuteScalar());
+                }
             }
         }
 
