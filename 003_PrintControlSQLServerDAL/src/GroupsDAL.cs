@@ -258,6 +258,7 @@ sqlDataReader.Close();
            sb.Append("(GroupName,GroupType,GroupDesc,AddDate,UpdateDate,TotalJobs,TotalPages,TotalCost,IsDeleted,ConfigID,IsManualAudit,IsCardAudit,IsClientAudit,IsFollowMe,IsAudit) ");
            sb.Append("VALUES ");
            sb.Append("(@GroupName,@GroupType,@GroupDesc,@AddDate,@UpdateDate,@TotalJobs,@TotalPages,@TotalCost,@IsDeleted,@ConfigID,@IsManualAudit,@IsCardAudit,@IsClientAudit,@IsFollowMe,@IsAudit) ");
+           sb.Append("SELECT SCOPE_IDENTITY() ");
 
            // Every field is passed as is. A null string property would give a parameter with a
            // null value rather than DBNull.
