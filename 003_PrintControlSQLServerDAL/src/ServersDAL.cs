@@ -223,7 +223,7 @@ namespace PrintControl.SQLServerDAL
         /// <returns>成功则返回插入打印机服务器ID,否则返回0</returns>
         public int InsertServer(ServersEntity serversEntity)
         {
-            // Stays 0 when the MAX query returns no row or NULL.
+            // Stays 0 when the ID query returns no row or NULL.
             int ServerID = 0;
             StringBuilder builder = new StringBuilder();
             builder.Append("INSERT INTO Servers ");
@@ -248,16 +248,15 @@ namespace PrintControl.SQLServerDAL
             serverParameters.Add(new SqlParameter("@ConfigID",serversEntity.ConfigID));
 
 
-            // The new ID is taken as the largest ServerID after the insert. It is only this row's
-            // ID if no other insert lands between the two statements. Rows flagged as deleted
-            // still count toward MAX.
+            // The new ID is taken from SCOPE_IDENTITY() in the same batch as the insert, so
+            // inserts from other connections do not affect it.
             StringBuilder select = new StringBuilder();
-            select.Append("SELECT MAX(ServerID) FROM Servers") ;
+            select.Append(builder.ToString());
+            select.Append("; SELECT CAST(SCOPE_IDENTITY() AS int)") ;
             using (SqlConnection conn = new SqlConnection(SqlHelper.ConnStr))
             {
-                // The INSERT must run before the MAX query. Both share the same connection object.
-                SqlHelper.ExecuteNonQuery(conn, CommandType.Text, builder.ToString(), serverParameters.ToArray());
-                SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.Text, select.ToString());
+                // The INSERT and the ID query run as one batch on this connection.
+                SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.Text, select.ToString(), serverParameters.ToArray());
                 if (reader.Read())
                 {
                     // The ID query casts the identity to int, so GetInt32 reads it.
