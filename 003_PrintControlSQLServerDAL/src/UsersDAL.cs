@@ -317,6 +317,7 @@ namespace PrintControl.SQLServerDAL {
             strSql.Append("(GroupID,UserName,UserType,UserEmail,AddDate,UpdateDate,TotalJobs,TotalPages,TotalCost,CurrentQuota,QuotaLastUpdate,IsDeleted,IsMonitored,ConfigID,UserFullName,IsSaveImg,IsManualAudit,ClientLanguage,UserPassword,IsClientAudit,LoginTimes,LoginIP,LoginDttm,SiteID,UpdateBy,UpdateIP,UpdateDttm,CardID,IDNumber,MFPLoginID,CurrentColorPrintQuota,CurrentMonoPrintQuota,CurrentColorCopyQuota,CurrentMonoCopyQuota,IsReceiveNotify,IsCardAudit,IsFollowMe,IsAudit) ");
             strSql.Append("VALUES ");
             strSql.Append("(@GroupID,@UserName,@UserType,@UserEmail,@AddDate,@UpdateDate,@TotalJobs,@TotalPages,@TotalCost,@CurrentQuota,@QuotaLastUpdate,@IsDeleted,@IsMonitored,@ConfigID,@UserFullName,@IsSaveImg,@IsManualAudit,@ClientLanguage,@UserPassword,@IsClientAudit,@LoginTimes,@LoginIP,@LoginDttm,@SiteID,@UpdateBy,@UpdateIP,@UpdateDttm,@CardID,@IDNumber,@MFPLoginID,@CurrentColorPrintQuota,@CurrentMonoPrintQuota,@CurrentColorCopyQuota,@CurrentMonoCopyQuota,@IsReceiveNotify,@IsCardAudit,@IsFollowMe,@IsAudit) ");
+            strSql.Append(";SELECT SCOPE_IDENTITY()");
             // Each parameter's SQL type is inferred from the CLR type of the property value.
             // Doubles go as float, ints as int, strings as nvarchar and DateTime as datetime. A
             // string property left null gives the parameter a null Value, which ADO.NET treats as
