@@ -34,13 +34,12 @@ namespace PrintControl.Business
             int userID = user == null ? 0 : user.UserID;
 
             List<AuditDetailEntity> auditDetailList = AuditDetailBLL.GetAuditDetailByJobID(printQueue.QUEUE_ID);
-            // Only a null list skips the insert; an empty list makes FirstOrDefault return null
-            // and the SN read throws.
+            // Only a null list skips the insert; an empty list leaves SN null.
             if (auditDetailList != null)
             {
                 // The serial number is copied from the job's first existing audit row, so every
                 // step of a job carries the same SN.
-                string SN = auditDetailList.FirstOrDefault().SN;
+                string SN = auditDetailList.Select(a => a.SN).FirstOrDefault();
                 AuditDetailPK pk = new AuditDetailPK
                 {
                     PU_JobID = printQueue.QUEUE_ID,
@@ -80,8 +79,8 @@ namespace PrintControl.Business
 
         public static string GetSN(string queueID)
         {
-            // Throws when the job has no audit rows, because FirstOrDefault then returns null.
-            return AuditDetailBLL.GetAuditDetailByJobID(queueID).FirstOrDefault().SN;
+            // Returns null when the job has no audit rows.
+            return AuditDetailBLL.GetAuditDetailByJobID(queueID).Select(a => a.SN).FirstOrDefault();
         }
 
         public static List<AuditDetailEntity> GetAuditDetail(string sn)
