@@ -1357,7 +1357,7 @@ namespace PrintControl.Business
 
                     return "DEL";
                 }
-                if (configFunction.MonoPrint == "N")
+                if (jobDetail.Color != (int)ColorType.Color && configFunction.MonoPrint == "N")
                 {
                     resultDesc = "OutOfFunction";
                     rh = new ResHelper(user.ClientLanguage);
@@ -1382,7 +1382,7 @@ namespace PrintControl.Business
 
                     return "DEL";
                 }
-                if (configFunction1.MonoPrint == "N")
+                if (jobDetail.Color != (int)ColorType.Color && configFunction1.MonoPrint == "N")
                 {
                     resultDesc = "OutOfFunction";
                     rh = new ResHelper(user.ClientLanguage);

@@ -120,6 +120,23 @@ namespace PrintControl.Tests
         }
 
         [Fact]
+        public void MonoBanOnThePrinterStopsOnlyMonoJobs()
+        {
+            ServersEntity server = NewServer();
+            int configID = NewConfig("P");
+            ConfigsBLL.InsertConfigFunction(new ConfigFunctionEntity { ConfigID = configID, ColorCopy = "Y", MonoCopy = "Y", ColorPrint = "Y", MonoPrint = "N", Scan = "Y", Fax = "Y" });
+            PrintersEntity printer = NewPrinter(server, configID);
+            UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
+            string desc;
+
+            JobDetail colour = NewJob(server, printer, user);
+            colour.Color = (int)ColorType.Color;
+            Assert.Equal("WP", Check(colour, out desc));
+            Assert.Equal("DEL", Check(NewJob(server, printer, user), out desc));
+            Assert.Equal("OutOfFunction", desc);
+        }
+
+        [Fact]
         public void AuditFlagsOfPrinterUserAndGroupRouteTheJob()
         {
             ServersEntity server = NewServer();
