@@ -129,8 +129,10 @@ namespace PrintControl.Business
         /// </summary>
         public ProjecstReport()
         {
-            // The name column is chosen from IsFullName as it stands when this constructor runs.
-            // This constructor does not set it itself.
+            //ambil setting untuk full nama
+            IsFullName = OptionBLL.ReportIsFullName();
+
+            // The name column is chosen from IsFullName, which is loaded from the report option above.
             GroupBy = new List<string> { "Pu_ProjectID", "Pu_ProjectName", "Pu_UserID" , 
                                         IsFullName ? "Pu_UserFullName" : "Pu_User", 
                                         "Pu_LogType", "Pu_Color", "Pu_PaperSize"};
