@@ -2821,11 +2821,11 @@ namespace PrintControl.Business
                             // A user config takes missing sections from its group or the nearest
                             // ancestor that has one.
                             configPrinter = GetNotNullPrinterConfigEntity(groupEntity.GroupID);
+                            int sourcePrinterConfigID = configPrinter.ConfigID;
                             configPrinter.ConfigID = user.ConfigID;
                             InsertConfigPrinter(configPrinter);
-                            // The items are read from the group's own ConfigID, not from the
-                            // ancestor the section came from.
-                            List<PrinterWithServerInfo> configPrinterItems = GetConfigPrinterItemsByConfigID(groupEntity.ConfigID);
+                            // The items are read from the config the section came from.
+                            List<PrinterWithServerInfo> configPrinterItems = GetConfigPrinterItemsByConfigID(sourcePrinterConfigID);
                             configPrinterItems.ForEach(printerItem =>
                             {
                                 CommonDal.SaveEntity(new
@@ -2842,9 +2842,10 @@ namespace PrintControl.Business
                         if (configTime == null)
                         {
                             configTime = GetNotNullTimeConfigEntity(groupEntity.GroupID);
+                            int sourceTimeConfigID = configTime.ConfigID;
                             configTime.ConfigID = user.ConfigID;
                             InsertConfigTime(configTime);
-                            List<ConfigTime> configTimesList = GetConfigTimeListByItems(groupEntity.ConfigID);
+                            List<ConfigTime> configTimesList = GetConfigTimeListByItems(sourceTimeConfigID);
                             InsertConfigTimeItem(configTimesList, user.ConfigID);
                         }
 
@@ -2852,9 +2853,10 @@ namespace PrintControl.Business
                         if (configFile == null)
                         {
                             configFile = GetNotNullFileConfigEntity(groupEntity.GroupID);
+                            int sourceFileConfigID = configFile.ConfigID;
                             configFile.ConfigID = user.ConfigID;
                             InsertConfigFile(configFile);
-                            List<ConfigFileItemWithFileInfo> configFileItemWithFileInfos = GetConfigFileItemWithFileInfoByConfigID(groupEntity.ConfigID);
+                            List<ConfigFileItemWithFileInfo> configFileItemWithFileInfos = GetConfigFileItemWithFileInfoByConfigID(sourceFileConfigID);
                             configFileItemWithFileInfos.ForEach(file =>
                             {
                                 CommonDal.SaveEntity(new ConfigFileItemEntity
