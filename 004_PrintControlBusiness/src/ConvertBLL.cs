@@ -146,8 +146,10 @@ namespace PrintControl.Business
                 proc.WaitForExit();
                 proc.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                log.Error("", ex);
+                throw;
             }
         }
 
