@@ -49,27 +49,29 @@ namespace PrintControl.Business
         /// <summary>
         /// Returns the ancestors of sgroup, from its parent up to the root, without sgroup itself;
         /// a root group returns a list holding only itself. Uda01 holds the parent GroupID as text,
-        /// and "0" marks a root. Returns null for a null argument or when the direct parent is not
-        /// found.
+        /// and "0", null or empty marks a root. Returns null for a null argument or when the direct
+        /// parent is not found.
         /// </summary>
         public static List<GroupsEntity> GetPathGroupsBySearchGroup(GroupsEntity sgroup)
         {
             if (sgroup == null) { return null; }
             var groups = new List<GroupsEntity>();
             // int.Parse below throws if a non-root Uda01 is not numeric.
-            if (sgroup.Uda01 == "0")
+            if (string.IsNullOrEmpty(sgroup.Uda01) || sgroup.Uda01 == "0")
             {
                 groups.Add(sgroup);
                 return groups;
             }
             var pgroup = GetGroupByID(int.Parse(sgroup.Uda01));
             if (pgroup == null) { return null; }
-            // The root is found when Uda01 is "0", and it is added after the loop so that it ends
-            // the list.
-            while (pgroup.Uda01 != "0")
+            // The root is found when Uda01 is "0", null or empty, or when the next ancestor is
+            // missing, and it is added after the loop so that it ends the list.
+            while (!string.IsNullOrEmpty(pgroup.Uda01) && pgroup.Uda01 != "0")
             {
+                var next = GetGroupByID(int.Parse(pgroup.Uda01));
+                if (next == null) { break; }
                 groups.Add(pgroup);
-                pgroup = GetGroupByID(int.Parse(pgroup.Uda01));
+                pgroup = next;
             }
             groups.Add(pgroup);
             return groups;
@@ -495,7 +497,7 @@ namespace PrintControl.Business
                 int groupConfigID;
                 // The lowest-ID "G" template is used as it is: the group points at the template
                 // config rather than a copy.
-                var temp = ConfigsBLL.GetTemplateByConfigType("G").OrderBy(q => q.ConfigID).First();
+                var temp = ConfigsBLL.GetTemplateByConfigType("G").OrderBy(q => q.ConfigID).FirstOrDefault();
                 if (temp == null)
                 {
                     groupConfigID = SaveGroupConfigByTemplate(groupsEntity.GroupName);
