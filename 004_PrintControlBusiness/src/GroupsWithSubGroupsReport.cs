@@ -46,7 +46,7 @@ namespace PrintControl.Business
             }
 
             // With a null or empty selection the report covers every group with all its subgroups,
-            // and the role-rights filter below is not applied.
+            // and a non-admin sees only the groups that the role rights allow.
             if (selectedGroupIdLst != null && selectedGroupIdLst.Count > 0)
             {
                 foreach (int groupId in selectedGroupIdLst)
@@ -93,6 +93,17 @@ namespace PrintControl.Business
             else
             {
                 Groups = GroupsBLL.GetGroupsWithAllSubGroups();
+                if (!blnIsSysAdmin)
+                {
+                    Groups = Groups
+                             .Select(p => new KeyValuePair<string, List<GroupsEntity>>(
+                                          p.Key,
+                                          p.Value.Where(g => groupIdsWithRoleRights
+                                                             .Contains(g.GroupID))
+                                                 .ToList()))
+                             .Where(p => p.Value.Count > 0)
+                             .ToDictionary(p => p.Key, p => p.Value);
+                }
             }
 
             // Rows are grouped per user, log type, colour and paper size. IsFullName decides
