@@ -193,10 +193,9 @@ namespace PrintControl.Business
                 {
                     var users = UsersBLL.GetAdminsByNeedAuditUser(user);
                     users.Where(q => !string.IsNullOrEmpty(q.UserEmail) && q.IsReceiveNotify != "N").ToList().ForEach(q => _mailTo.Add(q.UserEmail));
-                    // Dictionary.Add throws on a duplicate key. Two such administrators sharing
-                    // one e-mail address would fail the whole Send, which lands in the catch
-                    // below.
-                    users.Where(q => !string.IsNullOrEmpty(q.UserEmail) && q.IsReceiveNotify != "N").ToList().ForEach(p => dicUserMsgtxt.Add(p.UserEmail, GetNotifyMessage(notify, p.ClientLanguage, user.CurrentQuota)));
+                    // Administrators sharing one e-mail address share one entry; the last one's
+                    // language is used.
+                    users.Where(q => !string.IsNullOrEmpty(q.UserEmail) && q.IsReceiveNotify != "N").ToList().ForEach(p => dicUserMsgtxt[p.UserEmail] = GetNotifyMessage(notify, p.ClientLanguage, user.CurrentQuota));
                 }
 
                 #endregion
@@ -207,7 +206,7 @@ namespace PrintControl.Business
                 {
                     var users = UsersBLL.GetAdminsByPrintFailUser(user);
                     users.Where(q => !string.IsNullOrEmpty(q.UserEmail) && q.IsReceiveNotify != "N").ToList().ForEach(q => _mailTo.Add(q.UserEmail));
-                    users.Where(q => !string.IsNullOrEmpty(q.UserEmail) && q.IsReceiveNotify != "N").ToList().ForEach(p => dicUserMsgtxt.Add(p.UserEmail, GetNotifyMessage(notify, p.ClientLanguage, user.CurrentQuota)));
+                    users.Where(q => !string.IsNullOrEmpty(q.UserEmail) && q.IsReceiveNotify != "N").ToList().ForEach(p => dicUserMsgtxt[p.UserEmail] = GetNotifyMessage(notify, p.ClientLanguage, user.CurrentQuota));
 
                 } 
 
