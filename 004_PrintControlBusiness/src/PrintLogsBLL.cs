@@ -403,9 +403,9 @@ namespace PrintControl.Business
         /// </summary>
         public static void RecalculateCount()
         {
-            // Totals are rebuilt from every log, whatever its status, using PagesPrinted. Project
+            // Totals are rebuilt from the logs in status P, using PagesPrinted. Project
             // totals are not rebuilt here.
-            List<PrintLogsEntity> printLogs = GetPrintLogs();
+            List<PrintLogsEntity> printLogs = GetPrintLogs().Where(printLog => printLog.Status == "P").ToList();
             List<ServersEntity> servers = ServersBLL.GetServers();
             foreach (ServersEntity serversEntity in servers)
             {
@@ -718,14 +718,17 @@ namespace PrintControl.Business
                                 // size.
                                 printLog.JobID = 0;
                                 printLog.Color = colorPage > 0 ? "C" : "M";
-                                printLog.Status = "P";
-                                printLog.ResultDesc = job.Status == "CANCEL" ? "CANCEL" : "SUCCESS";
+                                printLog.Status = logStatus;
+                                printLog.ResultDesc = logStatus == "D" ? "ERROR" : (job.Status == "CANCEL" ? "CANCEL" : "SUCCESS");
                                 printLog.LogType = logType;
 
                                 InsertPrintLog(printLog);
 
                                 // Update Summary Data.
-                                UpdateSummary(printer.PrinterID, server.ServerID, user.UserID, group.GroupID, monoPage + colorPage, totalCost, 1, false);
+                                if (logStatus == "P")
+                                {
+                                    UpdateSummary(printer.PrinterID, server.ServerID, user.UserID, group.GroupID, monoPage + colorPage, totalCost, 1, false);
+                                }
 
                                 continue;
                             }
@@ -1046,6 +1049,10 @@ namespace PrintControl.Business
             else
             {
                 usersEntity = UsersBLL.GetUserByName(jobDetailPlugIn.UserName);
+                if (usersEntity == null)
+                {
+                    return;
+                }
             }
             GroupsEntity groupsEntity = GroupsBLL.GetGroupByID(usersEntity.GroupID);
 
