@@ -524,7 +524,7 @@ namespace PrintControl.Business
                     // On a printer whose config forbids colour, colour jobs ("C") are left out.
                     if (config.ColorPrint == "N" && pq.COLOR == "C")
                         continue;
-                    if (config.MonoPrint == "N")
+                    if (config.MonoPrint == "N" && pq.COLOR != "C")
                         continue;
                     temp.Add(pq);
                 }
@@ -1880,9 +1880,9 @@ namespace PrintControl.Business
         /// <param name="printerIp">打印机IP</param>
         public static void ReleaseFollowMeJob(List<string> jobIds, string printerIp)
         {
-            // The select is lazy, so each Count/First re-runs the lookups. The release helpers
-            // later sort it into a list.
-            IEnumerable<PrintQueueEntity> printQueues = jobIds.Select(GetPrintQueueByID);
+            // The lookups run once here, so the delete and shared passes work on the same
+            // entities.
+            IEnumerable<PrintQueueEntity> printQueues = jobIds.Select(GetPrintQueueByID).ToList();
             if (printQueues.Count() == 0)
             {
                 return;
@@ -2259,17 +2259,19 @@ namespace PrintControl.Business
                 {
                     result = httpHelper.Request();
                     // The service answers with a JSON string, so success is the quoted text "Y".
-                    // Any other reply marks every job's log "Follow Release Error.". The rows are
-                    // already deleted either way.
+                    // Any other reply marks every job's log as failed ("N"). The rows are already
+                    // deleted either way.
                     if (result != "\"Y\"")
                     {
                         printQueues.Select(q => q.QUEUE_ID).ToList()
-                            .ForEach(q => PrintLogsBLL.UpdatePrintLogResult(new PrintResult { JobId = q, Result = "Follow Release Error." }));
+                            .ForEach(q => PrintLogsBLL.UpdatePrintLogResult(new PrintResult { JobId = q, Result = "N" }));
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    log.Error(string.Format("ReleasePrintServerQueues request failed,server name is {0},port is {1}", serverName, serverPort), ex);
+                    printQueues.Select(q => q.QUEUE_ID).ToList()
+                        .ForEach(q => PrintLogsBLL.UpdatePrintLogResult(new PrintResult { JobId = q, Result = "N" }));
                 }
             }
         }
@@ -2535,12 +2537,14 @@ namespace PrintControl.Business
                     if (result != "\"Y\"")
                     {
                         printQueues.Select(q => q.QUEUE_ID).ToList()
-                            .ForEach(q => PrintLogsBLL.UpdatePrintLogResult(new PrintResult { JobId = q, Result = "Follow Release Error." }));
+                            .ForEach(q => PrintLogsBLL.UpdatePrintLogResult(new PrintResult { JobId = q, Result = "N" }));
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    log.Error(string.Format("ReleasePrintServerQueuesShared request failed,server name is {0},port is {1}", printServerName, printServerPort), ex);
+                    printQueues.Select(q => q.QUEUE_ID).ToList()
+                        .ForEach(q => PrintLogsBLL.UpdatePrintLogResult(new PrintResult { JobId = q, Result = "N" }));
                 }
             }
         }
