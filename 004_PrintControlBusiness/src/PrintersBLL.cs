@@ -422,8 +422,9 @@ namespace PrintControl.Business
             {
                 return;
             }
-            // This only changes the in-memory entity. No save follows in this method.
+            // The token is removed from the entity and the entity is saved.
             pe.VPrinterGroupID = pe.VPrinterGroupID.Replace("," + pgid + ",", "");
+            CommonDal.SaveEntity<PrintersEntity>(pe);
         }
         /// <summary>
         /// Get printers
@@ -1016,7 +1017,10 @@ namespace PrintControl.Business
                     oldPrinter.Uda05 != printersEntity.Uda05 ||
                     oldPrinter.Uda07 != printersEntity.Uda07 ||
                     oldPrinter.Uda08 != printersEntity.Uda08 ||
-                    oldPrinter.Uda09 != printersEntity.Uda09)
+                    oldPrinter.Uda09 != printersEntity.Uda09 ||
+                    oldPrinter.Uda10 != printersEntity.Uda10 ||
+                    oldPrinter.KeywordAudit != printersEntity.KeywordAudit ||
+                    oldPrinter.CtDenyKeywords != printersEntity.CtDenyKeywords)
                 {
                     //modified query current bannerconfig and watermarkcofig
                     bool sendMessageResult = PrinterCtl(oldPrinter, "Delete", bannerconfig, watermarkconfig);
