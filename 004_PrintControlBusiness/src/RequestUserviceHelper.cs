@@ -41,6 +41,21 @@ namespace PrintControl.Business
             catch (Exception ex)
             {
                 log.Error(string.Format("Release or Delete Job Error.JobID={0} ", _jobID), ex);
+                if (_status != "D")
+                {
+                    try
+                    {
+                        PrintLogsBLL.UpdatePrintLogResult(new PrintResult
+                        {
+                            JobId = _jobID,
+                            Result = "N"
+                        });
+                    }
+                    catch (Exception updateEx)
+                    {
+                        log.Error(string.Format("Update Job Result Error.JobID={0} ", _jobID), updateEx);
+                    }
+                }
             }
         }
 
