@@ -279,10 +279,8 @@ namespace PrintControl.Business
 			
 	        CommonDal.SaveEntity(serversEntity);
 
-            // The new server's ID is taken as the highest live ServerID right after saving. This
-            // relies on the new row getting the largest ID, and a concurrent insert could assign
-            // printers to the wrong server.
-            var maxServerId = GetServers().Max(q => q.ServerID);
+            // The new server's ID is taken from the saved entity itself.
+            var maxServerId = serversEntity.ServerID;
            
             foreach(var printer in printersEntities)
             {
