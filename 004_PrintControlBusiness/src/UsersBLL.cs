@@ -360,7 +360,7 @@ namespace PrintControl.Business
             if (string.IsNullOrEmpty(userName) && groupID == "0")
                 return new List<UsersWithGroupInfo>();
             List<UsersWithGroupInfo> usersWithGroupInfoList = GetUsersWithOutCurrent(currentUsers);
-            var resultList = usersWithGroupInfoList.Where(usersWithGroupInfo => usersWithGroupInfo.UserName.ToUpper().Contains(userName.ToUpper())).ToList();
+            var resultList = usersWithGroupInfoList.Where(usersWithGroupInfo => usersWithGroupInfo.UserName.ToUpper().Contains((userName ?? string.Empty).ToUpper())).ToList();
             List<UsersWithGroupInfo> orderByGroupName;
             if (!string.IsNullOrEmpty(groupID))
             {
