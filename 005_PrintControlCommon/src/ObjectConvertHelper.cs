@@ -52,7 +52,7 @@ namespace PrintControl.Common
 
             // Uses the current thread culture. A string that does not parse throws
             // FormatException, and an unsupported pair throws InvalidCastException.
-            return Convert.ChangeType(value, type);
+            return Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type);
         }
     }
 }
