@@ -20,7 +20,7 @@ namespace PrintControl.Common
         {
             // Entries with no Width and Height set keep 0 for both, as do the JENV_* and LAST
             // rows, so a zero size means the dimensions are not recorded. CSHEET and DSHEET hold
-            // 17x22 and 22x34, which do not match the millimetre scale of the other entries.
+            // 17x22 and 22x34 inches, stored in millimetres like the other entries.
             // SupportDuplex defaults to false unless an entry sets it.
             var paperTypes = new List<PaperType>
             {
@@ -51,10 +51,10 @@ namespace PrintControl.Common
                 new PaperType{ Name = "B5_JIS_ROTATED", Code = "B5_JIS_ROTATED",Width=257, Height = 182 , SupportDuplex = true}, 
                 new PaperType{ Name = "B6_JIS", Code = "B6_JIS",Width=128, Height = 182 }, 
                 new PaperType{ Name = "B6_JIS_ROTATED", Code = "B6_JIS_ROTATED",Width=182, Height = 128 }, 
-                new PaperType { Name = "CSHEET", Code = "CSHEET",Width=17, Height = 22 }, 
+                new PaperType { Name = "CSHEET", Code = "CSHEET",Width=431.8, Height = 558.8 }, 
                 new PaperType{ Name = "DBL_JAPANESE_POSTCARD", Code = "DBL_JAPANESE_POSTCARD",Width=200, Height = 148 }, 
                 new PaperType{ Name = "DBL_JAPANESE_POSTCARD_ROTATED", Code = "DBL_JAPANESE_POSTCARD_ROTATED",Width=148, Height = 200 }, 
-                new PaperType { Name = "DSHEET", Code = "DSHEET",Width=22, Height = 34 }, 
+                new PaperType { Name = "DSHEET", Code = "DSHEET",Width=558.8, Height = 863.6 }, 
                 new PaperType { Name = "ENV_9", Code = "ENV_9",Width=98.4, Height = 225.4 }, 
                 new PaperType { Name = "ENV_10", Code = "ENV_10",Width=104.8, Height = 241.3 }, 
                 new PaperType { Name = "ENV_11", Code = "ENV_11",Width=114.3, Height = 263.5 }, 
@@ -71,7 +71,7 @@ namespace PrintControl.Common
                 new PaperType { Name = "ENV_DL", Code = "ENV_DL",Width=110, Height = 220 }, 
                 new PaperType { Name = "ENV_ITALY", Code = "ENV_ITALY",Width=110, Height = 230 }, 
                 new PaperType { Name = "ENV_MONARCH", Code = "ENV_MONARCH",Width=98.4, Height = 190.5 }, 
-                new PaperType { Name = "ENV_PERSONAL", Code = "ENV_PERSONAL",Width=82.1, Height = 165.1 }, 
+                new PaperType { Name = "ENV_PERSONAL", Code = "ENV_PERSONAL",Width=92.1, Height = 165.1 }, 
                 new PaperType { Name = "ESHEET", Code = "ESHEET",Width=863.6, Height = 1117.6 }, 
                 new PaperType { Name = "EXECUTIVE", Code = "EXECUTIVE",Width=184.2, Height = 266.7, SupportDuplex = true }, 
                 new PaperType{ Name = "FANFOLD_US", Code = "FANFOLD_US",Width=377.8, Height = 279.4 }, 
