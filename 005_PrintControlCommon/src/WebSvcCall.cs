@@ -196,7 +196,7 @@ namespace PrintControl.Common
             Request.ContentType = "text/xml; charset=utf-8";
             Request.Headers.Add("SOAPAction", "\"" + XmlNs + (XmlNs.EndsWith("/") ? "" : "/") + MethodName + "\"");
             // This try only covers starting BeginGetRequestStream. Exceptions inside the callbacks
-            // run on thread-pool threads and are not caught here.
+            // run on thread-pool threads; each callback catches and logs its own.
             try
             {
                 // The body is encoded and written inside the stream callback, and the response is
@@ -210,20 +210,30 @@ namespace PrintControl.Common
 
                     // No ContentLength or SetWebRequest here, so the 10 s timeout and default
                     // credentials of the synchronous calls do not apply.
-                    var data = EncodeParsToSoap(Pars, XmlNs, MethodName);
-                    var stream = request.EndGetRequestStream(streamCallback);
-                    stream.Write(data, 0, data.Length);
-                    stream.Close();
+                    try
+                    {
+                        var data = EncodeParsToSoap(Pars, XmlNs, MethodName);
+                        var stream = request.EndGetRequestStream(streamCallback);
+                        stream.Write(data, 0, data.Length);
+                        stream.Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        log.Error("GetRequestStream Error.", ex);
+                        return;
+                    }
                     #endregion
 
                     #region 回调
 
                     request.BeginGetResponse(responseCallback =>
                     {
+                        try
+                        {
                         var req = responseCallback.AsyncState as HttpWebRequest;
 
-                        // An HTTP error status makes EndGetResponse throw on the callback thread
-                        // with nothing to catch it.
+                        // An HTTP error status makes EndGetResponse throw on the callback thread;
+                        // it is caught and logged below.
                         var resp = (HttpWebResponse)req.EndGetResponse(responseCallback);
                         var respStream = resp.GetResponseStream();
                         StreamReader sr = new StreamReader(respStream, Encoding.UTF8);
@@ -250,6 +260,11 @@ namespace PrintControl.Common
                         else
                         {
                             log.Info(string.Format("Toshiba MFP Card login successfully, UserFullName: {0}, PrintName:{1}", restrictions.UserFullName, printname));
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("GetResponse Error.", ex);
                         }
                     }, request);
                     #endregion
@@ -283,16 +298,26 @@ namespace PrintControl.Common
 
                     #region 上传
 
-                    var data = EncodeParsToSoap(Pars, XmlNs, MethodName);
-                    var stream = request.EndGetRequestStream(streamCallback);
-                    stream.Write(data, 0, data.Length);
-                    stream.Close();
+                    try
+                    {
+                        var data = EncodeParsToSoap(Pars, XmlNs, MethodName);
+                        var stream = request.EndGetRequestStream(streamCallback);
+                        stream.Write(data, 0, data.Length);
+                        stream.Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        log.Error("GetRequestStream Error.", ex);
+                        return;
+                    }
                     #endregion
 
                     #region 回调
 
                     request.BeginGetResponse(responseCallback =>
                     {
+                        try
+                        {
                         var req = responseCallback.AsyncState as HttpWebRequest;
 
                         var resp = (HttpWebResponse)req.EndGetResponse(responseCallback);
@@ -326,6 +351,11 @@ namespace PrintControl.Common
                         else
                         {
                             log.Info(string.Format("WebService {0} at {1} is request successfully.", MethodName, URL));
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("GetResponse Error.", ex);
                         }
                     }, request);
                     #endregion
