@@ -60,13 +60,18 @@ namespace PrintControl.Dal
             var session = sessionFactory.OpenSession();
             StringBuilder queryString = new StringBuilder();
             // Query text is built only when DbType is "2000". For any other value the string stays
-            // empty.
+            // empty and an empty list is returned.
             if (sessionFactory.DbType == "2000")
             {
                 // Grouping returns each printer address once.
                 queryString.Append("select printerIP from AlertInfo group by printerIP");
             }
             string sqlString = queryString.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return new List<string>();
+            }
             var query = session.CreateSQLQuery(sqlString);
             var alertInfoList = query.List<string>().ToList();
             List<string> retStringList = new List<string>();
@@ -125,11 +130,17 @@ namespace PrintControl.Dal
                 }
             }
             string sqlString = queryString.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return count;
+            }
             // The address is bound as a parameter. The time bounds are formatted into the text as
             // integers.
             var query = session.CreateSQLQuery(sqlString).AddScalar("C", NHibernateUtil.Int32).SetString("ip", ip);
             // COUNT always yields one row, so the result is 0 when nothing matches.
             count = Convert.ToInt32(query.UniqueResult());
+            sessionFactory.CloseSession(session);
             return count;
         }
 
@@ -176,8 +187,14 @@ namespace PrintControl.Dal
                 }
             }
             string sqlString = queryString.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return count;
+            }
             var query = session.CreateSQLQuery(sqlString).AddScalar("C", NHibernateUtil.Int32).SetString("ip", ip);
             count = Convert.ToInt32(query.UniqueResult());
+            sessionFactory.CloseSession(session);
             return count;
         }
 
@@ -222,10 +239,16 @@ namespace PrintControl.Dal
                 }
             }
             string sqlString = queryString.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return time;
+            }
             var query = session.CreateSQLQuery(sqlString).AddScalar("C", NHibernateUtil.Int32).SetString("ip", ip);
             // MIN over no rows is NULL, and Convert.ToInt32(null) is 0. Zero therefore means no
             // alert was found.
             time = Convert.ToInt32(query.UniqueResult());
+            sessionFactory.CloseSession(session);
             if (time != 0)
             {
                 // Example: the first alert is at 1000 and now is 4600, so the result is 3600
@@ -274,8 +297,14 @@ namespace PrintControl.Dal
                 }
             }
             string sqlString = queryString.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return time;
+            }
             var query = session.CreateSQLQuery(sqlString).AddScalar("C", NHibernateUtil.Int32).SetString("ip", ip);
             time = Convert.ToInt32(query.UniqueResult());
+            sessionFactory.CloseSession(session);
             if (time != 0)
             {
                 // This converts the stored alert second into elapsed seconds up to now. It is 0
@@ -345,6 +374,7 @@ namespace PrintControl.Dal
                     }
                 }
             }
+            sessionFactory.CloseSession(session);
             // A later counter lower than the earlier one, for example after a counter reset, gives
             // 0 instead of a negative count. Example: 1500 at start and 1800 at end gives 300.
             if (endCount - startCount < 0)
