@@ -39,6 +39,7 @@ namespace PrintControl.Dal.Dal
 
             if (query.Any())
             {
+                this.sessionFactory.CloseSession(session);
                 return;
             }
             else
@@ -61,6 +62,7 @@ namespace PrintControl.Dal.Dal
 
             if (query.Any())
             {
+                this.sessionFactory.CloseSession(session);
                 return;
             }
             else
@@ -242,6 +244,7 @@ ORDER BY a.UserName;";
                         });
                 }
             }
+            this.sessionFactory.CloseSession(session);
             return rst;
         }
 
@@ -289,6 +292,7 @@ ORDER BY b.AgentName;";
 
             //轉換到view data
             IList<object[]> data = query.List<object[]>();
+            this.sessionFactory.CloseSession(session);
             var rst = new List<UserAgentsData>();
 
             foreach (var item in data)
@@ -358,6 +362,7 @@ ORDER BY a.UserName;";
 
             //轉換到view data
             IList<object[]> data = query.List<object[]>();
+            this.sessionFactory.CloseSession(session);
             var rst = new List<UserAgentsData>();
 
             foreach (var item in data)
