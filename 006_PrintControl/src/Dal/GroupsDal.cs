@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 using NHibernate.Linq;
 using PrintControl.Common.DataStructure;
 
@@ -141,14 +142,14 @@ namespace PrintControl.Dal
             {
                 if (sessionFactory.DbType == "1000" && param.Name.StartsWith("Pu_SubmitTime"))
                 {
-                    sbWhere.Append("AND p.").Append(param.Name).Append("=#").Append(param.Value).Append("# ");
+                    sbWhere.Append("AND p.").Append(param.Name).Append("=#").Append(Convert.ToDateTime(param.Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("# ");
 
                 }
                 else if (sessionFactory.DbType == "1000" && param.Name.StartsWith("GroupID") && string.IsNullOrEmpty(param.Type))
                 {
                     if (string.IsNullOrEmpty(param.Type))
                     {
-                        sbWhere.Append("AND p.").Append(param.Name).Append("=").Append(param.Value).Append(" ");
+                        sbWhere.Append("AND p.").Append(param.Name).Append("=").Append(Convert.ToInt64(param.Value)).Append(" ");
                     }
                     else if (param.Type == "IN")
                     {
