@@ -203,6 +203,7 @@ namespace PrintControl.Dal
                     }
                 }
             }
+            sessionFactory.CloseSession(session);
             // A later counter below the earlier one yields a negative difference, which is
             // reported as 0. For example, 1200 at the start and 1500 at the end gives 300, while
             // 1500 then 1200 gives 0.
@@ -282,12 +283,18 @@ namespace PrintControl.Dal
                 }
             }
             string sqlString = sql.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return value;
+            }
             NHibernate.ISQLQuery qur=session.CreateSQLQuery(sqlString).AddScalar("C", NHibernate.NHibernateUtil.Int32);
             qur.SetString("ip", ip);
 
             // COUNT always returns one row, so UniqueResult has a value whenever the SQL was
             // built.
             value = Convert.ToInt32(qur.UniqueResult());
+            sessionFactory.CloseSession(session);
 
             return value;
         }
@@ -355,10 +362,16 @@ namespace PrintControl.Dal
                 }
             }
             string sqlString = sql.ToString();
+            if (sqlString.Length == 0)
+            {
+                sessionFactory.CloseSession(session);
+                return value;
+            }
             NHibernate.ISQLQuery qur = session.CreateSQLQuery(sqlString).AddScalar("C", NHibernate.NHibernateUtil.Int32);
             qur.SetString("ip", ip);
 
             value = Convert.ToInt32(qur.UniqueResult());
+            sessionFactory.CloseSession(session);
 
             // A min() over no rows converts to 0, and the 0 is kept as the "no alert" result
             // instead of being turned into an elapsed time. For example, with now at 1,000,000 and
@@ -451,6 +464,7 @@ namespace PrintControl.Dal
                     }
                 }
             }
+            sessionFactory.CloseSession(session);
             if (endValue - startValue < 0)
                 return 0;
             return endValue - startValue;
