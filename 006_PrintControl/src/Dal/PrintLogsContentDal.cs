@@ -43,9 +43,10 @@ namespace PrintControl.Dal
         {
             List<int> result = new List<int>();
 
+            var session = sessionFactory.OpenSession();
+
             try
             {
-                var session = sessionFactory.OpenSession();
 
 
                 string sql = "select Pu_JobID from PrintLogsContent where contains(Pu_Content, :content)";
@@ -68,7 +69,8 @@ namespace PrintControl.Dal
             }
             catch (Exception)
             {
-                var session = sessionFactory.OpenSession();
+                sessionFactory.CloseSession(session);
+                session = sessionFactory.OpenSession();
 
                 result = session.Linq<Entity.PrintLogsContentEntity>().Where(q => q.Pu_Content.Contains(content))
                     .Select(q => q.Pu_JobID).ToList();
