@@ -72,6 +72,8 @@ namespace PrintControl.Tests
             List<PrintLogsEntity> logs = PrintLogsBLL.GetPrintLogs(filters);
 
             Assert.Equal(new[] { mark + "-b", mark + "-c" }, logs.Select(q => q.Document).OrderBy(q => q));
+            filters[3].Value = "O'Brien";
+            Assert.Empty(PrintLogsBLL.GetPrintLogs(filters));
         }
 
         [Fact]
@@ -83,6 +85,7 @@ namespace PrintControl.Tests
             List<PrintLogsEntity> page = PrintLogsBLL.GetPrintLogs(2, 2, filters, "Pu_SubmitTime", "DESC");
 
             Assert.Equal(mark + "-a", page.Single().Document);
+            Assert.Empty(PrintLogsBLL.GetPrintLogs(2, 5, filters, "Pu_SubmitTime", "DESC"));
         }
 
         [Fact]

@@ -17,6 +17,19 @@ namespace PrintControl.Dal
     {
         SessionFactory sessionFactory = new SessionFactory();
 
+        private string EscapeSqlLiteral(object value)
+        {
+            string text = Convert.ToString(value).Replace("'", "''");
+            // MySQL/MariaDB also read a backslash in a literal as an escape.
+            return sessionFactory.DbType == "4000" ? text.Replace("\\", "\\\\") : text;
+        }
+
+        private static bool IsSafeSort(string sortColumn, string sortDirection)
+        {
+            return !string.IsNullOrEmpty(sortColumn) && sortColumn.All(c => char.IsLetterOrDigit(c) || c == '_')
+                && (string.IsNullOrEmpty(sortDirection) || sortDirection.Equals("ASC", StringComparison.OrdinalIgnoreCase) || sortDirection.Equals("DESC", StringComparison.OrdinalIgnoreCase));
+        }
+
         /// <summary>
         /// 以年作为条件查询对应年份的数据
         /// </summary>
@@ -123,7 +136,7 @@ namespace PrintControl.Dal
                 if (sessionFactory.DbType == "1000" && param.Name.StartsWith("Pu_SubmitTime"))
                 {
                     //特殊作业时间处理
-                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(param.Value).Append("' ");
+                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(EscapeSqlLiteral(param.Value)).Append("' ");
                     continue;
                 }
                 else if (sessionFactory.DbType == "1000")
@@ -140,7 +153,7 @@ namespace PrintControl.Dal
                 }
                 if (string.IsNullOrEmpty(param.Type))
                 {
-                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(param.Value).Append("' ");
+                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(EscapeSqlLiteral(param.Value)).Append("' ");
                 }
                 else if (param.Type == "IN")
                 {
@@ -150,7 +163,7 @@ namespace PrintControl.Dal
                 else if (param.Type == "Like")
                 {
                     cmd.Append("AND p.").Append(param.Name)
-                        .Append(" LIKE '%").Append(param.Value).Append("%' ");
+                        .Append(" LIKE '%").Append(EscapeSqlLiteral(param.Value)).Append("%' ");
                 }
             }
             string strCmd = cmd.ToString().Replace("Pu_SubmitTimeS=", "Pu_SubmitTime>=").Replace("Pu_SubmitTimeE=", "Pu_SubmitTime<=");
@@ -214,6 +227,7 @@ namespace PrintControl.Dal
                 cmd.Append("AND p.").Append("Pu_JobID").Append(" >'")
                           .Append(maxJobID.ToString()).Append("' ");
             }
+            cmd.Append("order by p.Pu_JobID ");
             string strCmd = cmd.ToString().Replace("Pu_SubmitTimeS=", "Pu_SubmitTime>=").Replace("Pu_SubmitTimeE=", "Pu_SubmitTime<=");
             ISQLQuery query = session.CreateSQLQuery(strCmd)
                 .AddEntity(typeof(PrintLogsEntity));
@@ -436,7 +450,7 @@ namespace PrintControl.Dal
                
                 if (string.IsNullOrEmpty(param.Type))
                 {
-                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(param.Value).Append("' ");
+                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(EscapeSqlLiteral(param.Value)).Append("' ");
                 }
                 else if (param.Type == "IN")
                 {
@@ -446,7 +460,7 @@ namespace PrintControl.Dal
                 else if (param.Type == "Like")
                 {
                     cmd.Append("AND p.").Append(param.Name)
-                        .Append(" LIKE '%").Append(param.Value).Append("%' ");
+                        .Append(" LIKE '%").Append(EscapeSqlLiteral(param.Value)).Append("%' ");
                 }
             }
             string strCmd = cmd.ToString().Replace("Pu_SubmitTimeS=", "Pu_SubmitTime>=").Replace("Pu_SubmitTimeE=", "Pu_SubmitTime<=");
@@ -514,7 +528,7 @@ namespace PrintControl.Dal
                 StringBuilder cmd = new StringBuilder();
                 cmd.Append("select ");
                 cmd.Append("'").Append(groups[key].FirstOrDefault().GroupID).Append("'").Append(" as Pu_GroupID, ");
-                cmd.Append("'" + groups[key].FirstOrDefault().GroupName + "'").Append(" as Pu_GroupName, ");
+                cmd.Append("'" + EscapeSqlLiteral(groups[key].FirstOrDefault().GroupName) + "'").Append(" as Pu_GroupName, ");
                 cmd.Append("sum(p.Pu_TotalBytes) as Pu_TotalBytes ,");
                 cmd.Append("sum(p.Pu_TotalPages) as Pu_TotalPages ,");
                 cmd.Append("sum(p.Pu_MonoPages) as Pu_MonoPages ,");
@@ -570,6 +584,7 @@ namespace PrintControl.Dal
                         results.Add(new Summary() { ID = groups[key].FirstOrDefault().GroupID, Criteria = groups[key].FirstOrDefault().GroupName, TotalBytes = Convert.ToDecimal(row[0]), TotalPages = Convert.ToInt32(row[1]), TotalMonoPages = Convert.ToInt32(row[2]), TotalColorPages = Convert.ToInt32(row[3]), TotalCost = Convert.ToDecimal(row[4]), TotalJobs = Convert.ToDecimal(row[5]) });
                     }
                 }
+                sessionFactory.CloseSession(session);
             }
             switch (orderby)
             {
@@ -968,7 +983,7 @@ namespace PrintControl.Dal
                
                 if (string.IsNullOrEmpty(param.Type))
                 {
-                    filterCmd.Append("AND p.").Append(param.Name).Append("='").Append(param.Value).Append("' ");
+                    filterCmd.Append("AND p.").Append(param.Name).Append("='").Append(EscapeSqlLiteral(param.Value)).Append("' ");
                 }
                 else if (param.Type == "IN")
                 {
@@ -978,8 +993,12 @@ namespace PrintControl.Dal
                 else if (param.Type == "Like")
                 {
                     filterCmd.Append("AND p.").Append(param.Name)
-                        .Append(" LIKE '%").Append(param.Value).Append("%' ");
+                        .Append(" LIKE '%").Append(EscapeSqlLiteral(param.Value)).Append("%' ");
                 }
+            }
+            if (!IsSafeSort(sortColumn, sortDirection))
+            {
+                throw new ArgumentException("sortColumn");
             }
             string sortCmd = string.Format(" order by p.{0} {1} ", sortColumn, sortDirection);
             string strBaseSql = filterCmd.ToString().Replace("Pu_SubmitTimeS=", "Pu_SubmitTime>=").Replace("Pu_SubmitTimeE=", "Pu_SubmitTime<=");
@@ -1056,7 +1075,7 @@ namespace PrintControl.Dal
                
                 if (string.IsNullOrEmpty(param.Type))
                 {
-                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(param.Value).Append("' ");
+                    cmd.Append("AND p.").Append(param.Name).Append("='").Append(EscapeSqlLiteral(param.Value)).Append("' ");
                 }
                 else if (param.Type == "IN")
                 {
@@ -1066,8 +1085,12 @@ namespace PrintControl.Dal
                 else if (param.Type == "Like")
                 {
                     cmd.Append("AND p.").Append(param.Name)
-                        .Append(" LIKE '%").Append(param.Value).Append("%' ");
+                        .Append(" LIKE '%").Append(EscapeSqlLiteral(param.Value)).Append("%' ");
                 }
+            }
+            if (!IsSafeSort(sortColumn, sortDirection))
+            {
+                throw new ArgumentException("sortColumn");
             }
             cmd.Append(string.Format("order by p.{0} {1} ", sortColumn, sortDirection));
             //此时传入的参数为查询条件+排序列
@@ -1079,9 +1102,9 @@ namespace PrintControl.Dal
             int itemsCount = pageSize;
             if ((pageIndex - 1) * pageSize + pageSize > pageSum)
             {
-                itemsCount = pageSum - ((pageIndex - 1) * pageSize);
+                itemsCount = Math.Max(0, pageSum - ((pageIndex - 1) * pageSize));
             }
-            results = results.GetRange((pageIndex - 1) * pageSize, itemsCount);
+            results = results.GetRange(Math.Min((pageIndex - 1) * pageSize, pageSum), itemsCount);
             sessionFactory.CloseSession(session);
 
             return results;
