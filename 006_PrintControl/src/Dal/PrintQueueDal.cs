@@ -207,11 +207,11 @@ namespace PrintControl.Dal
             {
                 sb.Append(string.Format("SELECT TOP {0} * ", Convert.ToInt32(numberPerPage)));
                 sb.Append("FROM PrintQueue ");
-                // The inner TOP takes the first startIndex rows of the whole table in the same
-                // order, and the outer query returns the next page by excluding those QUEUE_IDs.
-                // The inner select has no user or job filter, so the rows it skips are counted
-                // across all users.
-                sb.Append(string.Format("where QUEUE_ID NOT IN(SELECT TOP {0} QUEUE_ID FROM PrintQueue order by {1} {2}) ",
+                // The inner TOP takes the first startIndex rows in the same order, and the outer
+                // query returns the next page by excluding those QUEUE_IDs.
+                // The inner select uses the same user and job filters, so the rows it skips are
+                // counted within the current user's matching rows.
+                sb.Append(string.Format("where QUEUE_ID NOT IN(SELECT TOP {0} QUEUE_ID FROM PrintQueue where QUEUE_ID Like :jobName and UserId = :userId order by {1} {2}) ",
                     startIndex, safeOrderField, safeSort));
                 // jobName is matched against QUEUE_ID, not a job name column; it is bound as a
                 // parameter and wrapped in % on both sides, so an empty jobName matches every row.
