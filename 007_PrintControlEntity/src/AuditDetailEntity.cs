@@ -218,8 +218,13 @@ namespace PrintControl.Entity
 
         public override int GetHashCode()
         {
-            // The hash comes from object identity, not from the key used by Equals.
-            return base.GetHashCode();
+            // The hash comes from the same key fields that Equals compares.
+            if (this.AuditdetailPK == null)
+            {
+                return 0;
+            }
+            int hash = this.AuditdetailPK.PU_JobID == null ? 0 : this.AuditdetailPK.PU_JobID.GetHashCode();
+            return (hash * 397) ^ this.AuditdetailPK.Current_Audit_Level;
         }
 	}
 
