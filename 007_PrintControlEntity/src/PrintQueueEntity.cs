@@ -314,11 +314,12 @@ namespace PrintControl.Entity
             this._client_ip = pClientIp;
             this._hasNInOne = hasNInOne;
             this._paperSource = PaperSource;
-            this._NInOne = NInOne;
+            int.TryParse(nInOne, out this._NInOne);
             this._pageHeight = pageHeight;
             this._pageWidth = pageWidth;
             this._actualCopies = actualCopies;
             this._actualDuplex = actualDuplex;
+            this._xpsBannerConfPrinterID = xpsBannerConfPrinterID;
         }
 
         /// <summary>
@@ -1017,8 +1018,8 @@ namespace PrintControl.Entity
         }
 
         /// <summary>
-        /// Defaults to zero when the entity is built by either constructor, since neither of them
-        /// assigns this field.
+        /// Defaults to zero when the entity is built by the short constructor, which does not
+        /// assign this field; the full constructor stores the value passed to it.
         /// </summary>
         public virtual int XpsBannerConfPrinterID
         {
