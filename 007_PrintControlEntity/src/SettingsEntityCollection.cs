@@ -60,8 +60,17 @@ namespace PrintControl.Entity
         #region Methods
         public void CopyTo(Array array, int index)
         {
-            // Throws InvalidCastException unless the target array is typed SettingsEntity[].
-            this._arrayInternal.CopyTo((SettingsEntity[])array, index);
+            // Copies directly into a SettingsEntity[]; any other compatible array is filled element by element.
+            SettingsEntity[] typedArray = array as SettingsEntity[];
+            if (typedArray != null)
+            {
+                this._arrayInternal.CopyTo(typedArray, index);
+                return;
+            }
+            for (int i = 0; i < this._arrayInternal.Count; i++)
+            {
+                array.SetValue(this._arrayInternal[i], index + i);
+            }
         }
 
         /// <summary>
