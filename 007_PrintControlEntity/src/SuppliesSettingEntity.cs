@@ -167,8 +167,11 @@ namespace PrintControl.Entity
 		/// <param name="index">The zero-based index in array at which copying begins.</param>
 		public void CopyTo(Array array, int index)
 		{
-			// Throws InvalidCastException unless the destination is a SuppliesSettingEntity[].
-			_arrayInternal.CopyTo((SuppliesSettingEntity[]) array, index);
+			// Copies element by element, so any destination array that accepts SuppliesSettingEntity works.
+			for (int i = 0; i < _arrayInternal.Count; i++)
+			{
+				array.SetValue(_arrayInternal[i], index + i);
+			}
 		}
 
 		/// <summary>
