@@ -43,7 +43,7 @@ namespace PrintControl.Web
             string password = txtPwd.Text;
             string confirmPassword = txtPwdC.Text;
 
-            if (!string.IsNullOrEmpty(password) && string.IsNullOrEmpty(confirmPassword))
+            if (password != confirmPassword)
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "btnSubmit", string.Format("alert('{0}');", Resources.Common.Msg_ComparePassword), true);
                 return;

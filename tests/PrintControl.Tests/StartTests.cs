@@ -119,6 +119,14 @@ namespace PrintControl.Tests
             client.LogIn(Admin, "");
             try
             {
+                // A confirmation that differs saves nothing.
+                client.PostBack(client.Get("ChangeCurrAdminPwd.aspx"), "btnSubmit", new Dictionary<string, string>
+                {
+                    { "txtPwd", newPassword },
+                    { "txtPwdC", newPassword + "x" },
+                });
+                Assert.Equal("/Home/Welcome.aspx", new SiteClient().LogIn(Admin, "").Path);
+
                 ChangePassword(client, newPassword);
 
                 Assert.Equal("/Default.aspx", new SiteClient().LogIn(Admin, "").Path);
