@@ -111,6 +111,11 @@ namespace PrintControl.Web.ClientService
                 }
 
                 var user = UsersBLL.GetUserByName(userName);
+                if (user == null)
+                {
+                    Response.Write("Error");
+                    Response.End();
+                }
                 var project = new ProjectInfoEntity();
                 if (enableProject && !string.IsNullOrEmpty(projectName) && projectName.Trim() != string.Empty)
                 {
