@@ -113,7 +113,7 @@ namespace PrintControl.Web.Control
         }
         protected void GridView1_PageIndexChanging(object sender, System.Web.UI.WebControls.GridViewPageEventArgs e)
         {
-            GridViewEmptyDataTest.PageIndex = e.NewPageIndex;
+            GridView1.PageIndex = e.NewPageIndex;
             FillAlertList();
         }
         protected void GridView1_RowDataBound(object sender, System.Web.UI.WebControls.GridViewRowEventArgs e)
