@@ -48,6 +48,7 @@ namespace PrintControl.Web.Control
             ViewState["pages"] = intCountOfImages;
             // 使用ViewState存放被切割的影像的檔名
             ViewState["imageFileName"] = printLog.ImgFileName;
+            ViewState["CurrentPage"] = 0;
 
             BindImage();
         }
