@@ -89,8 +89,8 @@ namespace PrintControl.Web.Control
                 {
                     GroupsEntity leftGroup = groups.Where(p => p.GroupID == pid).FirstOrDefault();
                     TreeNode newNode = new TreeNode();
-                    newNode.Value = leftGroup.GroupID.ToString();
-                    newNode.Text = leftGroup.Uda02;
+                    newNode.Value = pid.ToString();
+                    newNode.Text = leftGroup != null ? leftGroup.Uda02 : string.Empty;
                     newNode.Checked = false;
                     newNode.ShowCheckBox = true;
                     newNode.Expanded = false;
@@ -110,7 +110,7 @@ namespace PrintControl.Web.Control
                     GroupsEntity leftGroup = groups.Where(p => p.GroupID == pid).FirstOrDefault();
                     node = new TreeNode();
                     node.Value = pid.ToString();
-                    node.Text = leftGroup.Uda02;
+                    node.Text = leftGroup != null ? leftGroup.Uda02 : string.Empty;
                     node.Checked = false;
                     node.ShowCheckBox = true;
                     node.Expanded = false;
@@ -253,9 +253,9 @@ namespace PrintControl.Web.Control
 
                     }
 
-                    if (isExist) //如果已经生成过，则此次不再生成.跳出当前foreach循环。
+                    if (isExist) //如果已经生成过，则此次不再生成，继续下一个。
                     {
-                        return;
+                        continue;
                     }
 
                     node.ChildNodes.Add(newNode);
