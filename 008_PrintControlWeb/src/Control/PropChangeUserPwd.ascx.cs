@@ -30,7 +30,7 @@ namespace PrintControl.Web.Control
         {
             string pwd = txtPwd.Text;
             string pwdc = txtPwdC.Text;
-            if (!string.IsNullOrEmpty(pwd) && string.IsNullOrEmpty(pwdc))
+            if (pwd != pwdc)
             {            
                 ScriptManager.RegisterStartupScript(this, GetType(), "btnSubmit", string.Format("alert('{0}');", Resources.Common.Msg_ComparePassword), true);                
                 return;
