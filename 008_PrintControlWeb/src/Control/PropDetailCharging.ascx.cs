@@ -280,6 +280,11 @@ namespace PrintControl.Web.Control
                     txtPrintColorPrice.Enabled = txtCopyGrayPrice.Enabled = txtCopyColorPrice.Enabled = txtScanGrayPrice.Enabled =
                     txtScanColorPrice.Enabled = txtFaxRPrice.Enabled = txtFaxSPrice.Enabled = false;
             }
+            else
+            {
+                radioSimple.Enabled = radioAdv.Enabled = true;
+                if (radioSimple.Checked) EnableSimple(); else DisableSimple();
+            }
         }
 
         protected void gvPapers_RowDataBound(object sender, GridViewRowEventArgs e)
