@@ -136,8 +136,12 @@ namespace PrintControl.Web.Control
                 {
                     enConfigQuota = ConfigsBLL.GetNotNullQuotaConfigEntity(UsersBLL.GetUserByID(ObjectID).GroupID);
                 }
-                // No null check is made here. For a printer with neither its own quota nor a
-                // default quota, enConfigQuota is still null and this line throws.
+                // For a printer with neither its own quota nor a default quota, enConfigQuota is
+                // still null and the form is left unfilled.
+                if (enConfigQuota == null)
+                {
+                    return;
+                }
                 ConfigID = enConfigQuota.ConfigID;
 
                 this.chkInherit.Checked = true;
