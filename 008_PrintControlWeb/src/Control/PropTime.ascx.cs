@@ -105,7 +105,8 @@ namespace PrintControl.Web.Control
                     configTime = ConfigsBLL.GetNotNullTimeConfigEntity(UsersBLL.GetUserByID(ObjectID).GroupID);
                 // From here on ConfigID points at the config actually shown, which may not belong
                 // to this object.
-                this.ConfigID = templateConfigID = configTime.ConfigID;
+                if (configTime != null)
+                    this.ConfigID = templateConfigID = configTime.ConfigID;
                 chkInherit.Checked = true;
             }
             else
