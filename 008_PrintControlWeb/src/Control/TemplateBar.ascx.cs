@@ -53,7 +53,7 @@ namespace PrintControl.Web.Control
                     this.ddlTemplate.DataBind();
 
                     // A blank first item keeps a template from being selected by default. Applying
-                    // with it still selected makes int.Parse("") throw.
+                    // with it still selected does nothing.
                     this.ddlTemplate.Items.Insert(0, new ListItem("", ""));
                 }
                 else
@@ -108,6 +108,11 @@ namespace PrintControl.Web.Control
 
         protected void btnApplyTemp_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(this.ddlTemplate.SelectedValue))
+            {
+                return;
+            }
+
             ConfigsEntity curConfig = ConfigsBLL.GetConfigByConfigID(Convert.ToInt32(ViewState["configID"]));
 
             // The object's own config is deleted only when it is not a template. Templates are
