@@ -112,7 +112,7 @@ namespace PrintControl.Web.Control
                     if (!ishad)
                         AddChildNode(ref node, ref nd);
                     else
-                        return;
+                        continue;
                 }
             } 
         }
