@@ -17,17 +17,29 @@ namespace PrintControl.Web.Control
     public partial class UcReportSummary : System.Web.UI.UserControl
     {
         /// <summary>
-        /// These fields are static, so one copy is shared by every instance of this control in the
-        /// application domain, across all users and requests, and it lasts between postbacks.
+        /// The rows and the period are kept in the session, so they last between postbacks of
+        /// one user. The chart style and the setting are static, shared by all users.
         /// </summary>
-        private static List<SpguReportSumClass> _summary = new List<SpguReportSumClass>();
+        private List<SpguReportSumClass> _summary
+        {
+            get { return Session["UcReportSummary_Summary"] as List<SpguReportSumClass> ?? new List<SpguReportSumClass>(); }
+            set { Session["UcReportSummary_Summary"] = value; }
+        }
         private static string _curChartStyle = "Bar";
         /// <summary>
         /// Period start as text. CreateChart uses it trimmed as the folder name under
         /// ReportSummary, so its format must match the folder names on disk exactly.
         /// </summary>
-        private static string strDtstart = "";
-        private static string strDtend = "";
+        private string strDtstart
+        {
+            get { return Session["UcReportSummary_Start"] as string ?? ""; }
+            set { Session["UcReportSummary_Start"] = value; }
+        }
+        private string strDtend
+        {
+            get { return Session["UcReportSummary_End"] as string ?? ""; }
+            set { Session["UcReportSummary_End"] = value; }
+        }
         private static SettingsEntity _reportSumSetting;
         public string SortColumn
         {
@@ -75,10 +87,10 @@ namespace PrintControl.Web.Control
             if (_reportSumSetting == null)
             {
                 DefaultYcSettings(dtYear, "M", blnIsdefault);
-                // With no setting, the range is the current month as full timestamps. For example,
-                // a run in May 2024 gives 2024-05-01 00:00:00 to 2024-05-31 23:59:59 (next month's
-                // first day minus one second).
-                strDtstart = DateTime.Parse(startDt.ToString("yyyy-MM-01")).ToString("yyyy-MM-dd HH:mm:ss");
+                // With no setting, the range is the current month, the start as a date and the end
+                // as a full timestamp. For example, a run in May 2024 gives 2024-05-01 to
+                // 2024-05-31 23:59:59 (next month's first day minus one second).
+                strDtstart = DateTime.Parse(startDt.ToString("yyyy-MM-01")).ToString("yyyy-MM-dd");
                 strDtend = DateTime.Parse(startDt.AddMonths(1).ToString("yyyy-MM-01")).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"); ;
                 return;
             }
@@ -615,7 +627,8 @@ namespace PrintControl.Web.Control
         protected void btnExport_Click(object sender, EventArgs e)
         {
             // The report label comes from the sum-type value with "Pu_" and "ID" removed.
-            // strDtstart and strDtend must be parseable dates at this point.
+            // Nothing is exported when the range is empty.
+            if (string.IsNullOrEmpty(strDtstart) || string.IsNullOrEmpty(strDtend)) return;
             WebUtility.ExportReport(_summary, "Top " + ddlSumType.SelectedItem.Value.Replace("Pu_", "").Replace("ID", ""), DateTime.Parse(strDtstart), DateTime.Parse(strDtend), ddlSumType.SelectedItem.Text);
         }
         protected void gvData_RowDataBound(object sender, GridViewRowEventArgs e)
