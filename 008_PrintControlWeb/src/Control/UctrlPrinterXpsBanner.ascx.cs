@@ -19,32 +19,52 @@ namespace PrintControl.Web.Control
         /// <summary>
         /// 加载图片
         /// </summary>
-        public static string pic = "http://" + Utility.GetIPbyHostName(Dns.GetHostName()) + ":" + Utility.GetCassiniPort() + "/Images/ImgScaleDiv.jpg";
+        public string pic
+        {
+            get { return Session["UctrlPrinterXpsBanner_Pic"] as string ?? "http://" + Utility.GetIPbyHostName(Dns.GetHostName()) + ":" + Utility.GetCassiniPort() + "/Images/ImgScaleDiv.jpg"; }
+            set { Session["UctrlPrinterXpsBanner_Pic"] = value; }
+        }
         /// <summary>
         /// 设置默认加载图片
         /// </summary>
         public string DefaultPic
         {
-            // This replaces the shared picture URL that the getter saves as the image path.
+            // This replaces the held picture URL that the getter saves as the image path.
             set { pic = value; } 
         }
 
         /// <summary>
         /// 当前XpsBanner配置
         /// </summary>
-        private static XpsBannerConfigEntity _curBannerConfig = null;
+        private XpsBannerConfigEntity _curBannerConfig
+        {
+            get { return Session["UctrlPrinterXpsBanner_CurBannerConfig"] as XpsBannerConfigEntity; }
+            set { Session["UctrlPrinterXpsBanner_CurBannerConfig"] = value; }
+        }
         /// <summary>
         /// 是否加粗
         /// </summary>
-        private static bool _isBold = false;
+        private bool _isBold
+        {
+            get { return ViewState["IsBold"] != null && (bool)ViewState["IsBold"]; }
+            set { ViewState["IsBold"] = value; }
+        }
         /// <summary>
         /// 是否斜体
         /// </summary>
-        private static bool _isItalic = false;
+        private bool _isItalic
+        {
+            get { return ViewState["IsItalic"] != null && (bool)ViewState["IsItalic"]; }
+            set { ViewState["IsItalic"] = value; }
+        }
         /// <summary>
         /// 是否下划线
         /// </summary>
-        private static bool _isUnderline = false;
+        private bool _isUnderline
+        {
+            get { return ViewState["IsUnderline"] != null && (bool)ViewState["IsUnderline"]; }
+            set { ViewState["IsUnderline"] = value; }
+        }
 
         /// <summary>
         /// 是否加粗
@@ -166,8 +186,8 @@ namespace PrintControl.Web.Control
                     case "1":
                         imgTransparency = this.tbxImgSliderValue.Text;
                         // Only a picture other than the default placeholder counts as a chosen
-                        // image. The default URL is rebuilt here the same way as in the field
-                        // initialiser, so while pic still holds it, PicturePath and Uda02 stay
+                        // image. The default URL is rebuilt here the same way as in the pic
+                        // getter, so while pic still holds it, PicturePath and Uda02 stay
                         // empty.
                         if (!pic.Equals("http://" + Utility.GetIPbyHostName(Dns.GetHostName()) + ":" + Utility.GetCassiniPort() + "/Images/ImgScaleDiv.jpg"))
                         {
@@ -187,7 +207,7 @@ namespace PrintControl.Web.Control
                         break;
                 }
 
-                // The same shared instance is reused and overwritten field by field. ConfigID is
+                // The same held instance is reused and overwritten field by field. ConfigID is
                 // never set here, so the value last given to the setter carries through to what
                 // the getter returns.
                 if (_curBannerConfig == null)
@@ -462,7 +482,7 @@ namespace PrintControl.Web.Control
                             this.ddlFontsize.SelectedValue = _curBannerConfig.TextFontsize;
                         }
                         this.txtBannerContent.Text = _curBannerConfig.Textcontent;
-                        // The static style flags are restored along with the button images,
+                        // The style flags are restored along with the button images,
                         // because the getter reads the flags, not the images.
                         if (string.IsNullOrEmpty(_curBannerConfig.TextBold)
                             || _curBannerConfig.TextBold == "N")
@@ -535,7 +555,7 @@ namespace PrintControl.Web.Control
                         }
                         if (!string.IsNullOrEmpty(_curBannerConfig.PicturePath))
                         {
-                            // The stored picture goes into the shared pic field, because that is
+                            // The stored picture goes into pic, because that is
                             // where the getter reads the image path from. An empty path leaves pic
                             // as it was.
                             pic = _curBannerConfig.PicturePath;
@@ -607,7 +627,7 @@ namespace PrintControl.Web.Control
             else
             {
                 // With no configuration, the page starts as a text banner at position "TL" on the
-                // first page. The style buttons show whatever the static flags hold at that
+                // first page. The style buttons show whatever the flags hold at that
                 // moment, not a forced off state.
                 this.rblBannerTypes.SelectedValue = "0";
                 this.rbtnPositionLsts.SelectedValue = "TL";
@@ -828,7 +848,7 @@ namespace PrintControl.Web.Control
         /// <param name="e"></param>
         protected void imgbtnBold_Click(object sender, ImageClickEventArgs e)
         {
-            // Each click toggles the static flag and swaps the image between "0" (off) and "1"
+            // Each click toggles the flag and swaps the image between "0" (off) and "1"
             // (on). The getter reads the flag.
             if (!_isBold)
             {
