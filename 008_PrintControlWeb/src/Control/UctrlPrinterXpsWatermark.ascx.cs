@@ -14,11 +14,31 @@ namespace PrintControl.Web.Control
 {
     public partial class UctrlPrinterXpsWatermark : System.Web.UI.UserControl
     {
-        private static XpsWaterMarkConfigEntity _curWatermarkConfig = null;
-        private static bool _isBold = false;
-        private static bool _isItalic = false;
-        private static bool _isUnderline = false;
-        public static string pic = "http://" + Utility.GetIPbyHostName(Dns.GetHostName()) + ":" + Utility.GetCassiniPort() + "/Images/ImgScaleDiv.jpg";
+        private static XpsWaterMarkConfigEntity _curWatermarkConfig
+        {
+            get { return HttpContext.Current.Session["UctrlPrinterXpsWatermark_Config"] as XpsWaterMarkConfigEntity; }
+            set { HttpContext.Current.Session["UctrlPrinterXpsWatermark_Config"] = value; }
+        }
+        private static bool _isBold
+        {
+            get { return HttpContext.Current.Session["UctrlPrinterXpsWatermark_Bold"] as bool? ?? false; }
+            set { HttpContext.Current.Session["UctrlPrinterXpsWatermark_Bold"] = value; }
+        }
+        private static bool _isItalic
+        {
+            get { return HttpContext.Current.Session["UctrlPrinterXpsWatermark_Italic"] as bool? ?? false; }
+            set { HttpContext.Current.Session["UctrlPrinterXpsWatermark_Italic"] = value; }
+        }
+        private static bool _isUnderline
+        {
+            get { return HttpContext.Current.Session["UctrlPrinterXpsWatermark_Underline"] as bool? ?? false; }
+            set { HttpContext.Current.Session["UctrlPrinterXpsWatermark_Underline"] = value; }
+        }
+        public static string pic
+        {
+            get { return HttpContext.Current.Session["UctrlPrinterXpsWatermark_Pic"] as string ?? "http://" + Utility.GetIPbyHostName(Dns.GetHostName()) + ":" + Utility.GetCassiniPort() + "/Images/ImgScaleDiv.jpg"; }
+            set { HttpContext.Current.Session["UctrlPrinterXpsWatermark_Pic"] = value; }
+        }
 
         public string DefaultPic
         {
