@@ -284,6 +284,8 @@ namespace PrintControl.Web.Control
         /// </summary>
         protected void btnApplyTemp_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(ddlTemplate.SelectedValue))
+                return;
             if (ConfigType == "Banner")
             {
                 try
