@@ -241,7 +241,10 @@ namespace PrintControl.Web.Group
                     }
                 }
             }
-            lblQuota.Text = WebUtility.GetCurrency() + curConfig.QuotaValue.ToString("F3");
+            if (curConfig != null)
+            {
+                lblQuota.Text = WebUtility.GetCurrency() + curConfig.QuotaValue.ToString("F3");
+            }
 
             //sets the properties ,used to filltemplate
             this.propFileType.ObjectID = this.propMFP.ObjectID = this.propQuota.ObjectID = this.propPrinter.ObjectID = this.propTime.ObjectID = curGroup.GroupID;
@@ -382,7 +385,7 @@ namespace PrintControl.Web.Group
                 }
 
                 //update old parent group's uda04
-                if (!string.IsNullOrEmpty(oldParentId))
+                if (!string.IsNullOrEmpty(oldParentId) && oldParentId != "0")
                 {
                     GroupsEntity oldParentGroup = GroupsBLL.GetGroupByID(int.Parse(oldParentId));
                     List<GroupsEntity> oldSonGroupsList = GroupsBLL.GetGroupsByParentGroup(oldParentGroup);
