@@ -128,7 +128,7 @@ namespace PrintControl.Web.LexmarkSDK
             foreach (PrintQueueEntity o in printQueueEntities)
             {
                 strB.Append(string.Format("QUEUE_ID:{0},", o.QUEUE_ID));
-                strB.Append(string.Format("DOCUMENT_TITLE:{0},", o.DOCUMENT_TITLE.Replace(" ","").Replace("^","")));
+                strB.Append(string.Format("DOCUMENT_TITLE:{0},", o.DOCUMENT_TITLE.Replace(" ","").Replace("^","").Replace(",","")));
                 strB.Append(string.Format("COLOR:{0},", o.COLOR));
                 strB.Append(string.Format("COPIES:{0},", o.COPIES));
                 strB.Append(string.Format("PAPER_SIZE:{0},", o.PAPER_SIZE));
@@ -187,11 +187,13 @@ namespace PrintControl.Web.LexmarkSDK
             string[] strs = fromJOBIDS.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             if (printerEntity.IsCardAudit == "Y" || userEntity.IsCardAudit == "Y" || groupEntity.IsCardAudit == "Y")
             {
-                PrintQueueBLL.ReleaseCardAuditJob(strs.ToList());
+                List<string> ownIds = PrintQueueBLL.GetCardReleaseQueue().Where(q => q.USER_NAME == userName).Select(q => q.QUEUE_ID.ToString()).ToList();
+                PrintQueueBLL.ReleaseCardAuditJob(strs.Where(id => ownIds.Contains(id)).ToList());
             }
             else if (printerEntity.IsFollowMe == "Y" || userEntity.IsFollowMe == "Y" || groupEntity.IsFollowMe == "Y")
             {
-                strs.ToList().ForEach(q => PrintQueueBLL.ReleaseFollowMeJob(q, printerIP));
+                List<string> ownIds = PrintQueueBLL.GetFollowMeQueue(userName).Select(q => q.QUEUE_ID.ToString()).ToList();
+                strs.Where(id => ownIds.Contains(id)).ToList().ForEach(q => PrintQueueBLL.ReleaseFollowMeJob(q, printerIP));
             }
         }
 
@@ -202,7 +204,14 @@ namespace PrintControl.Web.LexmarkSDK
             string JOBIDS = Request.Form["JOBIDS"];
             log.Info(string.Format("Lexmark Request Info: ipAddress={0}, userName={1}, JOBIDS={2}", ipAddress, userName, JOBIDS));
             string[] strs = JOBIDS.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            PrintQueueBLL.DenyPrintQueues(strs.ToList(), "Manual Deny");
+            if (PrintersBLL.GetPrinterByPrinterIP(ipAddress) == null)
+            {
+                log.Error(string.Format("Lexmark Request Info: Can not found the printer with IP Address {0}", ipAddress));
+                return;
+            }
+            List<string> ownIds = PrintQueueBLL.GetCardReleaseQueue().Where(q => q.USER_NAME == userName).Select(q => q.QUEUE_ID.ToString())
+                .Union(PrintQueueBLL.GetFollowMeQueue(userName).Select(q => q.QUEUE_ID.ToString())).ToList();
+            PrintQueueBLL.DenyPrintQueues(strs.Where(id => ownIds.Contains(id)).ToList(), "Manual Deny");
         }
 
         private void InsertPrintLog()
