@@ -115,7 +115,7 @@ namespace PrintControl.Web.Log
             //判断是否显示
             if (OptionBLL.ReportIsFullName())
             {
-                var l = list.Select(p => p.USER_NAME = UsersBLL.GetUserByID(p.USERID).UserFullName).ToList();
+                var l = list.Select(p => p.USER_NAME = UsersBLL.GetUserByID(p.USERID) != null ? UsersBLL.GetUserByID(p.USERID).UserFullName : p.USER_NAME).ToList();
             }
             gvAudits.DataSource = list.Where(q => q.USER_NAME.ToUpper().Contains(txtUser.Text.ToUpper()) && q.COMPUTER.ToUpper().Contains(txtComputer.Text.ToUpper()) && q.PRINTER_NAME.ToUpper().Contains(txtPrinter.Text.ToUpper())).ToList();
 
@@ -330,7 +330,7 @@ namespace PrintControl.Web.Log
             ServersEntity server = ServersBLL.GetServerByServerID(printer.ServerID);
             string PreImgPath = hfImgFileName.Value.Substring(0, hfImgFileName.Value.IndexOf("."));
             PrintQueueEntity Entity = PrintQueueBLL.GetPrintQueueByID(hfQueueId.Value);
-            if (!WebUtility.DownLoadPrintContent(PreImgPath, server.ServerName, server.Uda04, "Content", printer.DPI, Entity.COLOR))
+            if (Entity == null || !WebUtility.DownLoadPrintContent(PreImgPath, server.ServerName, server.Uda04, "Content", printer.DPI, Entity.COLOR))
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "NotFound",
                 String.Format("alert('{0}');", Resources.Common.Msg_ContentNotFound), true);
