@@ -122,6 +122,8 @@ namespace PrintControl.Web.Log
             if (!IsSysAdmin && RightsInfo.Content == RightsDetail.None)
             {
                 this.lbtnContent.Enabled = false;
+                this.lbtnDownloadSpl.Enabled = false;
+                this.lbtnDownloadShd.Enabled = false;
             }
         }
 
@@ -188,9 +190,16 @@ namespace PrintControl.Web.Log
             string fileName = PrintLog.ImgFileName.Substring(0, PrintLog.ImgFileName.IndexOf("."));
             ServersEntity server = ServersBLL.GetServerByServerID(PrintLog.ServerID); 
 
-            if (fileName.Contains("$") || fileName.Contains("@") || fileName.Contains("&"))
+            if (fileName.Contains("$") || fileName.Contains("@"))
             {
                 if (!WebUtility.DownLoadPrintContent(fileName, PrintLog.PrinterServer, server.Uda04, "Shd", 0, "M"))
+                {
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "NotFound", string.Format("alert('{0}');", Resources.Common.Msg_ContentNotFound), true);
+                }
+            }
+            if (fileName.Contains("&"))
+            {
+                if (!WebUtility.DownLoadPrintContent(fileName, Utility.GetMasterServer(), Utility.GetHttpServerPort().ToString(), "Shd", 0, "M"))
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "NotFound", string.Format("alert('{0}');", Resources.Common.Msg_ContentNotFound), true);
                 }
