@@ -123,6 +123,11 @@ namespace PrintControl.Web.Log
                     if (!string.IsNullOrEmpty(queueId))
                     {
                         PrintQueueEntity queueO = PrintQueueBLL.GetPrintQueueByID(queueId);
+                        if (queueO == null)
+                        {
+                            ShowError(Resources.Common.Msg_ContentNotFound);
+                            return;
+                        }
                         lbtnDownload.Text = queueO.DOCUMENT_TITLE;
                         ServersEntity printerServer = ServersBLL.GetServerByServerName(queueO.PRINT_SERVER);
 
@@ -177,7 +182,15 @@ namespace PrintControl.Web.Log
             {
                 PrintLogsEntity log = PrintLogsBLL.GetPrintLogByJobID(int.Parse(jobID));
                 imgFile = log.ImgFileName.Substring(0, log.ImgFileName.IndexOf("."));
-                server = ServersBLL.GetServerByServerID(log.ServerID);
+                if (log.XpsBannerConfPrinterID > 0)
+                {
+                    int serverID = PrintersBLL.GetServerIdByPrinterId(log.XpsBannerConfPrinterID);
+                    server = serverID > 0 ? ServersBLL.GetServerByServerID(serverID) : new ServersEntity();
+                }
+                else
+                {
+                    server = ServersBLL.GetServerByServerID(log.ServerID);
+                }
                 printer = PrintersBLL.GetPrinterByPrinterID(log.PrinterID);
                 color = log.Color;
             }
