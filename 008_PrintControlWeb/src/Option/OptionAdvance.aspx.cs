@@ -212,11 +212,11 @@ namespace PrintControl.Web.Option
                 OptionBLL.SaveCardExchange(String.Empty);
             }
             OptionBLL.SaveCardReaderForCharge(txtCardReaderIpForCharge.Text);
-            // Reads fixed positions HH:MM:SS, so the text must be exactly two-digit fields at
-            // offsets 0, 3 and 6. For example 01:02:05 is saved as 3600 + 120 + 5 = 3725. Other
-            // input throws.
-            OptionBLL.SavePauseJobOverTime((int.Parse(txtFollowMe.Text.Substring(0, 2)) * 60 * 60 + int.Parse(txtFollowMe.Text.Substring(3, 2)) * 60
-                + int.Parse(txtFollowMe.Text.Substring(6, 2))).ToString());
+            // Reads H:M:S split on ':', with or without zero-padding. For example 01:02:05 or
+            // 1:2:5 is saved as 3600 + 120 + 5 = 3725. Other input throws.
+            string[] followMeParts = txtFollowMe.Text.Split(':');
+            OptionBLL.SavePauseJobOverTime((int.Parse(followMeParts[0]) * 60 * 60 + int.Parse(followMeParts[1]) * 60
+                + int.Parse(followMeParts[2])).ToString());
             OptionBLL.SaveCurrencySymbol(txtCurrency.Text);
             OptionBLL.SaveClient(chkEnableClient.Checked);
             OptionBLL.SaveUniversalDriverUserAudit(chkUniversalDriverUserAudit.Checked);
