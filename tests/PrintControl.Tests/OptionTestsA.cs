@@ -65,10 +65,10 @@ namespace PrintControl.Tests
 
                 page = client.Get("Option/OptionCommonSetting.aspx");
                 Assert.Equal(name, Value(page, "txtSMTPUser"));
-                Assert.Equal(name + "pw", Value(page, "txtSMTPUserPassword"));
+                Assert.Equal(new[] { string.Empty, name + "pw" }, new[] { Value(page, "txtSMTPUserPassword"), OptionBLL.GetSettingByF0("NOTIFY").F3 });
                 Assert.Equal(name + "@admin.test", Value(page, "txtAdminMailAddress"));
                 Assert.Equal("ftp" + name, Value(page, "txtUserName"));
-                Assert.Equal("ftppw" + name, Value(page, "txtPwd"));
+                Assert.Equal(string.Empty, Value(page, "txtPwd"));
                 SettingsEntity mail = OptionBLL.GetSettingByF0("NOTIFY");
                 Assert.Equal(new[] { "127.0.0.1", name, "title " + name, name + "@from.test", "Y", "N", "Y" },
                     new[] { mail.F1, mail.F2, mail.F4, mail.F5, mail.F7, mail.F8, mail.F9 });

@@ -94,7 +94,7 @@
                 </tr>
                 <tr id="TRInputShow2" runat="server">
                     <td><asp:Label ID="Label7" runat="server" Text="<%$ Resources:Option, OptionCommonSetting_NewPassword %>" /></td>
-                    <td><asp:TextBox ID="txtPwd" runat="server" TextMode="Password" MaxLength="50" OnTextChanged="txtPwd_TextChanged" /></td>
+                    <td><asp:TextBox ID="txtPwd" runat="server" TextMode="Password" MaxLength="50" /></td>
                 </tr>
             </table>
             <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />

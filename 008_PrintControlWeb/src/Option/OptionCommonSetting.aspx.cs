@@ -34,14 +34,14 @@ namespace PrintControl.Web.Option
                 {
                     txtSMTPServer.Text = settingNotifyMail.F1;
                     txtSMTPUser.Text = settingNotifyMail.F2;
-                    txtSMTPUserPassword.Text = settingNotifyMail.F3;
+                    txtSMTPUserPassword.Text = string.Empty;
                     txtMailTitle.Text = settingNotifyMail.F4;
                     txtMailFrom.Text = settingNotifyMail.F5;
                     txtAdminMailAddress.Text = settingNotifyMail.F6;
                     cbNotifyAdmin.Checked = settingNotifyMail.F7 == "Y";
                     cbNotifyUser.Checked = settingNotifyMail.F8 == "Y";
                     chbNotifySettingAdmin.Checked = settingNotifyMail.F9 == "Y";
-                    txtSMTPUserPassword.Attributes.Add("value", settingNotifyMail.F3);
+                    RequiredFieldValidator6.Enabled = string.IsNullOrEmpty(settingNotifyMail.F3);
                 }
                 chkEnableSsl.Checked = OptionBLL.EnableSsl();
 
@@ -50,8 +50,8 @@ namespace PrintControl.Web.Option
                 {
                     txtFtpServerIP.Text = settingFTPServer.F1;
                     txtUserName.Text = settingFTPServer.F2;
-                    txtPwd.Text = settingFTPServer.F3;
-                    txtPwd.Attributes.Add("value", settingFTPServer.F3);
+                    txtPwd.Text = string.Empty;
+                    txtPwd.Attributes.Remove("value");
                 }
             }
         }
@@ -62,7 +62,7 @@ namespace PrintControl.Web.Option
                 F0 = "NOTIFY",
                 F1 = txtSMTPServer.Text,
                 F2 = txtSMTPUser.Text,
-                F3 = txtSMTPUserPassword.Text,
+                F3 = KeepStoredPassword(txtSMTPUserPassword.Text, Constant.SettingNotifyMail),
                 F4 = txtMailTitle.Text,
                 F5 = txtMailFrom.Text,
                 F6 = txtAdminMailAddress.Text,
@@ -79,16 +79,21 @@ namespace PrintControl.Web.Option
                 F0 = "FTPSettings",
                 F1 = txtFtpServerIP.Text,
                 F2 = txtUserName.Text,
-                F3 = txtPwd.Text
+                F3 = KeepStoredPassword(txtPwd.Text, Constant.SettingFTPServer)
             };
 
             OptionBLL.SaveSetting(settingFTPServer);
             ScriptManager.RegisterStartupScript(this, this.GetType(), "success", string.Format("alert('{0}');", Resources.Common.Msg_Save_Success), true);
         }
 
-        protected void txtPwd_TextChanged(object sender, EventArgs e)
+        private static string KeepStoredPassword(string entered, string settingKey)
         {
-            txtPwd.Attributes.Add("value", txtPwd.Text);
+            if (!string.IsNullOrEmpty(entered))
+            {
+                return entered;
+            }
+            SettingsEntity stored = OptionBLL.GetSettingByF0(settingKey);
+            return stored != null ? stored.F3 : entered;
         }
     }
 }
