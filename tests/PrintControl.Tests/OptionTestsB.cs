@@ -229,6 +229,12 @@ namespace PrintControl.Tests
             SitePage reloaded = client.Get("Option/OptionTemplateApply.aspx?configID=" + template);
             Assert.Contains(own.ServerName, Options(reloaded, "lstApplyList"));
             Assert.Contains(shared.ServerName, Options(reloaded, "lstApplyList"));
+
+            // A server taken off the list is saved without the template.
+            page = client.PostBack(reloaded, "btnRemove", Fields("lstApplyList", shared.ServerID));
+            Assert.Contains("Saved successfully.", Alerts(client.PostBack(page, "btnSave")));
+            Assert.Equal(0, ServersBLL.GetServerByServerID(shared.ServerID).ConfigID);
+            Assert.Equal(template, ServersBLL.GetServerByServerID(own.ServerID).ConfigID);
         }
 
         [Fact]

@@ -327,6 +327,51 @@ namespace PrintControl.Web.Option
             int configID = Convert.ToInt32(ViewState["configID"]);
             ConfigsEntity curConfig = ConfigsBLL.GetConfigByConfigID(configID);
 
+            if (curConfig.ConfigType == "U")
+            {
+                foreach (UsersEntity oldUser in UsersBLL.GetUsersByConfigID(configID))
+                {
+                    if (lstApplyList.Items.FindByValue(oldUser.UserID.ToString()) == null)
+                    {
+                        oldUser.ConfigID = 0;
+                        UsersBLL.UpdateUser(oldUser);
+                    }
+                }
+            }
+            else if (curConfig.ConfigType == "G")
+            {
+                foreach (GroupsEntity oldGroup in GroupsBLL.GetGroupsByConfigID(configID))
+                {
+                    if (lstApplyList.Items.FindByValue(oldGroup.GroupID.ToString()) == null)
+                    {
+                        oldGroup.ConfigID = 0;
+                        GroupsBLL.UpdateGroup(oldGroup);
+                    }
+                }
+            }
+            else if (curConfig.ConfigType == "S")
+            {
+                foreach (ServersEntity oldServer in ServersBLL.GetServersByConfigID(configID))
+                {
+                    if (lstApplyList.Items.FindByValue(oldServer.ServerID.ToString()) == null)
+                    {
+                        oldServer.ConfigID = 0;
+                        ServersBLL.UpdateServer(oldServer);
+                    }
+                }
+            }
+            else if (curConfig.ConfigType == "P")
+            {
+                foreach (PrintersEntity oldPrinter in PrintersBLL.GetPrintersByConfigID(configID))
+                {
+                    if (lstApplyList.Items.FindByValue(oldPrinter.PrinterID.ToString()) == null)
+                    {
+                        oldPrinter.ConfigID = 0;
+                        PrintersBLL.UpdatePrinter(oldPrinter, null, null);
+                    }
+                }
+            }
+
             foreach (System.Web.UI.WebControls.ListItem li in lstApplyList.Items)
             {
                 int deleteConfigID = 0;
