@@ -259,7 +259,7 @@ namespace PrintControl.Web.Option
                     }
                     catch (Exception ex)
                     {
-                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", string.Format(Resources.Option.OptionTemplate_WarningMsg1, printerEn.PrinterName)), true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(string.Format(Resources.Option.OptionTemplate_WarningMsg1, printerEn.PrinterName))), true);
                         return;
                     }
                 }
@@ -312,7 +312,7 @@ namespace PrintControl.Web.Option
                     }
                     catch (Exception ex)
                     {
-                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", string.Format(Resources.Option.OptionTemplate_WarningMsg2, printerEn.PrinterName)), true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(string.Format(Resources.Option.OptionTemplate_WarningMsg2, printerEn.PrinterName))), true);
                         return;
                     }
                 }
@@ -350,9 +350,8 @@ namespace PrintControl.Web.Option
                     {
                         // A blank setting gets the template's id first. This makes the lookup
                         // below find the template itself, which is not "N", so nothing is deleted
-                        // for that printer. The Trim call throws on a null value, and the catch
-                        // reports it as a failure for this printer.
-                        if (string.IsNullOrEmpty(printerEn.XpsBanner.Trim()))
+                        // for that printer. A null value is treated as blank.
+                        if (string.IsNullOrEmpty(printerEn.XpsBanner) || string.IsNullOrEmpty(printerEn.XpsBanner.Trim()))
                         {
                             printerEn.XpsBanner = xpsBannerEn.ConfigID.ToString();
                         }
@@ -396,7 +395,7 @@ namespace PrintControl.Web.Option
                     }
                     catch (Exception ex)
                     {
-                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", string.Format(Resources.Option.OptionTemplate_WarningMsg1, printerEn.PrinterName)), true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(string.Format(Resources.Option.OptionTemplate_WarningMsg1, printerEn.PrinterName))), true);
                         return;
                     }
                 }
@@ -412,7 +411,7 @@ namespace PrintControl.Web.Option
                     try
                     {
                         // Same steps as the banner branch, with banner and watermark swapped.
-                        if (string.IsNullOrEmpty(printerEn.XpsWaterMark.Trim()))
+                        if (string.IsNullOrEmpty(printerEn.XpsWaterMark) || string.IsNullOrEmpty(printerEn.XpsWaterMark.Trim()))
                         {
                             printerEn.XpsWaterMark = xpsWmarkEn.ConfigID.ToString();
                         }
@@ -454,7 +453,7 @@ namespace PrintControl.Web.Option
                     }
                     catch (Exception ex)
                     {
-                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", string.Format(Resources.Option.OptionTemplate_WarningMsg2, printerEn.PrinterName)), true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "warning", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(string.Format(Resources.Option.OptionTemplate_WarningMsg2, printerEn.PrinterName))), true);
                         return;
                     }
                 }
