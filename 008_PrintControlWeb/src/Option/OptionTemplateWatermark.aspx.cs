@@ -15,10 +15,9 @@ namespace PrintControl.Web.Option
     public partial class OptionTemplateWatermark : Web.Common.BasePage
     {
         /// <summary>
-        /// Static, so one instance is shared by every request and every user of this page. A save
-        /// acts on whatever the last GET loaded, not on this visitor's copy.
+        /// Per request. A save reloads the record from the configID kept in ViewState.
         /// </summary>
-        private static XpsWaterMarkConfigEntity _curWatermarkConfig;
+        private XpsWaterMarkConfigEntity _curWatermarkConfig;
 
         /// <summary>
         /// The master page can only be switched in PreInit. Doing it any later makes ASP.NET throw.
@@ -104,6 +103,11 @@ namespace PrintControl.Web.Option
                 return;
             }
 
+            if (this.ViewState["configID"] != null)
+            {
+                _curWatermarkConfig = PrintersBLL.GetPrinterXpsWatermarkByID(int.Parse(this.ViewState["configID"].ToString()));
+            }
+
             if (_curWatermarkConfig == null)
             {
                 _curWatermarkConfig = new XpsWaterMarkConfigEntity();
@@ -132,9 +136,7 @@ namespace PrintControl.Web.Option
             // Every record saved from this page is marked as a template ("Y").
             _curWatermarkConfig.IsTemplate = "Y";
 
-            // For WaterMarkType "1", Uda02 must be non-blank, so whitespace alone is rejected. The
-            // check runs after the fields are copied into the static object, so a rejected save
-            // still leaves it changed.
+            // For WaterMarkType "1", Uda02 must be non-blank, so whitespace alone is rejected.
             if (_curWatermarkConfig.WaterMarkType == "1")
             {
                 if (string.IsNullOrEmpty(_curWatermarkConfig.Uda02) || string.IsNullOrEmpty(_curWatermarkConfig.Uda02.Trim()))
