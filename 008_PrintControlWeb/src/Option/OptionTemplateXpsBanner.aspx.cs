@@ -18,7 +18,7 @@ namespace PrintControl.Web.Option
 {
     public partial class OptionTemplateXpsBanner : BasePage
     {
-        private static XpsBannerConfigEntity _curXpsbannerConfig;
+        private XpsBannerConfigEntity _curXpsbannerConfig;
 
         protected void Page_PreInit(Object sender, EventArgs e)
         {
@@ -85,6 +85,8 @@ namespace PrintControl.Web.Option
                 return;
             }
 
+            if (_curXpsbannerConfig == null && this.ViewState["configID"] != null)
+                _curXpsbannerConfig = PrintersBLL.GetPrinterXpsBannerByID(int.Parse(this.ViewState["configID"].ToString()));
             if (_curXpsbannerConfig == null)
                 _curXpsbannerConfig = new XpsBannerConfigEntity();
 
