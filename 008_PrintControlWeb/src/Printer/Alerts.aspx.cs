@@ -15,15 +15,14 @@ namespace PrintControl.Web.Printer {
 	/// </summary>
 	public partial class Alertss : BasePage {
 		/// <summary>
-		/// Static fields are shared by every request and user of this page, so one user's query can
-		/// replace the chart data another user then binds.
+		/// Static fields are shared by every request and user of this page.
 		/// </summary>
 		private static List<Summary> _summary = new List<Summary>();
 		/// <summary>
 		/// Rebuilt by each FillPrinterList call, and bound to the chart by SetChartStyle, so
 		/// FillPrinterList must run first.
 		/// </summary>
-		private static DataTable dtChart = null;
+		private DataTable dtChart = null;
 
 		private static string _curChartStyle = "Column";
 
@@ -104,11 +103,11 @@ namespace PrintControl.Web.Printer {
 			dt.Columns.Add("temple_id");
 			dt.Columns.Add("PtrModel");
 			dt.Columns.Add("ip");
-			dt.Columns.Add("AlertCount");
+			dt.Columns.Add("AlertCount", typeof(int));
 			dt.Columns.Add("AlertTime");
-			dt.Columns.Add("WarningCount");
+			dt.Columns.Add("WarningCount", typeof(int));
 			dt.Columns.Add("WarningTime");
-			dt.Columns.Add("PtrCount");
+			dt.Columns.Add("PtrCount", typeof(int));
 			dt.Columns.Add("AlertRate");
 			dtChart.Columns.Add("CritiacalCount", Type.GetType("System.String"));
 			dtChart.Columns.Add("WarningCount", Type.GetType("System.String"));
@@ -185,8 +184,13 @@ namespace PrintControl.Web.Printer {
 				}
 			}
 
-			// The sort properties are read but not applied, so rows keep the order of iplist.
-			GridViewEmptyDataTest.DataSource = dt;
+			// Rows are sorted by the stored column and direction; the IP column's sort expression
+			// "PrinterIP" names the data column "ip".
+			string sortColumn = SortColumn == "PrinterIP" ? "ip" : SortColumn;
+			if (dt.Columns.Contains(sortColumn)) {
+				dt.DefaultView.Sort = sortColumn + (sort == SortDirection.Ascending ? " ASC" : " DESC");
+			}
+			GridViewEmptyDataTest.DataSource = dt.DefaultView;
 			GridViewEmptyDataTest.DataBind();
 		}
 
