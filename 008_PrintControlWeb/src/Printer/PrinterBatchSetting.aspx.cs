@@ -308,7 +308,7 @@ namespace PrintControl.Web.Printer
                         msg += name + ",";
                     }
                     msg = string.Format(Resources.Common.Msg_BatchSetting_PrinterSaveError, msg.Substring(0, msg.Length - 1));
-                    ScriptManager.RegisterStartupScript(this, this.GetType(), "failed", string.Format("alert('{0}');", msg), true);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "failed", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(msg)), true);
 
                 }
                 else
@@ -316,8 +316,10 @@ namespace PrintControl.Web.Printer
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "success", string.Format("alert('{0}');", Resources.Common.Msg_Save_Success), true);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                log.Error("Printer batch setting save error!", ex);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "failed", string.Format("alert('{0}');", string.Format(Resources.Common.Msg_BatchSetting_PrinterSaveError, string.Empty)), true);
             }
         }
 
