@@ -61,6 +61,12 @@ namespace PrintControl.Web.Printer
                 {
                     rbtMethod.SelectedValue = printer.Uda08;
                 }
+
+                if (printer.Uda09 == "1")
+                {
+                    chkAdvance.Checked = true;
+                    chkNormal.Checked = trNormal.Visible = false;
+                }
             }
            
         }
