@@ -108,11 +108,16 @@ namespace PrintControl.Web.Printer
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int consumCount;
+            if (!int.TryParse(txtConsumCount.Text, out consumCount))
+            {
+                return;
+            }
             var consumable = new Entity.PrinterConsumableEntity()
             {
                 Printerid = int.Parse(ddlPrinter.SelectedValue),
                 ConsumType = txtConsumType.Text,
-                ConsumCount = int.Parse(txtConsumCount.Text),
+                ConsumCount = consumCount,
                 ConsumPrice = string.IsNullOrEmpty(txtConsumPrice.Text) ? 0 : decimal.Parse(txtConsumPrice.Text),
                 ConsumComment = txtConsumComment.Text,
                 ConsumAddDateTime = DateTime.Parse(txtConsumDate.Text)
