@@ -630,8 +630,8 @@ namespace PrintControl.Web.Printer
             }
             //删除数据
             _psinfoLst.ForEach(q => PrintersBLL.DeletePrinterByID(q.PrinterID));
-            //清空缓存列表
-            _psinfoLst.Clear();
+            //重新加载缓存列表
+            _psinfoLst = PrintersBLL.GetPrintersWithServer();
             //刷新列表
             FillPrinterList(txtSearch.Text, ddlServer.SelectedValue);
 
@@ -717,7 +717,7 @@ namespace PrintControl.Web.Printer
                 {
                     if (item.ToString() != "SnmpError" && item.ToString() != "Exception" && item.ToString() != "DeviceStatus")
                     {
-                        warningMsg += TransferWarnmsgAsGlobal(psRes[item].ToString(), cultureInfo) + "\r\n";
+                        warningMsg += Server.HtmlEncode(TransferWarnmsgAsGlobal(psRes[item].ToString(), cultureInfo)) + "\r\n";
                     }
                 }
                 lblStatusWarningMsg.Text = warningMsg.Replace("\r\n", "<br/>");
