@@ -123,11 +123,11 @@ namespace PrintControl.Web.Printer
                 changeVerificationInputBox(CanDisplayVerificationMode());
                 changeKMTokenInputBox(CanDisplayKMToken());
 
-                if (!string.IsNullOrEmpty(txtTopAccessPassword.Text))
+                if (!string.IsNullOrEmpty(txtTopAccessPassword.Text) && btnSave.Enabled)
                 {
                     txtTopAccessPassword.Attributes.Add("value", txtTopAccessPassword.Text);
                 }
-                if (!string.IsNullOrEmpty(txtKMPassword.Text))
+                if (!string.IsNullOrEmpty(txtKMPassword.Text) && btnSave.Enabled)
                 {
                     txtKMPassword.Attributes.Add("value", txtKMPassword.Text);
                 }
@@ -148,7 +148,7 @@ namespace PrintControl.Web.Printer
             PrintersEntity pe = PrintersBLL.GetPrinterByPrinterID(printerID);
 
             string strIsTempPe = Request.QueryString["tempPe"];
-            if (!string.IsNullOrEmpty(strIsTempPe) && TempPrinterEn != null)
+            if (!string.IsNullOrEmpty(strIsTempPe) && TempPrinterEn != null && TempPrinterEn.PrinterID == printerID)
             {
                 pe = TempPrinterEn;
             }
@@ -497,7 +497,7 @@ namespace PrintControl.Web.Printer
             pe.Uda01 = chkAdvancedFeature.Checked ? "Y" : "N";
             pe.Uda02 = ddlMonitorMode.SelectedValue == "S" ? "Y" : "N";
             pe.Uda03 = ddlMonitorMode.SelectedValue;
-            if (ddlMonitorMode.SelectedValue == "V" && ddlMonitorMode.SelectedValue != Resources.Common.Choose)
+            if (ddlMonitorMode.SelectedValue == "V" && ddlTargetPrinters.SelectedValue != Resources.Common.Choose)
             {
                 pe.Uda10 = ddlTargetPrinters.SelectedValue;
             }
@@ -816,7 +816,7 @@ namespace PrintControl.Web.Printer
                 pe.Uda01 = chkAdvancedFeature.Checked ? "Y" : "N";
                 pe.Uda02 = ddlMonitorMode.SelectedValue == "S" ? "Y" : "N";
                 pe.Uda03 = ddlMonitorMode.SelectedValue;
-                if (ddlMonitorMode.SelectedValue == "V" && ddlMonitorMode.SelectedValue != Resources.Common.Choose)
+                if (ddlMonitorMode.SelectedValue == "V" && ddlTargetPrinters.SelectedValue != Resources.Common.Choose)
                 {
                     pe.Uda10 = ddlTargetPrinters.SelectedValue;
                 }
