@@ -210,15 +210,21 @@ namespace PrintControl.Web.Printer
                 PrintersBLL.SavePrinterOnlyInDB(curPrinterEn);
                 //Copy the banner settings to TempPrinterEn, so that the PrinterProp page keeps them
                 //and writes them to the database when it is finally saved
-                if (PrinterProp.TempPrinterEn != null)
+                if (PrinterProp.TempPrinterEn != null && PrinterProp.TempPrinterEn.PrinterID == curPrinterEn.PrinterID)
                 {
                     PrinterProp.TempPrinterEn.XpsBanner = curPrinterEn.XpsBanner;
                     PrinterProp.TempPrinterEn.XpsBannerEnabled = curPrinterEn.XpsBannerEnabled;
                 }
                 Response.Redirect("~/Printer/PrinterProp.aspx?printerID=" + ViewState["printerID"] + "&tempPe=1");
             }
-            catch (Exception)
+            catch (System.Threading.ThreadAbortException)
             {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                log.Error("Save printer xps banner config error!", ex);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(ex.Message)), true);
             }
         }
 
@@ -342,8 +348,10 @@ namespace PrintControl.Web.Printer
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                log.Error("Apply printer xps banner config error!", ex);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(ex.Message)), true);
             }
         }
 
