@@ -176,8 +176,7 @@ namespace PrintControl.Web.Printer
                 }
             }
 
-            // Any failure while saving or redirecting is swallowed, so the user stays on this page
-            // with no message.
+            // Any failure while saving is logged and reported, and the user stays on this page.
             try
             {
                 PrintersBLL.SavePrinterXpsWatermarkConfig(xpsWatermark);
@@ -198,19 +197,24 @@ namespace PrintControl.Web.Printer
                 PrintersBLL.SavePrinterOnlyInDB(printer);
                 // The cached printer used by the property page is updated too, so returning there
                 // with tempPe=2 shows the new watermark without reloading it.
-                if (PrinterProp.TempPrinterEn != null)
+                if (PrinterProp.TempPrinterEn != null && PrinterProp.TempPrinterEn.PrinterID == printer.PrinterID)
                 {
                     PrinterProp.TempPrinterEn.XpsWaterMark = printer.XpsWaterMark;
                     PrinterProp.TempPrinterEn.XpsWaterMarkEnabled = printer.XpsWaterMarkEnabled;
                 }
 
                 // Response.Redirect ends the request by throwing ThreadAbortException, which the
-                // empty catch below also catches; ASP.NET rethrows it at the end of the catch, so
+                // first catch below takes without reporting; ASP.NET rethrows it at the end of the catch, so
                 // the redirect still happens.
                 Response.Redirect("~/Printer/PrinterProp.aspx?printerID="+ this.ViewState["printerID"] + "&tempPe=2");
             }
-            catch (Exception)
+            catch (System.Threading.ThreadAbortException)
             {
+            }
+            catch (Exception ex)
+            {
+                BasePage.log.Error("save printer watermark config error!", ex);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(ex.Message)), true);
             }
         }
 
@@ -245,7 +249,7 @@ namespace PrintControl.Web.Printer
             try
             {
                 // XpsWaterMark holds the config ID as text; a non-numeric value throws and is
-                // swallowed by the outer catch without any message.
+                // logged and reported by the outer catch.
                 int xpsWatermarkConfigID = int.Parse(printer.XpsWaterMark.Trim());
                 XpsWaterMarkConfigEntity xpsWatermark = PrintersBLL.GetPrinterXpsWatermarkByID(xpsWatermarkConfigID);
                 if (xpsWatermark == null)
@@ -295,7 +299,7 @@ namespace PrintControl.Web.Printer
                     // If the banner is enabled, its image is pushed as well, because UpdatePrinter
                     // sends the banner and watermark together; a disabled banner is passed as
                     // null. A null XpsBanner or an unknown banner ID makes the code below throw,
-                    // and the whole apply is silently dropped.
+                    // and the whole apply is reported as failed.
                     if (!string.IsNullOrEmpty(printer.XpsBannerEnabled) && printer.XpsBannerEnabled == "Y")
                     {
                         xpsBanner = PrintersBLL.GetPrinterXpsBannerByID(int.Parse(printer.XpsBanner.Trim()));
@@ -337,8 +341,10 @@ namespace PrintControl.Web.Printer
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                BasePage.log.Error("apply printer watermark config error!", ex);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(ex.Message)), true);
             }
         }
     }
