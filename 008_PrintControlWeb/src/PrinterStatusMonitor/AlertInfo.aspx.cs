@@ -209,21 +209,20 @@ namespace PrintControl.Web.PrinterStatusMonitor
             {
                 bool isFind = false;
                 string tempPrinterName;
+                List<AlertInfoEntity> matched = new List<AlertInfoEntity>();
                 for (int i = 0; i < alertInfos.Count; i++)
                 {
-                    // Queries each printer live over SNMP for its model string. Only the first
-                    // printer that matches is kept, along with all of its alerts. If none match,
-                    // the list is emptied.
+                    // Queries each printer live over SNMP for its model string. Every alert of
+                    // every matching printer is kept. If none match, the list is emptied.
                     tempPrinterName = st.getOidValueStringBySNMP(alertInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                     if (tempPrinterName.ToLower().Contains(printerName.ToLower()))
                     {
-                        // The lambda reads alertInfos[i] while the new list is built, and the
-                        // break stops any further use of i after alertInfos is reassigned.
-                        alertInfos = alertInfos.Where(q => q.PrinterIP == alertInfos[i].PrinterIP).ToList();
+                        // The alert is collected and the scan goes on to the remaining alerts.
+                        matched.Add(alertInfos[i]);
                         isFind = true;
-                        break;
                     }
                 }
+                alertInfos = matched;
                 if (!isFind)
                 {
                     alertInfos.Clear();
@@ -421,16 +420,17 @@ namespace PrintControl.Web.PrinterStatusMonitor
             {
                 bool isFind = false;
                 string tempPrinterName;
+                List<AlertInfoEntity> matched = new List<AlertInfoEntity>();
                 for (int i = 0; i < alertInfos.Count; i++)
                 {
                     tempPrinterName = st.getOidValueStringBySNMP(alertInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                     if (tempPrinterName.ToLower().Contains(g_Name.ToLower()))
                     {
-                        alertInfos = alertInfos.Where(q => q.PrinterIP == alertInfos[i].PrinterIP).ToList();
+                        matched.Add(alertInfos[i]);
                         isFind = true;
-                        break;
                     }
                 }
+                alertInfos = matched;
                 if (!isFind)
                 {
                     alertInfos.Clear();
