@@ -16,8 +16,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
     public partial class Assets : BasePage
     {
         /// <summary>
-        /// Shared by every request and user of the page because it is static. The export handler
-        /// filters whatever the last list load left here rather than reloading from PrintersBLL.
+        /// Shared by every request and user of the page because it is static. The fill and the
+        /// export each load their own list from PrintersBLL rather than using this one.
         /// </summary>
         public static List<PrinterWithServerInfo> _psinfoLst = new List<PrinterWithServerInfo>();
         protected void Page_Load(object sender, EventArgs e)
@@ -95,7 +95,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             if (ProductInfo.RegInfo == null || ProductInfo.RegInfo.IsPrinterStatus != "Y")
                 return;
             PrinterInforHelper phelper = new PrinterInforHelper();
-            _psinfoLst = PrintersBLL.GetPrintersWithServer();
+            List<PrinterWithServerInfo> _psinfoLst = PrintersBLL.GetPrintersWithServer();
 
             // The IP and name filters are substring matches and are case-sensitive. An empty box
             // applies no filter.
@@ -122,30 +122,30 @@ namespace PrintControl.Web.PrinterStatusMonitor
             {
                 if (prosTypesPer == typeof(string))
                 {
-                    _psinfoLst.OrderBy(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, string>(SortColumn)).ToList();
+                    _psinfoLst = _psinfoLst.OrderBy(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, string>(SortColumn)).ToList();
                 }
                 else if (prosTypesPer == typeof(int))
                 {
-                    _psinfoLst.OrderBy(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, int>(SortColumn)).ToList();
+                    _psinfoLst = _psinfoLst.OrderBy(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, int>(SortColumn)).ToList();
                 }
                 else
                 {
-                    _psinfoLst.OrderBy(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, decimal>(SortColumn)).ToList();
+                    _psinfoLst = _psinfoLst.OrderBy(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, decimal>(SortColumn)).ToList();
                 }
             }
             else
             {
                 if (prosTypesPer == typeof(string))
                 {
-                    _psinfoLst.OrderByDescending(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, string>(SortColumn)).ToList();
+                    _psinfoLst = _psinfoLst.OrderByDescending(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, string>(SortColumn)).ToList();
                 }
                 else if (prosTypesPer == typeof(int))
                 {
-                    _psinfoLst.OrderByDescending(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, int>(SortColumn)).ToList();
+                    _psinfoLst = _psinfoLst.OrderByDescending(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, int>(SortColumn)).ToList();
                 }
                 else
                 {
-                    _psinfoLst.OrderByDescending(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, decimal>(SortColumn)).ToList();
+                    _psinfoLst = _psinfoLst.OrderByDescending(PrintControl.Common.Utility.DynamicLambda<PrinterWithServerInfo, decimal>(SortColumn)).ToList();
                 }
             }
 
@@ -306,19 +306,19 @@ namespace PrintControl.Web.PrinterStatusMonitor
             strOrders.Append("</tr>");
             PrinterInforHelper phelper = new PrinterInforHelper();
             string printerIp = txtPrinterIp.Text;
-            // These filters run on the shared static list, so they narrow whatever the last list
-            // load left there.
+            // These filters run on a list loaded for this request only.
+            List<PrinterWithServerInfo> exportLst = (ProductInfo.RegInfo == null || ProductInfo.RegInfo.IsPrinterStatus != "Y") ? new List<PrinterWithServerInfo>() : PrintersBLL.GetPrintersWithServer();
             if (!string.IsNullOrEmpty(printerIp))
             {
-                _psinfoLst = _psinfoLst.Where(q => q.PrinterIp.Contains(printerIp)).ToList();
+                exportLst = exportLst.Where(q => q.PrinterIp.Contains(printerIp)).ToList();
             }
 
             string printerName = txtPrinterName.Text;
             if (!string.IsNullOrEmpty(printerName))
             {
-                _psinfoLst = _psinfoLst.Where(q => q.PrinterName.Contains(printerName)).ToList();
+                exportLst = exportLst.Where(q => q.PrinterName.Contains(printerName)).ToList();
             }
-            foreach (PrinterWithServerInfo printer in _psinfoLst)
+            foreach (PrinterWithServerInfo printer in exportLst)
             {
                 if (printer.PrinterIp == string.Empty)
                 {
@@ -339,9 +339,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     vendor = pentity.PrinterType;
                 }
                 string selectedVendor = this.DropDownList1.SelectedValue;
-                // In the export, the vendor filter is an exact, case-sensitive comparison, unlike
-                // the substring match used in the grid.
-                if (!string.IsNullOrEmpty(selectedVendor) && selectedVendor != vendor)
+                // As in the grid, the vendor filter is a case-insensitive substring match.
+                if (!string.IsNullOrEmpty(selectedVendor) && !vendor.ToLower().Contains(selectedVendor.ToLower()))
                 {
                     continue;
                 }
@@ -452,10 +451,10 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     // Only supplies of type 3 whose description contains the colour word are
                     // considered. The first match wins. "Magent" covers both "Magenta" and shorter
                     // spellings.
-                    List<SuppliesInfoEntity> lst = suppInfoLst.Where(q => q.PrinterIP.Contains(printer.PrinterIp) && q.PtrMarkerSuppliesDescription.Contains("Black") && q.PtrMarkerSuppliesType == 3).ToList();
-                    List<SuppliesInfoEntity> lstCyan = suppInfoLst.Where(q => q.PrinterIP.Contains(printer.PrinterIp) && q.PtrMarkerSuppliesDescription.Contains("Cyan") && q.PtrMarkerSuppliesType == 3).ToList();
-                    List<SuppliesInfoEntity> lstMagenaa = suppInfoLst.Where(q => q.PrinterIP.Contains(printer.PrinterIp) && q.PtrMarkerSuppliesDescription.Contains("Magent") && q.PtrMarkerSuppliesType == 3).ToList();
-                    List<SuppliesInfoEntity> lstYellow = suppInfoLst.Where(q => q.PrinterIP.Contains(printer.PrinterIp) && q.PtrMarkerSuppliesDescription.Contains("Yellow") && q.PtrMarkerSuppliesType == 3).ToList();
+                    List<SuppliesInfoEntity> lst = suppInfoLst.Where(q => q.PrinterIP == printer.PrinterIp && q.PtrMarkerSuppliesDescription.Contains("Black") && q.PtrMarkerSuppliesType == 3).ToList();
+                    List<SuppliesInfoEntity> lstCyan = suppInfoLst.Where(q => q.PrinterIP == printer.PrinterIp && q.PtrMarkerSuppliesDescription.Contains("Cyan") && q.PtrMarkerSuppliesType == 3).ToList();
+                    List<SuppliesInfoEntity> lstMagenaa = suppInfoLst.Where(q => q.PrinterIP == printer.PrinterIp && q.PtrMarkerSuppliesDescription.Contains("Magent") && q.PtrMarkerSuppliesType == 3).ToList();
+                    List<SuppliesInfoEntity> lstYellow = suppInfoLst.Where(q => q.PrinterIP == printer.PrinterIp && q.PtrMarkerSuppliesDescription.Contains("Yellow") && q.PtrMarkerSuppliesType == 3).ToList();
                     SuppliesInfoEntity black = lst.Count() > 0 ? lst.First() : null;
                     SuppliesInfoEntity cyan = lstCyan.Count() > 0 ? lstCyan.First() : null;
                     SuppliesInfoEntity magenta = lstMagenaa.Count() > 0 ? lstMagenaa.First() : null;
