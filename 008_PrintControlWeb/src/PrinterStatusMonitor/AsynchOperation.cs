@@ -53,6 +53,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
 
         private void StartAsyncTask(Object workItemState)
         {
+            try
+            {
             // Each query parameter holds a printer IP. When a parameter is present, one reply for
             // that query is written, and replies go out in the fixed order below. Several queries
             // in one request are concatenated with no separator between them.
@@ -177,10 +179,18 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 _context.Response.Write(this.GetYellowLevel(IsGetYellowLevel) + "&" + RowIndex);
             }
 
-            // Sets the completed flag before invoking the callback, so IsCompleted is already true
-            // when the callback runs.
-            _completed = true;
-            _callback(this);
+            }
+            catch (Exception)
+            {
+                // A failed query leaves the reply incomplete, but the request is still ended below.
+            }
+            finally
+            {
+                // Sets the completed flag before invoking the callback, so IsCompleted is already true
+                // when the callback runs.
+                _completed = true;
+                _callback(this);
+            }
         }
 
         private string GetPrinterModel(string printerIP)
@@ -398,7 +408,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 return "0.00%";
             }
 
-            list = list.Where(q => q.PrinterIP.Contains(printerIP) && q.PtrMarkerSuppliesDescription.Contains("Black") && q.PtrMarkerSuppliesType == 3).ToList();
+            list = list.Where(q => q.PrinterIP == printerIP && q.PtrMarkerSuppliesDescription.Contains("Black") && q.PtrMarkerSuppliesType == 3).ToList();
             Entity.SuppliesInfoEntity lresult = list.Count() > 0 ? list.First() : null;
 
             if (lresult != null)
@@ -443,7 +453,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 return "0.00%";
             }
 
-            list = list.Where(q => q.PrinterIP.Contains(printerIP) && q.PtrMarkerSuppliesDescription.Contains("Cyan") && q.PtrMarkerSuppliesType == 3).ToList();
+            list = list.Where(q => q.PrinterIP == printerIP && q.PtrMarkerSuppliesDescription.Contains("Cyan") && q.PtrMarkerSuppliesType == 3).ToList();
             Entity.SuppliesInfoEntity lresult = list.Count() > 0 ? list.First() : null;
 
             if (lresult != null)
@@ -489,7 +499,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
 
             // Matches "Magent" rather than the full word, so both "Magenta" and any shorter
             // spelling qualify.
-            list = list.Where(q => q.PrinterIP.Contains(printerIP) && q.PtrMarkerSuppliesDescription.Contains("Magent") && q.PtrMarkerSuppliesType == 3).ToList();
+            list = list.Where(q => q.PrinterIP == printerIP && q.PtrMarkerSuppliesDescription.Contains("Magent") && q.PtrMarkerSuppliesType == 3).ToList();
             Entity.SuppliesInfoEntity lresult = list.Count() > 0 ? list.First() : null;
 
             if (lresult != null)
@@ -531,7 +541,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 return "0.00%";
             }
 
-            list = list.Where(q => q.PrinterIP.Contains(printerIP) && q.PtrMarkerSuppliesDescription.Contains("Yellow") && q.PtrMarkerSuppliesType == 3).ToList();
+            list = list.Where(q => q.PrinterIP == printerIP && q.PtrMarkerSuppliesDescription.Contains("Yellow") && q.PtrMarkerSuppliesType == 3).ToList();
             Entity.SuppliesInfoEntity lresult = list.Count() > 0 ? list.First() : null;
 
             if (lresult != null)
