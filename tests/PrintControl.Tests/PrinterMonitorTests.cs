@@ -296,6 +296,9 @@ namespace PrintControl.Tests
             var count = new PrintCountInfoEntity { PrinterIP = ip, HistoryTime = DateTime.Now, PtrTotalCount = 120, PtrMonoTotalCount = 90, PtrColorTotalCount = 30 };
             var black = new SuppliesInfoEntity { PrinterIP = ip, PtrMarkerSuppliesDescription = "Black Toner", PtrMarkerSuppliesType = 3, PtrMarkerSuppliesLevel = 30, PtrMarkerSuppliesMaxCapacity = 40 };
             var cyan = new SuppliesInfoEntity { PrinterIP = ip, PtrMarkerSuppliesDescription = "Cyan Toner", PtrMarkerSuppliesType = 3, PtrMarkerSuppliesLevel = -3, PtrMarkerSuppliesMaxCapacity = 40 };
+            // A printer whose address starts with this one's keeps its own toner.
+            var other = new SuppliesInfoEntity { PrinterIP = ip + "0", PtrMarkerSuppliesDescription = "Black Toner", PtrMarkerSuppliesType = 3, PtrMarkerSuppliesLevel = 10, PtrMarkerSuppliesMaxCapacity = 40 };
+            Dal.InsertEntity(other);
             Dal.InsertEntity(count);
             Dal.InsertEntity(black);
             Dal.InsertEntity(cyan);
@@ -312,6 +315,7 @@ namespace PrintControl.Tests
                 Dal.DeleteEntity(count);
                 Dal.DeleteEntity(black);
                 Dal.DeleteEntity(cyan);
+                Dal.DeleteEntity(other);
             }
         }
 

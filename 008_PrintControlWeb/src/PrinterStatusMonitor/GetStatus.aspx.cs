@@ -219,7 +219,7 @@ public partial class GetStatus : System.Web.UI.Page
         }
 
         suppliesInfolist = suppliesInfolist.Where(q =>
-               q.PrinterIP.Contains(printerIP) &&
+               q.PrinterIP == printerIP &&
                q.PtrMarkerSuppliesDescription.Contains("Black") && q.PtrMarkerSuppliesType == 3).ToList();
         SuppliesInfoEntity suppliesInfo = suppliesInfolist.Count() > 0 ? suppliesInfolist.First() : null;
         if (suppliesInfo != null)
@@ -251,7 +251,7 @@ public partial class GetStatus : System.Web.UI.Page
         }
 
          suppliesInfolist = suppliesInfolist.Where(q =>
-                 q.PrinterIP.Contains(printerIP) &&
+                 q.PrinterIP == printerIP &&
                  q.PtrMarkerSuppliesDescription.Contains("Cyan") && q.PtrMarkerSuppliesType == 3).ToList();
          SuppliesInfoEntity suppliesInfo = suppliesInfolist.Count() > 0 ? suppliesInfolist.First() : null;
          if (suppliesInfo != null)
@@ -283,7 +283,7 @@ public partial class GetStatus : System.Web.UI.Page
         }
 
          suppliesInfolist = suppliesInfolist.Where(q =>
-                 q.PrinterIP.Contains(printerIP) &&
+                 q.PrinterIP == printerIP &&
                  q.PtrMarkerSuppliesDescription.Contains("Magent") && q.PtrMarkerSuppliesType == 3).ToList();
          SuppliesInfoEntity suppliesInfo = suppliesInfolist.Count() > 0 ? suppliesInfolist.First() : null;
 
@@ -316,7 +316,7 @@ public partial class GetStatus : System.Web.UI.Page
         }
 
          suppliesInfolist = suppliesInfolist.Where(q =>
-                 q.PrinterIP.Contains(printerIP) &&
+                 q.PrinterIP == printerIP &&
                  q.PtrMarkerSuppliesDescription.Contains("Yellow") && q.PtrMarkerSuppliesType == 3).ToList();
          SuppliesInfoEntity suppliesInfo = suppliesInfolist.Count() > 0 ? suppliesInfolist.First() : null;
 
