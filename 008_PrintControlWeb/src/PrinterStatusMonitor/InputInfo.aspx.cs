@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -118,23 +119,21 @@ namespace PrintControl.Web.PrinterStatusMonitor
             string strPrinterName = txtPrinterName.Text;
             if (!string.IsNullOrEmpty(strPrinterName))//按打印机型号搜索的情况
             {
-                // Each record costs one SNMP query until a match is found. Only the first printer
-                // whose model matches is kept, along with all of that printer's trays. Other
-                // printers whose model also matches are dropped.
+                // Each record costs one SNMP query. Every printer whose model matches is kept,
+                // along with all of that printer's trays.
                 bool isFinddedPrinter = false;
+                HashSet<string> matchedIps = new HashSet<string>();
                 for (int i = 0; i < inputInfos.Count; i++)
                 {
                     string PrinterModel = InforHelper.getOidValueStringBySNMP(inputInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                     if (PrinterModel.ToLower().Contains(strPrinterName.ToLower()))
                     {
-                        // The lambda reads inputInfos[i] while the filtered list is being built.
-                        // This works only because Where runs inside ToList, before inputInfos is
-                        // reassigned.
-                        inputInfos = inputInfos.Where(q => q.PrinterIP == inputInfos[i].PrinterIP).ToList();
+                        // The matching printer is remembered; the list is filtered after the loop.
+                        matchedIps.Add(inputInfos[i].PrinterIP);
                         isFinddedPrinter = true;
-                        break;
                     }
                 }
+                inputInfos = inputInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
                 if (!isFinddedPrinter)
                 {
                     //没有找到，直接清空Table中的数据
@@ -344,16 +343,17 @@ namespace PrintControl.Web.PrinterStatusMonitor
             if (!string.IsNullOrEmpty(strPrinterName))//按打印机型号搜索的情况
             {
                 bool isFinddedPrinter = false;
+                HashSet<string> matchedIps = new HashSet<string>();
                 for (int i = 0; i < inputInfos.Count; i++)
                 {
                     string PrinterModel = InforHelper.getOidValueStringBySNMP(inputInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                     if (PrinterModel.ToLower().Contains(strPrinterName.ToLower()))
                     {
-                        inputInfos = inputInfos.Where(q => q.PrinterIP == inputInfos[i].PrinterIP).ToList();
+                        matchedIps.Add(inputInfos[i].PrinterIP);
                         isFinddedPrinter = true;
-                        break;
                     }
                 }
+                inputInfos = inputInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
                 if (!isFinddedPrinter)
                 {
                     //没有找到，直接清空Table中的数据
