@@ -18,8 +18,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
     public partial class PrintersBaseInfo : BasePage
     {
         /// <summary>
-        /// Static field, so one list is shared by every request and user of this page; the export
-        /// works on whatever list the most recent fill left here, filtered again.
+        /// Static field, so one list is shared by every request and user of this page; the fill and
+        /// the export each work on their own list loaded per request.
         /// </summary>
         public static List<PrinterWithServerInfo> _psinfoLst = new List<PrinterWithServerInfo>();
         /// <summary>
@@ -80,7 +80,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             if (ProductInfo.RegInfo == null || ProductInfo.RegInfo.IsPrinterStatus != "Y")
                 return;
             PrinterInforHelper pf = new PrinterInforHelper();
-            _psinfoLst = PrintersBLL.GetPrintersWithServer();
+            List<PrinterWithServerInfo> _psinfoLst = PrintersBLL.GetPrintersWithServer();
             string sPrinterIp = txtPrinterIp.Text;
             if (!string.IsNullOrEmpty(sPrinterIp))
             {
@@ -160,8 +160,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     dr["PtrVendor"] = prEntity.PrinterType;
                     //根据打印机厂家筛选
                     string isExist = DropDownList1.SelectedValue;
-                    // The grid matches the vendor filter as a case-insensitive substring, while
-                    // the export requires an exact match, so the two can list different printers.
+                    // The grid and the export both match the vendor filter as a case-insensitive
+                    // substring.
                     if (!string.IsNullOrEmpty(isExist) && prEntity.PrinterType.ToLower().Contains(isExist.ToLower()) == false) continue;
                     // Placeholder text; the startup scripts registered below fill model, status
                     // and colour on the client after the page renders.
@@ -306,8 +306,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
             PrinterInforHelper pf = new PrinterInforHelper();
 
             #region Init
-            // Filters apply to the list left by the last fill rather than a fresh load, so
-            // repeated filtering only narrows it.
+            // Filters apply to a fresh load of the printer list for this request.
+            List<PrinterWithServerInfo> _psinfoLst = (ProductInfo.RegInfo == null || ProductInfo.RegInfo.IsPrinterStatus != "Y") ? new List<PrinterWithServerInfo>() : PrintersBLL.GetPrintersWithServer();
             string sPrinterIp = txtPrinterIp.Text;
             if (!string.IsNullOrEmpty(sPrinterIp))
             {
@@ -335,7 +335,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     }
                     //根据打印机厂家筛选
                     string isExist = DropDownList1.SelectedValue;
-                    if (!string.IsNullOrEmpty(isExist) && isExist != PtrVendor) continue;
+                    if (!string.IsNullOrEmpty(isExist) && PtrVendor.ToLower().Contains(isExist.ToLower()) == false) continue;
 
                     // Unlike the grid, the export reads model and status by SNMP for every
                     // printer, so it takes longer with many devices.
