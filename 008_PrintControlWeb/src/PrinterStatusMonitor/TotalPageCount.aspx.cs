@@ -141,32 +141,30 @@ namespace PrintControl.Web.PrinterStatusMonitor
             var printerName = this.txtPrinterName.Text;
             if (!string.IsNullOrEmpty(printerName))
             {
-                // The model filter stops at the first reachable printer whose model contains the
+                // The model filter keeps every reachable printer whose model contains the
                 // text, ignoring case. If none match, or none answer on the network, the list is
                 // emptied, so the grid shows no rows.
                 bool flag = false;
+                var matchedIps = new List<string>();
                 for (int i = 0; i < printCountInfos.Count; i++)
                 {
                     var status = PIF.CheckNetworkStatus(printCountInfos[i].PrinterIP);
                     if (status)
                     {
                         // The model is read live over SNMP from each printer, so this loop makes
-                        // network calls for every reachable printer until it finds a match. A
+                        // network calls for every reachable printer. A
                         // printer that does not answer is skipped and can never match.
                         var printerModel = PIF.getOidValueStringBySNMP(printCountInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                         if (printerModel.ToLower().Contains(printerName.ToLower()))
                         {
-                            // The lambda reads printCountInfos[i] after the list has been
-                            // reassigned, but Where is evaluated by ToList before the assignment
-                            // completes, so it compares against the matched printer's address. The
-                            // result holds only rows for the first matching printer; later matches
-                            // are never looked at.
-                            printCountInfos = printCountInfos.Where(q => q.PrinterIP == printCountInfos[i].PrinterIP).ToList();
+                            // The address of every matching printer is collected, and rows for
+                            // all of them are kept after the loop.
+                            matchedIps.Add(printCountInfos[i].PrinterIP);
                             flag = true;
-                            break;
                         }
                     }
                 }
+                printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
                 if (!flag)
                 {
                     printCountInfos.Clear();
@@ -338,6 +336,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     if (!string.IsNullOrEmpty(printerName))
                     {
                         bool flag = false;
+                        var matchedIps = new List<string>();
                         for (int i = 0; i < printCountInfos.Count; i++)
                         {
                             var status = PIF.CheckNetworkStatus(printCountInfos[i].PrinterIP);
@@ -346,12 +345,12 @@ namespace PrintControl.Web.PrinterStatusMonitor
                                 var printerModel = PIF.getOidValueStringBySNMP(printCountInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                                 if (printerModel.ToLower().Contains(printerName.ToLower()))
                                 {
-                                    printCountInfos = printCountInfos.Where(q => q.PrinterIP == printCountInfos[i].PrinterIP).ToList();
+                                    matchedIps.Add(printCountInfos[i].PrinterIP);
                                     flag = true;
-                                    break;
                                 }
                             }
                         }
+                        printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
                         if (!flag)
                         {
                             printCountInfos.Clear();
