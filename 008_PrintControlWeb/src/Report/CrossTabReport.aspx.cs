@@ -365,7 +365,7 @@ namespace PrintControl.Web.Report
                             if (!IsSysAdmin)
                             {
                                 List<int> myGroupIds = RightsInfo.GroupView;
-                                if (!myGroupIds.Contains(int.Parse(node.Value)))
+                                if (node.Value == "virtual node" || myGroupIds == null || !myGroupIds.Contains(int.Parse(node.Value)))
                                     continue;
                             }
                         
@@ -600,7 +600,7 @@ namespace PrintControl.Web.Report
 
                                 drowCol[i] = Double.Parse(drowCol[i].ToString()) + mTemp;
                                 mTotalCol += mTemp;
-                                addDrow[i] = mTemp;
+                                addDrow[i] = Double.Parse(addDrow[i].ToString()) + mTemp;
 
                             }
                         }
