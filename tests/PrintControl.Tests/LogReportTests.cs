@@ -136,6 +136,8 @@ namespace PrintControl.Tests
             List<List<string>> rows = Rows(page, "gvPrintLogs");
             Assert.Equal(3, rows.Count);
             Assert.All(rows, r => Assert.Equal(d.A1.UserName, r[0]));
+            // Rank's group links send isCheckAdvGroup=False: the group filter still applies.
+            Assert.DoesNotContain(Rows(client.Get(Query("groupID=" + d.GroupB.GroupID + "&isCheckAdvGroup=False")), "gvPrintLogs"), r => r[0] == d.A1.UserName);
 
             // Color and paper size reach the SQL as their own filters: A1's one color A3 print.
             rows = Rows(client.Get(Query("userID=" + d.A1.UserID + "&color=Color&paperSize=A3")), "gvPrintLogs");

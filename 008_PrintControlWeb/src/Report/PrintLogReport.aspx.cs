@@ -431,7 +431,8 @@ namespace PrintControl.Web.Report
             #region 部门条件 
             if (!string.IsNullOrEmpty(groupID) && groupID != "null" && isCheckAdvGroup == "True")
             {
-                if (!printerIds.Contains(int.Parse(groupID)))
+                if (!printerIds.Contains(int.Parse(groupID))
+                    && (IsSysAdmin || (RightsInfo.GroupView != null && RightsInfo.GroupView.Contains(int.Parse(groupID)))))
                 {
                     printerIds.Add(int.Parse(groupID));
                 }
@@ -470,7 +471,7 @@ namespace PrintControl.Web.Report
                     });
                 }
             }
-            else if (!string.IsNullOrEmpty(groupID) && groupID != "null" && isCheckAdvGroup == "false")
+            else if (!string.IsNullOrEmpty(groupID) && groupID != "null" && isCheckAdvGroup != "True")
             {
                 if (IsSysAdmin == false)
                 {
@@ -660,7 +661,7 @@ namespace PrintControl.Web.Report
         }
         protected void gvPrintLogs_DataBound(object sender, EventArgs e)
         {
-            if (!IsSysAdmin && RightsInfo.Content != RightsDetail.None)
+            if (!IsSysAdmin && RightsInfo.Content == RightsDetail.None)
             {
                 gvPrintLogs.Columns[6].Visible = false;
             }
