@@ -22,7 +22,7 @@ namespace PrintControl.Web.Report
 {
     public partial class RankInGroup : BasePage
     {
-        private static List<Summary> _summary = new List<Summary>();
+        private List<Summary> _summary = new List<Summary>();
 
         protected new void Page_PreInit(object sender, EventArgs e)
         {
@@ -282,9 +282,10 @@ namespace PrintControl.Web.Report
                 strWhere += string.Format("and Pu_GroupID = {0} ", Convert.ToInt32(groupID));
             } 
             List<Summary> result = ReportBLL.GetSummary(fromDttm, toDttm, topType, t_jobTypeArray, t_statusArray, SortColumn,
-                                                         isSort ? GridViewSortDirection == SortDirection.Ascending ? "ASC" : "DESC" : "DESC", strWhere);
-            GridViewSortDirection = (isSort ? GridViewSortDirection == SortDirection.Ascending ? SortDirection.Descending : SortDirection.Ascending : SortDirection.Ascending);
+                                                         isSort ? GridViewSortDirection == SortDirection.Ascending ? "ASC" : "DESC" : GridViewSortDirection == SortDirection.Ascending ? "DESC" : "ASC", strWhere);
+            GridViewSortDirection = (isSort ? GridViewSortDirection == SortDirection.Ascending ? SortDirection.Descending : SortDirection.Ascending : GridViewSortDirection);
             this.gvData.DataSource = _summary = result;
+            Session["RankInGroupSummary"] = result;
             this.gvData.DataBind();
             int maxColumnCount = int.Parse(ConfigurationManager.AppSettings["MaxColumm"]);
             maxColumnCount = result.Count > maxColumnCount ? maxColumnCount : result.Count;
@@ -337,7 +338,8 @@ namespace PrintControl.Web.Report
 
             string title = "Top " + "Pu_UserID".Replace("Pu_", "").Replace("ID", "");
 
-            WebUtility.ExportReport(_summary, title, DateTime.Parse(startDate), DateTime.Parse(endDate), Resources.Report.Rank_Filter_SumType_User);
+            List<Summary> summary = Session["RankInGroupSummary"] as List<Summary> ?? _summary;
+            WebUtility.ExportReport(summary, title, DateTime.Parse(startDate), DateTime.Parse(endDate), Resources.Report.Rank_Filter_SumType_User);
         }
 
         protected void gvData_RowDataBound(object sender, GridViewRowEventArgs e)
