@@ -109,7 +109,7 @@ namespace PrintControl.Web.Report
                 {
                     string pwd = txtPwd.Text;
                     string confimedpwd = txtPwdC.Text;
-                    if (!string.IsNullOrEmpty(pwd) && String.IsNullOrEmpty(confimedpwd))
+                    if (!string.IsNullOrEmpty(pwd) && pwd != confimedpwd)
                     {
                         ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "btnSubmit", string.Format("alert('{0}');", Resources.Common.Msg_ComparePassword), true);
                         return;
