@@ -16,9 +16,17 @@ namespace PrintControl.Web.Report
     public partial class TimeAnalysis : BasePage
     {
         #region 属性
-        private static List<Summary> _summary = new List<Summary>();
+        private List<Summary> _summary
+        {
+            get { return Session["TimeAnalysis_Summary"] as List<Summary> ?? new List<Summary>(); }
+            set { Session["TimeAnalysis_Summary"] = value; }
+        }
 
-        private static string _curChartStyle = "Bar";
+        private string _curChartStyle
+        {
+            get { return ViewState["CurChartStyle"] as string ?? "Bar"; }
+            set { ViewState["CurChartStyle"] = value; }
+        }
 
         /// <summary>
         /// 表格排序的方式
