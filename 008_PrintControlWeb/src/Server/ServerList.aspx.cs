@@ -86,6 +86,8 @@ namespace PrintControl.Web.Server
 
             gvServers.DataSource = serverEntities;
             gvServers.DataBind();
+            SelectIds = new List<int>();
+            hiddenField_Msg.Value = "";
         }
         /// <summary>
         /// source:GridView
