@@ -44,7 +44,7 @@
                 </tr>
                 <tr>
                     <td><asp:Label ID="Label25" runat="server" Text="<%$ Resources:Server, ServerProp_ContentAccessPassword %>" /></td>
-                    <td><asp:TextBox ID="txtContentAccessPassword" runat="server" TextMode="Password" MaxLength="50" OnTextChanged="txtContentAccessPassword_TextChanged" /></td>
+                    <td><asp:TextBox ID="txtContentAccessPassword" runat="server" TextMode="Password" MaxLength="50" /></td>
                 </tr>
                 <tr>
                     <td><asp:Label ID="Label4" runat="server" Text="<%$ Resources:Server, ServerProp_Desc %>" /></td>

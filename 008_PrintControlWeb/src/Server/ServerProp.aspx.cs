@@ -97,7 +97,7 @@ namespace PrintControl.Web.Server
                 
             txtContentStoragePath.Text = string.IsNullOrEmpty(servers.SharePath) ? string.Empty : servers.SharePath;
             txtContentAccessUser.Text = string.IsNullOrEmpty(servers.AccessUser) ? string.Empty : servers.AccessUser;
-            txtContentAccessPassword.Text = string.IsNullOrEmpty(servers.AccessPassword) ? string.Empty : servers.AccessPassword;
+            txtContentAccessPassword.Text = string.Empty;
 
             propUsers.ObjectID = propCharging.ObjectID = propFileType.ObjectID = propTime.ObjectID = propFunction.ObjectID = servers.ServerID;
             propUsers.ObjectType = propCharging.ObjectType = propFileType.ObjectType = propTime.ObjectType = propFunction.ObjectType = "S";
@@ -122,7 +122,7 @@ namespace PrintControl.Web.Server
         protected void btnSave_Click(object sender, EventArgs e)
         {
             DateTime date;
-            if (!DateTime.TryParse("1900/1/1 " + txtCompressTime.Text + ":01", out date))
+            if (chkIsCompress.Checked && !DateTime.TryParse("1900/1/1 " + txtCompressTime.Text + ":01", out date))
             {
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", Resources.Common.Msg_TimeFormatError), true);
                 return;
@@ -148,7 +148,10 @@ namespace PrintControl.Web.Server
             
             servers.SharePath = txtContentStoragePath.Text.Trim();
             servers.AccessUser = txtContentAccessUser.Text.Trim();
-            servers.AccessPassword = txtContentAccessPassword.Text.Trim();
+            if (!string.IsNullOrEmpty(txtContentAccessPassword.Text.Trim()))
+            {
+                servers.AccessPassword = txtContentAccessPassword.Text.Trim();
+            }
 
             OptionBLL.SaveSysLog(string.Format(Resources.SysLog.SysLog_ServerUpdate, servers.ServerName, LoginUserName));
 
@@ -165,6 +168,10 @@ namespace PrintControl.Web.Server
 
         protected void btnManualClean_Click(object sender, EventArgs e)
         {
+            if (!IsSysAdmin && !RightsInfo.ServerEdit.Contains(Convert.ToInt32(ViewState["serverID"])))
+            {
+                return;
+            }
             Entity.ServersEntity server = ServersBLL.GetServerByServerID(Convert.ToInt32(ViewState["serverID"]));
             HttpMsg requestMsg = new HttpMsg
             {
@@ -198,11 +205,6 @@ namespace PrintControl.Web.Server
                 log.Error("Do CleanContent Request Error.", ex);
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", Resources.Server.ServerAdd_CleanContent_Error), true);
             }
-        }
-
-        protected void txtContentAccessPassword_TextChanged(object sender, EventArgs e)
-        {
-            txtContentAccessPassword.Attributes.Add("value", txtContentAccessPassword.Text);
         }
     }
 }
