@@ -60,7 +60,13 @@ namespace PrintControl.Web.User
                 return;
             }
 
-            user.CurrentQuota += decimal.Parse(txtBalance.Text);
+            decimal amount;
+            if (!decimal.TryParse(txtBalance.Text, out amount))
+            {
+                return;
+            }
+
+            user.CurrentQuota += amount;
 
             UsersBLL.UpdateUser(user);
 
