@@ -47,7 +47,7 @@ namespace PrintControl.Web.User
             string newPassWord = txtPassword.Text;
             string newConfirmPWord = txtConfirmPassword.Text;
 
-            if (!string.IsNullOrEmpty(newPassWord) && string.IsNullOrEmpty(newConfirmPWord))
+            if (newPassWord != newConfirmPWord)
             {
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "btnSubmit", string.Format("alert('{0}');", Resources.Common.Msg_ComparePassword), true);
                 return;
