@@ -428,9 +428,12 @@ namespace PrintControl.Web.User
         protected void btnExport_Click(object sender, EventArgs e)
         {
             // A non-system administrator exports only the groups they may view. When RightsInfo is
-            // null, the full export runs.
-            if (!IsSysAdmin && RightsInfo != null)
+            // null, nothing is exported for them.
+            if (!IsSysAdmin)
             {
+                if (RightsInfo == null)
+                    return;
+
                 //群組查看權限
                 List<int> _groupIds = RightsInfo.GroupView;
                 UsersBLL.ExportByAdminRoleRights(_groupIds);
