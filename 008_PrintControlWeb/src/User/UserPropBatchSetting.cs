@@ -11,7 +11,14 @@ namespace PrintControl.Web.User
 {
     public partial class UserPropBatchSetting : BasePage
     {
-        public static List<int> selectIds = new List<int>();
+        /// <summary>
+        /// The users ticked in UserList, kept in the session so each administrator sees their own.
+        /// </summary>
+        public static List<int> selectIds
+        {
+            get { return HttpContext.Current.Session["UserPropBatchSetting_SelectIds"] as List<int> ?? new List<int>(); }
+            set { HttpContext.Current.Session["UserPropBatchSetting_SelectIds"] = value; }
+        }
         protected void Page_PreInit(object sender, EventArgs e)
         {
             if (OptionBLL.EnableMultipleGroup())
@@ -141,7 +148,8 @@ namespace PrintControl.Web.User
             }
             catch (Exception ex)
             {
-
+                log.Error("Save User Failed.", ex);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", string.Format("alert('{0}');", HttpUtility.JavaScriptStringEncode(ex.Message)), true);
             }
         }
 
