@@ -53,7 +53,7 @@ namespace PrintControl.Web.UserEntrance
             }
 
             UsersEntity user = UsersBLL.GetUserByName(txtUserName.Text);
-            if (user == null)
+            if (user == null || !string.Equals(txtUserName.Text, Session["LoginUser"] as string, StringComparison.OrdinalIgnoreCase))
             {
                 System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "UserName", string.Format("alert('{0}:{1}');$('#{2}').select();", Resources.User.UserProp_UserName, Resources.User.UserAgent_UserDoesnotExist, txtUserName.ClientID), true);
                 return;
@@ -103,7 +103,7 @@ namespace PrintControl.Web.UserEntrance
             }
 
             UsersEntity user = UsersBLL.GetUserByName(txtUserName.Text);
-            if (user == null)
+            if (user == null || !string.Equals(txtUserName.Text, Session["LoginUser"] as string, StringComparison.OrdinalIgnoreCase))
             {
                 System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "UserName", string.Format("alert('{0}');$('#{1}').select();", Resources.User.UserAgent_UserDoesnotExist, txtUserName.ClientID), true);
                 return;
@@ -170,7 +170,7 @@ namespace PrintControl.Web.UserEntrance
 
 
             UsersEntity user = UsersBLL.GetUserByName(txtUserName.Text);
-            if (user == null)
+            if (user == null || !string.Equals(txtUserName.Text, Session["LoginUser"] as string, StringComparison.OrdinalIgnoreCase))
             {
                 lblUserInfo.Text = Resources.User.UserAgent_UserDoesnotExist;
                 return;
