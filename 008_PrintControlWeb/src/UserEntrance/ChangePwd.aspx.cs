@@ -32,7 +32,7 @@ namespace PrintControl.Web.UserEntrance
         {
             string pass = txtPassword.Text;
             string confirmPass = txtConfirmPassword.Text;
-            if (!string.IsNullOrEmpty(pass) && string.IsNullOrEmpty(confirmPass))
+            if (pass != confirmPass)
             {
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "btnSubmit", string.Format("alert('{0}');", Resources.Common.Msg_ComparePassword), true);
                 return;
