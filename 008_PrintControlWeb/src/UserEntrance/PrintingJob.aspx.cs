@@ -25,6 +25,20 @@ namespace PrintControl.Web.UserEntrance
             }
         }
 
+        private List<string> ContentKeys
+        {
+            get
+            {
+                List<string> keys = ViewState["ContentKeys"] as List<string>;
+                if (keys == null)
+                {
+                    keys = new List<string>();
+                    ViewState["ContentKeys"] = keys;
+                }
+                return keys;
+            }
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
             if (IsPostBack)
@@ -117,6 +131,7 @@ namespace PrintControl.Web.UserEntrance
             }
 
             ViewState["QueueIds"] = new List<string>();
+            ViewState["ContentKeys"] = new List<string>();
             gvAudits.DataSource = auditQueues;
             gvAudits.DataBind();
         }
@@ -184,6 +199,10 @@ namespace PrintControl.Web.UserEntrance
             ImageButton imgBtn = (ImageButton)sender;
             HiddenField hfImgFileName = (HiddenField)imgBtn.Parent.FindControl("hfImgFileName");
             HiddenField hfPrinterID = (HiddenField)imgBtn.Parent.FindControl("hfPrinterID");
+            if (!ContentKeys.Contains(hfImgFileName.Value + "|" + hfPrinterID.Value))
+            {
+                return;
+            }
             PrintersEntity curPrinter = PrintersBLL.GetPrinterByPrinterID(int.Parse(hfPrinterID.Value));
             ServersEntity curServer = ServersBLL.GetServerByServerID(curPrinter.ServerID);
             if (!WebUtility.DownLoadPrintContent(hfImgFileName.Value.Substring(0, hfImgFileName.Value.IndexOf(".")), curServer.ServerName, curServer.Uda04, "Content", 0, "M"))
@@ -218,6 +237,16 @@ namespace PrintControl.Web.UserEntrance
                             e.Row.Cells[6].FindControl("anchorContent").Visible = false;
 
                         }
+                    }
+                }
+
+                if (e.Row.Cells[6].FindControl("anchorContent").Visible)
+                {
+                    HiddenField hfImgFileName = e.Row.FindControl("hfImgFileName") as HiddenField;
+                    HiddenField hfPrinterID = e.Row.FindControl("hfPrinterID") as HiddenField;
+                    if (hfImgFileName != null && hfPrinterID != null)
+                    {
+                        ContentKeys.Add(hfImgFileName.Value + "|" + hfPrinterID.Value);
                     }
                 }
 
