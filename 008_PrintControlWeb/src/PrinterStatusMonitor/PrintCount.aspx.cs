@@ -167,6 +167,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 // Model filtering reads each printer's model over SNMP; offline printers are
                 // skipped and cannot match.
                 bool isEnd = false;
+                var matchedIps = new List<string>();
 
                 for (int i = 0; i < printCountInfos.Count; i++)
                 {
@@ -174,19 +175,18 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     if (isOnline)
                     {
                         string model = helper.getOidValueStringBySNMP(printCountInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
-                        //取得的打印机型号包含输入的打印机型号，则跳出循环
+                        //取得的打印机型号包含输入的打印机型号，则保留该打印机
                         if (model.ToLower().Contains(printerName.ToLower()))
                         {
-                            // Only the first printer whose model contains the text is kept, even
-                            // if others also match. The index i is read before the list is
-                            // replaced, so the lambda still sees the old list.
-                            printCountInfos = printCountInfos.Where(q => q.PrinterIP == printCountInfos[i].PrinterIP).ToList();
+                            // Every printer whose model contains the text is kept; the rows are
+                            // filtered after the loop.
+                            matchedIps.Add(printCountInfos[i].PrinterIP);
 
                             isEnd = true;
-                            break;
                         }
                     }
                 }
+                printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
 
                 // If nothing matched, the list is cleared, so the grid shows its empty-data view
                 // instead of unfiltered rows.
@@ -368,6 +368,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             if (!string.IsNullOrEmpty(printerName))
             {
                 bool isEnd = false;
+                var matchedIps = new List<string>();
 
                 for (int i = 0; i < printCountInfos.Count; i++)
                 {
@@ -375,16 +376,16 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     if (isOnline)
                     {
                         string model = helper.getOidValueStringBySNMP(printCountInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
-                        //取得的打印机型号包含输入的打印机型号，则跳出循环
+                        //取得的打印机型号包含输入的打印机型号，则保留该打印机
                         if (model.ToLower().Contains(printerName.ToLower()))
                         {
-                            printCountInfos = printCountInfos.Where(q => q.PrinterIP == printCountInfos[i].PrinterIP).ToList();
+                            matchedIps.Add(printCountInfos[i].PrinterIP);
 
                             isEnd = true;
-                            break;
                         }
                     }
                 }
+                printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
 
                 if (!isEnd)
                 {

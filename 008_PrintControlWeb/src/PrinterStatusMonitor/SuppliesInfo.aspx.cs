@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using PrintControl.Entity;
@@ -107,12 +108,12 @@ namespace PrintControl.Web.PrinterStatusMonitor
             }
 
             var printername = txtPrinterName.Text;
-            // Model-name search: the first reachable printer whose model string contains the text,
-            // ignoring case, narrows the list to that one IP. Other printers that match are not
-            // kept. If none matches, the list is emptied.
+            // Model-name search: every reachable printer whose model string contains the text,
+            // ignoring case, is kept. If none matches, the list is emptied.
             if (!string.IsNullOrEmpty(printername))
             {
                 bool b = false;
+                var matchedIps = new List<string>();
                 for (int i = 0; i < suppliesInfos.Count; i++)
                 {
                     var devcies = snp.CheckNetworkStatus(suppliesInfos[i].PrinterIP);
@@ -121,16 +122,14 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         var temple_id = snp.getOidValueStringBySNMP(suppliesInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                         if (temple_id.ToLower().Contains(printername.ToLower()))
                         {
-                            // The lambda reads suppliesInfos[i] while the source list is still the
-                            // old one, and the break right after stops the loop, so i is never
-                            // used with the shortened list.
-                            suppliesInfos = suppliesInfos.Where(q => q.PrinterIP == suppliesInfos[i].PrinterIP).ToList();
+                            // The matching printer is remembered; the list is filtered after the loop.
+                            matchedIps.Add(suppliesInfos[i].PrinterIP);
                             b = true;
-                            break;
                         }
                     }
 
                 }
+                suppliesInfos = suppliesInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
                 if (!b)
                 {
                     suppliesInfos.Clear();
@@ -372,6 +371,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             if (!string.IsNullOrEmpty(printername))
             {
                 bool b = false;
+                var matchedIps = new List<string>();
                 for (int i = 0; i < suppliesInfos.Count; i++)
                 {
                     var devcies = snp.CheckNetworkStatus(suppliesInfos[i].PrinterIP);
@@ -380,13 +380,13 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         var temple_id = snp.getOidValueStringBySNMP(suppliesInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                         if (temple_id.ToLower().Contains(printername.ToLower()))
                         {
-                            suppliesInfos = suppliesInfos.Where(q => q.PrinterIP == suppliesInfos[i].PrinterIP).ToList();
+                            matchedIps.Add(suppliesInfos[i].PrinterIP);
                             b = true;
-                            break;
                         }
                     }
 
                 }
+                suppliesInfos = suppliesInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
                 if (!b)
                 {
                     suppliesInfos.Clear();
