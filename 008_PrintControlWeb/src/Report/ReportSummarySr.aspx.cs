@@ -129,9 +129,8 @@ namespace PrintControl.Web.Report
 
                 string pwd = txtPwd.Text;
                 string pwdComfirm = txtPwdC.Text;
-                // This only checks that a confirmation was typed when a password is given.
-                // Matching the two values is left to the page's compare validator.
-                if (!string.IsNullOrEmpty(pwd) && string.IsNullOrEmpty(pwdComfirm))
+                // When a password is given, the confirmation must match it.
+                if (!string.IsNullOrEmpty(pwd) && pwd != pwdComfirm)
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "btnSubmit", string.Format("alert('{0}');", Resources.Common.Msg_ComparePassword), true);
                     return;
