@@ -48,7 +48,14 @@ namespace PrintControl.Web.Printer
                 InitialDisplayUI();
             }
         }
-        public static List<int> selectIds = new List<int>();
+        /// <summary>
+        /// The printers ticked in PrinterList, kept in the session so each administrator sees their own.
+        /// </summary>
+        public static List<int> selectIds
+        {
+            get { return HttpContext.Current.Session["PrinterBatchSetting_SelectIds"] as List<int> ?? new List<int>(); }
+            set { HttpContext.Current.Session["PrinterBatchSetting_SelectIds"] = value; }
+        }
         private void InitialDisplayUI()
         {
             List<PrintersEntity> printers = new List<PrintersEntity>();
