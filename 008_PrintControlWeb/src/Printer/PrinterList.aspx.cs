@@ -22,9 +22,24 @@ namespace PrintControl.Web.Printer
     /// </summary>
     public partial class PrinterList : BasePage
     {
-        public static string _curServerID = "";
-        public static string _curSearchText = "";
-        public static List<PrintControl.Common.DataStructure.PrinterWithServerInfo> _psinfoLst = new List<PrintControl.Common.DataStructure.PrinterWithServerInfo>();
+        /// <summary>
+        /// The search and the printers found, kept in the session so each administrator works on their own.
+        /// </summary>
+        public static string _curServerID
+        {
+            get { return System.Web.HttpContext.Current.Session["PrinterList_ServerID"] as string ?? ""; }
+            set { System.Web.HttpContext.Current.Session["PrinterList_ServerID"] = value; }
+        }
+        public static string _curSearchText
+        {
+            get { return System.Web.HttpContext.Current.Session["PrinterList_SearchText"] as string ?? ""; }
+            set { System.Web.HttpContext.Current.Session["PrinterList_SearchText"] = value; }
+        }
+        public static List<PrintControl.Common.DataStructure.PrinterWithServerInfo> _psinfoLst
+        {
+            get { return System.Web.HttpContext.Current.Session["PrinterList_Printers"] as List<PrintControl.Common.DataStructure.PrinterWithServerInfo> ?? new List<PrintControl.Common.DataStructure.PrinterWithServerInfo>(); }
+            set { System.Web.HttpContext.Current.Session["PrinterList_Printers"] = value; }
+        }
 
         /// <summary>
         /// 属性：GridView的排序方式(升序/降序)
