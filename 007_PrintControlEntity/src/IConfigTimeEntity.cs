@@ -4,6 +4,7 @@ namespace PrintControl.Entity
 {
 	/// <summary>
 	/// Allowed-time configuration header.
+	/// Time rule for a configuration; NoPrintFlag is a string flag, not a bool.
 	/// </summary>
 	public partial interface IConfigTimeEntity
 	{

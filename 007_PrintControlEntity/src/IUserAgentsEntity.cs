@@ -5,6 +5,7 @@ namespace PrintControl.Entity
 	#region UserAgentsEntity
 	/// <summary>
 	/// This file represents the UserAgents business entity.<br /><br />
+	/// Links a user to another user acting as agent, both by integer id.
 	/// </summary>
 	public partial interface IUserAgentsEntity
 	{

@@ -4,6 +4,7 @@ namespace PrintControl.Entity
 {
 	/// <summary>
 	/// Contract for banner settings; the length limits live in the implementing setters, not here.
+	/// Banner layout for printed pages; text, picture, barcode and QR settings share one record.
 	/// </summary>
 	public partial interface IXpsBannerConfigEntity
 	{
@@ -15,6 +16,10 @@ namespace PrintControl.Entity
 		String ShowpageDes{ get; set; }
 		String Textcontent{ get; set; }
 		String TextFont{ get; set; }
+		/// <summary>
+		/// Font size, style flags and transparency are stored as strings and must be parsed before
+		/// use.
+		/// </summary>
 		String TextFontsize{ get; set; }
 		String TextBold{ get; set; }
 		String TextItalic{ get; set; }
@@ -36,6 +41,9 @@ namespace PrintControl.Entity
 		String Uda08{ get; set; }
 		String Uda09{ get; set; }
 		String Uda10{ get; set; }
+        /// <summary>
+        /// QRcodesize is the only numeric layout value here.
+        /// </summary>
         String QRcodecontent { get; set; }
         Int32 QRcodesize { get; set; }
 	}
