@@ -3,7 +3,6 @@ using PrintControl.BO;
 using PrintControl.Common.DataStructure;
 using PrintControl.Dal;
 using PrintControl.Entity;
-using PrintControl.Dal.Dal;
 
 namespace PrintControl.Business
 {

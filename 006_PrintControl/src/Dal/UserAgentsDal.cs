@@ -1,4 +1,4 @@
-namespace PrintControl.Dal.Dal
+namespace PrintControl.Dal
 {
     using System;
     using System.Collections.Generic;
