@@ -1393,57 +1393,57 @@ namespace PrintControl.Business
             ConfigFunctionEntity userConfigFunction = ConfigsBLL.GetConfigFunctionByUserID(user.UserID);
             ConfigFunctionEntity printerConfigFunction = ConfigsBLL.GetConfigFunctionByPrinterID(printer.PrinterID);
 
-            decimal feePerPage,
-                colorDefaultFee,
-                grayDefaultFee,
-                colorDefaultFee100,
-                colorDefaultFee200,
-                colorDefaultFee300,
-                grayDefaultFee100,
-                grayDefaultFee200,
-                grayDefaultFee300,
-                grayDefaultFee400,
-                grayDefaultFee500,
-                grayDefaultFee600,
-                grayDefaultFee700;
-            bool isDefault;
+            decimal colorUnitCost,
+                monoUnitCost,
+                paperUnitCost,
+                scanUnitCost,
+                faxRUnitCost,
+                faxSUnitCost,
+                printGrayUnitCost,
+                printColorUnitCost,
+                copyGrayUnitCost,
+                copyColorUnitCost,
+                scanGrayUnitCost,
+                scanColorUnitCost,
+                duplexDown;
+            bool isPercent;
 
 
             ServersEntity server = ServersBLL.GetServerByServerID(printer.ServerID);
             CostBLL.GetUnitCost(printer, server,
                 "A4",
-                out feePerPage,
-                out colorDefaultFee,
-                out grayDefaultFee,
-                out colorDefaultFee100,
-                out colorDefaultFee200,
-                out colorDefaultFee300,
-                out grayDefaultFee100,
-                out grayDefaultFee200,
-                out grayDefaultFee300,
-                out grayDefaultFee400,
-                out grayDefaultFee500,
-                out grayDefaultFee600,
-                out grayDefaultFee700,
-                out isDefault);
+                out colorUnitCost,
+                out monoUnitCost,
+                out paperUnitCost,
+                out scanUnitCost,
+                out faxRUnitCost,
+                out faxSUnitCost,
+                out printGrayUnitCost,
+                out printColorUnitCost,
+                out copyGrayUnitCost,
+                out copyColorUnitCost,
+                out scanGrayUnitCost,
+                out scanColorUnitCost,
+                out duplexDown,
+                out isPercent);
 
 
 
             bool isUnlimited = true;
             //set unlimited for singleQuota 
-            decimal singleQuota = grayDefaultFee100;
-            if (grayDefaultFee200 < singleQuota)
+            decimal singleQuota = printGrayUnitCost;
+            if (printColorUnitCost < singleQuota)
             {
-                singleQuota = grayDefaultFee200;
+                singleQuota = printColorUnitCost;
             }
-            if (grayDefaultFee300 < singleQuota)
+            if (copyGrayUnitCost < singleQuota)
             {
-                singleQuota = grayDefaultFee300;
+                singleQuota = copyGrayUnitCost;
             }
 
-            if (grayDefaultFee400 < singleQuota)
+            if (copyColorUnitCost < singleQuota)
             {
-                singleQuota = grayDefaultFee400;
+                singleQuota = copyColorUnitCost;
             }
 
 
@@ -2390,57 +2390,57 @@ namespace PrintControl.Business
                 ConfigFunctionEntity userConfigFunction = ConfigsBLL.GetConfigFunctionByUserID(user.UserID);
                 ConfigFunctionEntity printerConfigFunction = ConfigsBLL.GetConfigFunctionByPrinterID(printer.PrinterID);
 
-                decimal feePerPage,
-                    colorDefaultFee,
-                    grayDefaultFee,
-                    colorDefaultFee100,
-                    colorDefaultFee200,
-                    colorDefaultFee300,
-                    grayDefaultFee100,
-                    grayDefaultFee200,
-                    grayDefaultFee300,
-                    grayDefaultFee400,
-                    grayDefaultFee500,
-                    grayDefaultFee600,
-                    grayDefaultFee700;
-                bool isDefault;
+                decimal colorUnitCost,
+                    monoUnitCost,
+                    paperUnitCost,
+                    scanUnitCost,
+                    faxRUnitCost,
+                    faxSUnitCost,
+                    printGrayUnitCost,
+                    printColorUnitCost,
+                    copyGrayUnitCost,
+                    copyColorUnitCost,
+                    scanGrayUnitCost,
+                    scanColorUnitCost,
+                    duplexDown;
+                bool isPercent;
 
 
                 ServersEntity server = ServersBLL.GetServerByServerID(printer.ServerID);
                 CostBLL.GetUnitCost(printer, server,
                     "A4",
-                    out feePerPage,
-                    out colorDefaultFee,
-                    out grayDefaultFee,
-                    out colorDefaultFee100,
-                    out colorDefaultFee200,
-                    out colorDefaultFee300,
-                    out grayDefaultFee100,
-                    out grayDefaultFee200,
-                    out grayDefaultFee300,
-                    out grayDefaultFee400,
-                    out grayDefaultFee500,
-                    out grayDefaultFee600,
-                    out grayDefaultFee700,
-                    out isDefault);
+                    out colorUnitCost,
+                    out monoUnitCost,
+                    out paperUnitCost,
+                    out scanUnitCost,
+                    out faxRUnitCost,
+                    out faxSUnitCost,
+                    out printGrayUnitCost,
+                    out printColorUnitCost,
+                    out copyGrayUnitCost,
+                    out copyColorUnitCost,
+                    out scanGrayUnitCost,
+                    out scanColorUnitCost,
+                    out duplexDown,
+                    out isPercent);
 
 
 
                 bool isUnlimited = true;
                 //set unlimited for singleQuota 
-                decimal singleQuota = grayDefaultFee100;
-                if (grayDefaultFee200 < singleQuota)
+                decimal singleQuota = printGrayUnitCost;
+                if (printColorUnitCost < singleQuota)
                 {
-                    singleQuota = grayDefaultFee200;
+                    singleQuota = printColorUnitCost;
                 }
-                if (grayDefaultFee300 < singleQuota)
+                if (copyGrayUnitCost < singleQuota)
                 {
-                    singleQuota = grayDefaultFee300;
+                    singleQuota = copyGrayUnitCost;
                 }
 
-                if (grayDefaultFee400 < singleQuota)
+                if (copyColorUnitCost < singleQuota)
                 {
-                    singleQuota = grayDefaultFee400;
+                    singleQuota = copyColorUnitCost;
                 }
 
 

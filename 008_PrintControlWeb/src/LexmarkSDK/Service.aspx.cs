@@ -245,14 +245,14 @@ namespace PrintControl.Web.LexmarkSDK
 
             ColorMode colorMode = color == "C" ? ColorMode.Color : ColorMode.Mono;
             decimal priceColor, priceMono;
-            decimal price3, price4, price5, price6, price7, price8, price9, price10, price11, price12, price13;
-            bool matchRule = false;
+            decimal paperUnitCost, scanUnitCost, faxRUnitCost, faxSUnitCost, printGrayUnitCost, printColorUnitCost, copyGrayUnitCost, copyColorUnitCost, scanGrayUnitCost, scanColorUnitCost, duplexDown;
+            bool isPercent = false;
             CostBLL.GetUnitCost(printer, server, "A4",
-                                     out priceColor, out priceMono, out price3,
-                                     out price4, out price5, out price6,
-                                     out price7, out price8, out price9,
-                                     out price10, out price11, out price12, out price13,
-                                     out matchRule);
+                                     out priceColor, out priceMono, out paperUnitCost,
+                                     out scanUnitCost, out faxRUnitCost, out faxSUnitCost,
+                                     out printGrayUnitCost, out printColorUnitCost, out copyGrayUnitCost,
+                                     out copyColorUnitCost, out scanGrayUnitCost, out scanColorUnitCost, out duplexDown,
+                                     out isPercent);
 
             decimal unitCost = colorMode == ColorMode.Color ? priceColor : priceMono;
 
