@@ -39,17 +39,17 @@ namespace PrintControl.Business
             {
                 // The parser assembly is loaded from the install path on every call.
                 string dllPath = Utility.GetInstallPath() + "/Avalon/bin/PrintControl.CardIdParser.dll";
-                Assembly ass = Assembly.LoadFrom(dllPath);
+                Assembly assembly = Assembly.LoadFrom(dllPath);
 
-                Type _type = ass.GetType(parserClass);
+                Type _type = assembly.GetType(parserClass);
                 // Creates the parser with its parameterless constructor; the class must exist in
                 // that assembly or GetType returns null and the catch handles it.
-                Object _clazz = _type.InvokeMember(null, BindingFlags.DeclaredOnly |
+                Object parser = _type.InvokeMember(null, BindingFlags.DeclaredOnly |
                                                       BindingFlags.Public | BindingFlags.NonPublic |
                                                       BindingFlags.Instance | BindingFlags.CreateInstance, null, null, null);
                 // The parser must expose a public instance ParseCardId(long) returning string.
-                parsedId = (string)_type.InvokeMember("ParseCardId", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, _clazz, new object[] { originalId });
-                paserDescription = (string)_type.InvokeMember("Description", BindingFlags.GetProperty, null, _clazz, null);
+                parsedId = (string)_type.InvokeMember("ParseCardId", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, parser, new object[] { originalId });
+                paserDescription = (string)_type.InvokeMember("Description", BindingFlags.GetProperty, null, parser, null);
             }
             catch
             {

@@ -929,27 +929,27 @@ namespace PrintControl.Entity
 	
 	#endregion
 	
-	#region SuppliesInfontityCollection
+	#region SuppliesInfoEntityCollection
 	/// <summary>
 	/// Represents a collection of 'SuppliesInfoEntity' objects.
 	/// </summary> 
 	[System.Serializable]
-	public class SuppliesInfontityCollection:ISuppliesInfoEntityCollection
+	public class SuppliesInfoEntityCollection:ISuppliesInfoEntityCollection
 	{
 		#region Constructors
 		/// <summary>
-		/// Creates a new instance of the <see cref="SuppliesInfontityCollection"/> class.
+		/// Creates a new instance of the <see cref="SuppliesInfoEntityCollection"/> class.
 		/// This is the default Constructor.
 		/// </summary>
-		public SuppliesInfontityCollection()
+		public SuppliesInfoEntityCollection()
 		{
 			_arrayInternal = new System.Collections.Generic.List<SuppliesInfoEntity>();
 		}
 		/// <summary>
-		/// Creates a new instance of the <see cref="SuppliesInfontityCollection"/> class.
+		/// Creates a new instance of the <see cref="SuppliesInfoEntityCollection"/> class.
 		/// Creates a new instance using an existing IList<SuppliesInfoEntity> collection
 		/// </summary>
-		public SuppliesInfontityCollection(System.Collections.Generic.IList<SuppliesInfoEntity> pSource)
+		public SuppliesInfoEntityCollection(System.Collections.Generic.IList<SuppliesInfoEntity> pSource)
 		{
 			// The source list is wrapped by reference. A null source becomes an empty list.
 			_arrayInternal = pSource;
@@ -1023,7 +1023,7 @@ namespace PrintControl.Entity
 		#endregion
 		#region Public Methods
 		/// <summary>
-		/// Adds an element into the end of the <see cref="SuppliesInfontityCollection"/> collection.
+		/// Adds an element into the end of the <see cref="SuppliesInfoEntityCollection"/> collection.
 		/// </summary>
 		/// <param name="pSuppliesInfoEntity">the object to add.</param>
 		public void Add(SuppliesInfoEntity pSuppliesInfoEntity)

@@ -60,7 +60,7 @@ namespace PrintControl.Web
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            string symbol = Session["LoginUser"].ToString();
+            string loginUser = Session["LoginUser"].ToString();
             bool isSysAdmin = (bool)Session["IsSysAdmin"];
             ProductInfo productInfo = Session["ProductInfo"] as ProductInfo ;
             RightsInfo rightsInfo = Session["RightsInfo"] as RightsInfo;
@@ -88,7 +88,7 @@ namespace PrintControl.Web
             }
 
             Page.Title = productInfo.PageTitle;
-            lblLoginUser.Text = symbol;
+            lblLoginUser.Text = loginUser;
 
             lng.Visible = productInfo.ProductName != "VelmeLiaPro";
 

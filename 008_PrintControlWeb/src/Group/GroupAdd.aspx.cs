@@ -75,8 +75,8 @@ namespace PrintControl.Web.Group
         {
             GroupsEntity newGroup = null;
 
-            bool isOption7Active = OptionBLL.EnableMultipleGroup();
-            if (isOption7Active)
+            bool isMultipleGroupEnabled = OptionBLL.EnableMultipleGroup();
+            if (isMultipleGroupEnabled)
             {
                 if (txtGroupName.Text.Contains("\\") || txtGroupName.Text.Contains("/"))
                 {

@@ -1244,7 +1244,7 @@ namespace PrintControl.Web.Printer
 
         private bool IsMFPPropertyValidate()
         {
-            bool isExistEmpty = true;
+            bool isValid = true;
             string printerIp = txtPrinterIP.Text.Trim();
             if (CanDisplayTopAccessToken())
             {
@@ -1252,18 +1252,18 @@ namespace PrintControl.Web.Printer
                 string pwd = txtTopAccessPassword.Text.Trim();
                 if (string.IsNullOrEmpty(printerIp))
                 {
-                    isExistEmpty = false;
+                    isValid = false;
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "warning", string.Format("alert('{0}');", Resources.Printer.Printer_Msg_EmptyIP), true);
                 }
                 if (string.IsNullOrEmpty(userName))
                 {
-                    isExistEmpty = false;
+                    isValid = false;
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "warning", string.Format("alert('{0}');", Resources.Printer.Printer_Msg_EmptyTopAccessUserName), true);
                     txtTopAccessUser.Focus();
                 }
                 if (string.IsNullOrEmpty(pwd))
                 {
-                    isExistEmpty = false;
+                    isValid = false;
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "warning", string.Format("alert('{0}');", Resources.Printer.Printer_Msg_EmptyTopAccessPassword), true);
                     txtTopAccessPassword.Focus();
                 }
@@ -1273,17 +1273,17 @@ namespace PrintControl.Web.Printer
                 string kmPwd = txtKMPassword.Text.Trim();
                 if (string.IsNullOrEmpty(kmPwd))
                 {
-                    isExistEmpty = false;
+                    isValid = false;
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "warning", string.Format("alert('{0}');", Resources.Printer.Printer_Msg_EmptyTopAccessPassword), true);
                     txtKMPassword.Focus();
                 }
             }
             else
             {
-                isExistEmpty = true;
+                isValid = true;
             }
 
-            return isExistEmpty;
+            return isValid;
         }
 
         private string getToshibaName(string ip, string port, string loginName, string password)
@@ -1507,17 +1507,17 @@ namespace PrintControl.Web.Printer
                 List<KonicaMinolta.SetupResultInfo> kmAttention = new List<KonicaMinolta.SetupResultInfo>();
                 kmAttention = km.DeleteApplications();
                 kmAttention.AddRange(km.SetApplications());
-                bool hasError = true;
+                bool allSucceeded = true;
                 StringBuilder strb = new StringBuilder();
                 foreach (var item in kmAttention)
                 {
                     strb.Append(string.Format("\\n{0},\\t{1}", ((KonicaMinolta.SetupFunction)item.FunctionName).ToString(), ((KonicaMinolta.SetupResult)item.Result).ToString()));
                     if (item.Result == KonicaMinolta.SetupResult.Failure)
                     {
-                        hasError = false;
+                        allSucceeded = false;
                     }
                 }
-                ScriptManager.RegisterStartupScript(this, this.GetType(), hasError == true ? "Success" : "Error", string.Format("alert('{0}');", hasError == true ? Resources.Printer.Printer_Msg_KMRegistSuccess : Resources.Printer.Printer_Msg_KMRegistFailed + strb.ToString()), true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), allSucceeded == true ? "Success" : "Error", string.Format("alert('{0}');", allSucceeded == true ? Resources.Printer.Printer_Msg_KMRegistSuccess : Resources.Printer.Printer_Msg_KMRegistFailed + strb.ToString()), true);
 
                 //restart KM service to apply configure
                 string output;

@@ -79,7 +79,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             #region Init
             if (ProductInfo.RegInfo == null || ProductInfo.RegInfo.IsPrinterStatus != "Y")
                 return;
-            PrinterInforHelper pf = new PrinterInforHelper();
+            PrinterInforHelper printerInfo = new PrinterInforHelper();
             List<PrinterWithServerInfo> _psinfoLst = PrintersBLL.GetPrintersWithServer();
             string sPrinterIp = txtPrinterIp.Text;
             if (!string.IsNullOrEmpty(sPrinterIp))
@@ -168,14 +168,14 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     dr["PtrModel"] = "正在加载中...";
                     dr["PtrDeviceStatus"] = "正在加载中...";
                     //根据打印机状态筛选
-                    string dss = ddlDeviceState.SelectedItem.Text;
+                    string deviceStateFilter = ddlDeviceState.SelectedItem.Text;
                     // A live SNMP status query is made only when a status filter is chosen, so an
                     // unfiltered list avoids one network round trip per printer.
-                    if (!string.IsNullOrEmpty(dss))
+                    if (!string.IsNullOrEmpty(deviceStateFilter))
                     {
                         // 2 to 5 map to Running, Warning, Testing and Closed; every other value,
                         // including a failed read, counts as Unknown.
-                        int PrinterStatus = pf.getOidValueIntBySNMP(collectInfo.PrinterIp, "1.3.6.1.2.1.25.3.2.1.5.1");
+                        int PrinterStatus = printerInfo.getOidValueIntBySNMP(collectInfo.PrinterIp, "1.3.6.1.2.1.25.3.2.1.5.1");
                         string getPrinterStatus;
                         switch (PrinterStatus)
                         {
@@ -197,7 +197,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         }
                         // Comparison is against the localized resource text, so the drop-down item
                         // text must match these resources exactly.
-                        if (getPrinterStatus != dss) continue;
+                        if (getPrinterStatus != deviceStateFilter) continue;
                     }
                     dr["PtrIsColorful"] = "正在加载中...";
 
@@ -209,12 +209,12 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     DateTime endTime = startTime.AddMonths(1).AddSeconds(-1);
 
                     // 统计打印量:月
-                    int ph = MonitoredPrintersBLL.GetPrintCount(collectInfo.PrinterIp, startTime, endTime);
-                    dr["PtrColorTotalCount"] = ph;
+                    int printCount = MonitoredPrintersBLL.GetPrintCount(collectInfo.PrinterIp, startTime, endTime);
+                    dr["PtrColorTotalCount"] = printCount;
 
                     // 统计报警量:月
-                    int pj = MonitoredPrintersBLL.GetCritiacalCount(collectInfo.PrinterIp, startTime, endTime);
-                    dr["PtrColorPrintCount"] = pj;
+                    int criticalCount = MonitoredPrintersBLL.GetCritiacalCount(collectInfo.PrinterIp, startTime, endTime);
+                    dr["PtrColorPrintCount"] = criticalCount;
 
                     // 统计报警时间:月
                     int pl = MonitoredPrintersBLL.GetAlertTime(collectInfo.PrinterIp, startTime, endTime);
@@ -226,28 +226,28 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     dr["PtrColorCopyCount"] = ts.ToString();
 
                     // 报警率
-                    if (ph <= 0 || pj <= 0)
+                    if (printCount <= 0 || criticalCount <= 0)
                     {
                         dr["PtrDuplexCount"] = "0.00%";
                     }
                     else
                     {
-                        double noRate = Convert.ToDouble(pj) / Convert.ToDouble(ph);
+                        double noRate = Convert.ToDouble(criticalCount) / Convert.ToDouble(printCount);
                         // The % format multiplies by 100: 3 alerts over 200 prints gives 1.50%.
                         dr["PtrDuplexCount"] = string.Format("{0:0.00%}", noRate);
                     }
 
                     // 利用率
-                    int pm = MonitoredPrintersBLL.GetDuplexCount(collectInfo.PrinterIp, startTime, endTime);
+                    int duplexCount = MonitoredPrintersBLL.GetDuplexCount(collectInfo.PrinterIp, startTime, endTime);
                     // Duplex ratio is duplex count over print count, with the same zero guard: 50
                     // over 200 gives 25.00%.
-                    if (ph <= 0 || pm <= 0)
+                    if (printCount <= 0 || duplexCount <= 0)
                     {
                         dr["PtrDuplexRatio"] = "0.00%";
                     }
                     else
                     {
-                        double yesRate = Convert.ToDouble(pm) / Convert.ToDouble(ph);
+                        double yesRate = Convert.ToDouble(duplexCount) / Convert.ToDouble(printCount);
                         dr["PtrDuplexRatio"] = string.Format("{0:0.00%}", yesRate);
                     }
                     dataTable.Rows.Add(dr);
@@ -303,7 +303,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             sb.Append("<td>").Append(this.GetGlobalResourceObject("PrinterStatusMonitor", "UtilizationRatio").ToString()).Append("</td>");
             sb.Append("</tr>");
             
-            PrinterInforHelper pf = new PrinterInforHelper();
+            PrinterInforHelper printerInfo = new PrinterInforHelper();
 
             #region Init
             // Filters apply to a fresh load of the printer list for this request.
@@ -339,8 +339,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
 
                     // Unlike the grid, the export reads model and status by SNMP for every
                     // printer, so it takes longer with many devices.
-                    string PtrModel = pf.getOidValueStringBySNMP(collectInfo.PrinterIp, "1.3.6.1.2.1.25.3.2.1.3.1");
-                    int PrinterStatus = pf.getOidValueIntBySNMP(collectInfo.PrinterIp, "1.3.6.1.2.1.25.3.2.1.5.1");
+                    string PtrModel = printerInfo.getOidValueStringBySNMP(collectInfo.PrinterIp, "1.3.6.1.2.1.25.3.2.1.3.1");
+                    int PrinterStatus = printerInfo.getOidValueIntBySNMP(collectInfo.PrinterIp, "1.3.6.1.2.1.25.3.2.1.5.1");
                     string getPrinterStatus;
                     switch (PrinterStatus)
                     {
@@ -361,8 +361,8 @@ namespace PrintControl.Web.PrinterStatusMonitor
                             break;
                     }
                     //根据打印机状态筛选
-                    string dss = ddlDeviceState.SelectedItem.Text;
-                    if (!string.IsNullOrEmpty(dss) && getPrinterStatus != dss) continue;
+                    string deviceStateFilter = ddlDeviceState.SelectedItem.Text;
+                    if (!string.IsNullOrEmpty(deviceStateFilter) && getPrinterStatus != deviceStateFilter) continue;
 
                     sb.Append("<tr>");
                     sb.Append("<td>").Append(HttpUtility.HtmlEncode(PrinterName)).Append("</td>");
@@ -376,7 +376,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     List<string> lstPrinterActiveColors = new List<string>();
                     // Walks the colorant values; a printer is colour if any colorant other than
                     // "black" is reported, and Unknown when the walk returns null.
-                    lstPrinterActiveColors = pf.getWalkStringValue(collectInfo.PrinterIp, "1.3.6.1.2.1.43.12.1.1.4");
+                    lstPrinterActiveColors = printerInfo.getWalkStringValue(collectInfo.PrinterIp, "1.3.6.1.2.1.43.12.1.1.4");
                     if (lstPrinterActiveColors != null)
                     {
                         for (int i = 0; i < lstPrinterActiveColors.Count; i++)
@@ -408,35 +408,35 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     DateTime endTime = startTime.AddMonths(1).AddSeconds(-1);
 
                     // 统计打印量:月
-                    int ph = MonitoredPrintersBLL.GetPrintCount(collectInfo.PrinterIp, startTime, endTime);
-                    sb.Append("<td>").Append(ph.ToString()).Append("</td>");
+                    int printCount = MonitoredPrintersBLL.GetPrintCount(collectInfo.PrinterIp, startTime, endTime);
+                    sb.Append("<td>").Append(printCount.ToString()).Append("</td>");
                     // 统计报警量:月
-                    int pj = MonitoredPrintersBLL.GetCritiacalCount(collectInfo.PrinterIp, startTime, endTime);
-                    sb.Append("<td>").Append(pj.ToString()).Append("</td>");
+                    int criticalCount = MonitoredPrintersBLL.GetCritiacalCount(collectInfo.PrinterIp, startTime, endTime);
+                    sb.Append("<td>").Append(criticalCount.ToString()).Append("</td>");
                     // 统计报警时间:月
                     int pl = MonitoredPrintersBLL.GetAlertTime(collectInfo.PrinterIp, startTime, endTime);
                     long ticks = long.Parse(pl + "0000000");
                     TimeSpan ts = new TimeSpan(ticks);
                     sb.Append("<td>").Append(ts.ToString()).Append("</td>");
                     // 报警率
-                    if (ph <= 0 || pj <= 0)
+                    if (printCount <= 0 || criticalCount <= 0)
                     {
                         sb.Append("<td>").Append("0.00%").Append("</td>");
                     }
                     else
                     {
-                        double noRate = Convert.ToDouble(pj) / Convert.ToDouble(ph);
+                        double noRate = Convert.ToDouble(criticalCount) / Convert.ToDouble(printCount);
                         sb.Append("<td>").Append(string.Format("{0:0.00%}", noRate)).Append("</td>");
                     }
                     // 利用率
-                    int pm = MonitoredPrintersBLL.GetDuplexCount(collectInfo.PrinterIp, startTime, endTime);
-                    if (ph <= 0 || pm <= 0)
+                    int duplexCount = MonitoredPrintersBLL.GetDuplexCount(collectInfo.PrinterIp, startTime, endTime);
+                    if (printCount <= 0 || duplexCount <= 0)
                     {
                         sb.Append("<td>").Append("0.00%").Append("</td>");
                     }
                     else
                     {
-                        double yesRate = Convert.ToDouble(pm) / Convert.ToDouble(ph);
+                        double yesRate = Convert.ToDouble(duplexCount) / Convert.ToDouble(printCount);
                         sb.Append("<td>").Append(string.Format("{0:0.00%}", yesRate)).Append("</td>");
                     }
 

@@ -98,7 +98,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 return;
             }
 
-            PrinterInforHelper snp = new PrinterInforHelper();
+            PrinterInforHelper printerInfo = new PrinterInforHelper();
 
             var suppliesInfos = SuppliesInfoBLL.GetSuppliesInfos();
             var printerip = txtPrinterIp.Text;
@@ -112,25 +112,25 @@ namespace PrintControl.Web.PrinterStatusMonitor
             // ignoring case, is kept. If none matches, the list is emptied.
             if (!string.IsNullOrEmpty(printername))
             {
-                bool b = false;
+                bool found = false;
                 var matchedIps = new List<string>();
                 for (int i = 0; i < suppliesInfos.Count; i++)
                 {
-                    var devcies = snp.CheckNetworkStatus(suppliesInfos[i].PrinterIP);
-                    if (devcies)
+                    var isReachable = printerInfo.CheckNetworkStatus(suppliesInfos[i].PrinterIP);
+                    if (isReachable)
                     {
-                        var temple_id = snp.getOidValueStringBySNMP(suppliesInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
-                        if (temple_id.ToLower().Contains(printername.ToLower()))
+                        var printerModel = printerInfo.getOidValueStringBySNMP(suppliesInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
+                        if (printerModel.ToLower().Contains(printername.ToLower()))
                         {
                             // The matching printer is remembered; the list is filtered after the loop.
                             matchedIps.Add(suppliesInfos[i].PrinterIP);
-                            b = true;
+                            found = true;
                         }
                     }
 
                 }
                 suppliesInfos = suppliesInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!b)
+                if (!found)
                 {
                     suppliesInfos.Clear();
                 }
@@ -203,13 +203,13 @@ namespace PrintControl.Web.PrinterStatusMonitor
             dt.Columns.Add("PtrMarkerSuppliesLevelRatio");
             foreach (SuppliesInfoEntity sp in suppliesInfos)
             {
-                var devcies = snp.CheckNetworkStatus(sp.PrinterIP);
-                if (devcies)
+                var isReachable = printerInfo.CheckNetworkStatus(sp.PrinterIP);
+                if (isReachable)
                 {
                     DataRow dr = dt.NewRow();
 
-                    var temple_id = snp.getOidValueStringBySNMP(sp.PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
-                    dr["PtrModel"] = temple_id;
+                    var printerModel = printerInfo.getOidValueStringBySNMP(sp.PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
+                    dr["PtrModel"] = printerModel;
                     dr["ip"] = sp.PrinterIP;
                     // PtrMarkerSuppliesType codes 2 to 14 get their own resource text; 1 and any
                     // unlisted code fall to "Other".
@@ -358,7 +358,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
             sb.Append("<td>").Append(this.GetGlobalResourceObject("PrinterStatusMonitor", "SuppliesLevelRatio").ToString()).Append("</td>");
             sb.Append("</tr>");
 
-            PrinterInforHelper snp = new PrinterInforHelper();
+            PrinterInforHelper printerInfo = new PrinterInforHelper();
 
             var suppliesInfos = SuppliesInfoBLL.GetSuppliesInfos();
             var printerip = txtPrinterIp.Text;
@@ -370,24 +370,24 @@ namespace PrintControl.Web.PrinterStatusMonitor
             var printername = txtPrinterName.Text;
             if (!string.IsNullOrEmpty(printername))
             {
-                bool b = false;
+                bool found = false;
                 var matchedIps = new List<string>();
                 for (int i = 0; i < suppliesInfos.Count; i++)
                 {
-                    var devcies = snp.CheckNetworkStatus(suppliesInfos[i].PrinterIP);
-                    if (devcies)
+                    var isReachable = printerInfo.CheckNetworkStatus(suppliesInfos[i].PrinterIP);
+                    if (isReachable)
                     {
-                        var temple_id = snp.getOidValueStringBySNMP(suppliesInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
-                        if (temple_id.ToLower().Contains(printername.ToLower()))
+                        var printerModel = printerInfo.getOidValueStringBySNMP(suppliesInfos[i].PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
+                        if (printerModel.ToLower().Contains(printername.ToLower()))
                         {
                             matchedIps.Add(suppliesInfos[i].PrinterIP);
-                            b = true;
+                            found = true;
                         }
                     }
 
                 }
                 suppliesInfos = suppliesInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!b)
+                if (!found)
                 {
                     suppliesInfos.Clear();
                 }
@@ -397,10 +397,10 @@ namespace PrintControl.Web.PrinterStatusMonitor
             foreach (SuppliesInfoEntity sp in suppliesInfos)
             {
 
-                var devcies = snp.CheckNetworkStatus(sp.PrinterIP);
-                if (devcies)
+                var isReachable = printerInfo.CheckNetworkStatus(sp.PrinterIP);
+                if (isReachable)
                 {
-                    var temple_id = snp.getOidValueStringBySNMP(sp.PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
+                    var printerModel = printerInfo.getOidValueStringBySNMP(sp.PrinterIP, "1.3.6.1.2.1.25.3.2.1.3.1");
                     int templateStatus = sp.PtrMarkerSuppliesType;
                     string type;
                     switch (templateStatus)
@@ -456,7 +456,7 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     }
 
                     sb.Append("<tr>");
-                    sb.Append("<td>").Append(System.Web.HttpUtility.HtmlEncode(temple_id)).Append("</td>");
+                    sb.Append("<td>").Append(System.Web.HttpUtility.HtmlEncode(printerModel)).Append("</td>");
                     sb.Append("<td>").Append(System.Web.HttpUtility.HtmlEncode(sp.PrinterIP)).Append("</td>");
                     sb.Append("<td>").Append(type).Append("</td>");
                     sb.Append("<td>").Append(System.Web.HttpUtility.HtmlEncode(Description)).Append("</td>");
