@@ -190,7 +190,7 @@ namespace PrintControl.Common
                             // Hashtable.Add throws on a duplicate key, so this stays valid only
                             // while the request carries exactly one varbind. That single value
                             // becomes "DeviceStatus".
-                            ht.Add("DeviceStatus", result.Pdu.VbList[i].Value.ToString().ToString());
+                            ht.Add("DeviceStatus", result.Pdu.VbList[i].Value.ToString());
                         }
                         pdu.VbList.Clear();
                         Dictionary<string, string> lstTmp;

@@ -150,7 +150,7 @@ namespace PrintControl.Entity
 		}
 		public void Add(ConfigFileItemEntity pConfigFileItemEntity)
 		{
-			_arrayInternal.Add(( ConfigFileItemEntity) pConfigFileItemEntity);
+			_arrayInternal.Add(pConfigFileItemEntity);
 		}
 		public void Clear()
 		{

@@ -344,7 +344,7 @@ namespace PrintControl.Entity
 		}
 		public void Add(ConfigsEntity pConfigsEntity)
 		{
-			_arrayInternal.Add(( ConfigsEntity) pConfigsEntity);
+			_arrayInternal.Add(pConfigsEntity);
 		}
 		public void Clear()
 		{

@@ -357,7 +357,7 @@ namespace PrintControl.Entity
 		/// </summary>
 		public void Add(ProjectUsersEntity pProjectUsersEntity)
 		{
-			_arrayInternal.Add((ProjectUsersEntity) pProjectUsersEntity);
+			_arrayInternal.Add(pProjectUsersEntity);
 		}
         
 		/// <summary>

@@ -188,7 +188,7 @@ namespace PrintControl.Entity
 		/// </summary>
 		public void Add(SuppliesSettingEntity pSuppliesSettingEntity)
 		{
-			_arrayInternal.Add(( SuppliesSettingEntity) pSuppliesSettingEntity);
+			_arrayInternal.Add(pSuppliesSettingEntity);
 		}
         
 		/// <summary>

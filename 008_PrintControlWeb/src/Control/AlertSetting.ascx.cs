@@ -72,9 +72,9 @@ namespace PrintControl.Web.Control
             {
                 DataRow dr = dt.NewRow();
                 dr["temple_id"] = q.AlertCode.ToString();
-                string content = printerInfo.codeContent[int.Parse(q.AlertCode.ToString())];
+                string content = printerInfo.codeContent[q.AlertCode];
 
-                dr["alert_name1"] = GetGlobalResourceObject("PrinterStatusMonitor", "WarnMsg_" + printerInfo.codeContent[int.Parse(q.AlertCode.ToString())]).ToString();
+                dr["alert_name1"] = GetGlobalResourceObject("PrinterStatusMonitor", "WarnMsg_" + printerInfo.codeContent[q.AlertCode]).ToString();
 
                 if (!IsPostBack)
                 {
