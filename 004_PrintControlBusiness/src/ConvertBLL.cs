@@ -55,7 +55,7 @@ namespace PrintControl.Business
                 }
 
                 // 下载的完整的文件地址
-                String upperUrl = String.Format("http://{0}:{1}{2}?uid={3}&pwd={4}", printerServer, 8100,
+                String upperUrl = String.Format("http://{0}:{1}{2}?uid={3}&pwd={4}", printerServer, Constant.PortHttpService,
                     "/PrintCache/Spl/" + splFileName, entity.AdminName, entity.AdminPWD);
 
                 // 下载的文件名

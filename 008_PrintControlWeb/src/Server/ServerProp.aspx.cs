@@ -181,7 +181,7 @@ namespace PrintControl.Web.Server
             string postData = Utility.GetSerializerJson<HttpMsg>(requestMsg);
             HttpHelper helper = new HttpHelper()
             {
-                HttpUrl = string.Format("http://{0}:{1}/", server.ServerName, (string.IsNullOrEmpty(server.Uda04) ? "8100" : server.Uda04)),
+                HttpUrl = string.Format("http://{0}:{1}/", server.ServerName, (string.IsNullOrEmpty(server.Uda04) ? Constant.PortHttpService.ToString() : server.Uda04)),
                 Method = "POST",
                 Data = postData
             };
