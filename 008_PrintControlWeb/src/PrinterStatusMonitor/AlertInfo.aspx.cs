@@ -207,7 +207,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             string printerName = this.txtPrinterName.Text;
             if (!string.IsNullOrEmpty(printerName))
             {
-                bool isFind = false;
                 string tempPrinterName;
                 List<AlertInfoEntity> matched = new List<AlertInfoEntity>();
                 for (int i = 0; i < alertInfos.Count; i++)
@@ -219,14 +218,9 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     {
                         // The alert is collected and the scan goes on to the remaining alerts.
                         matched.Add(alertInfos[i]);
-                        isFind = true;
                     }
                 }
                 alertInfos = matched;
-                if (!isFind)
-                {
-                    alertInfos.Clear();
-                }
             }
             Type modelType = typeof(AlertInfoEntity);
             // SortColumn must be a property name of AlertInfoEntity, otherwise GetProperty returns
@@ -418,7 +412,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             string g_Name = this.txtPrinterName.Text;
             if (!string.IsNullOrEmpty(g_Name))
             {
-                bool isFind = false;
                 string tempPrinterName;
                 List<AlertInfoEntity> matched = new List<AlertInfoEntity>();
                 for (int i = 0; i < alertInfos.Count; i++)
@@ -427,14 +420,9 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     if (tempPrinterName.ToLower().Contains(g_Name.ToLower()))
                     {
                         matched.Add(alertInfos[i]);
-                        isFind = true;
                     }
                 }
                 alertInfos = matched;
-                if (!isFind)
-                {
-                    alertInfos.Clear();
-                }
             }
             // The export uses the unsorted list, so its row order can differ from the grid's.
             foreach (AlertInfoEntity alertInfo in alertInfos)

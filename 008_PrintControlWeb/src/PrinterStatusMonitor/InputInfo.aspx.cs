@@ -121,7 +121,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             {
                 // Each record costs one SNMP query. Every printer whose model matches is kept,
                 // along with all of that printer's trays.
-                bool isFinddedPrinter = false;
                 HashSet<string> matchedIps = new HashSet<string>();
                 for (int i = 0; i < inputInfos.Count; i++)
                 {
@@ -130,15 +129,9 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     {
                         // The matching printer is remembered; the list is filtered after the loop.
                         matchedIps.Add(inputInfos[i].PrinterIP);
-                        isFinddedPrinter = true;
                     }
                 }
                 inputInfos = inputInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!isFinddedPrinter)
-                {
-                    //没有找到，直接清空Table中的数据
-                    inputInfos.Clear();
-                }
             }
             //排序操作
             var type = typeof(InputInfoEntity);
@@ -342,7 +335,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             string strPrinterName = txtPrinterName.Text;
             if (!string.IsNullOrEmpty(strPrinterName))//按打印机型号搜索的情况
             {
-                bool isFinddedPrinter = false;
                 HashSet<string> matchedIps = new HashSet<string>();
                 for (int i = 0; i < inputInfos.Count; i++)
                 {
@@ -350,15 +342,9 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     if (PrinterModel.ToLower().Contains(strPrinterName.ToLower()))
                     {
                         matchedIps.Add(inputInfos[i].PrinterIP);
-                        isFinddedPrinter = true;
                     }
                 }
                 inputInfos = inputInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!isFinddedPrinter)
-                {
-                    //没有找到，直接清空Table中的数据
-                    inputInfos.Clear();
-                }
             }
             foreach (var inputInfo in inputInfos)
             {

@@ -166,7 +166,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             {
                 // Model filtering reads each printer's model over SNMP; offline printers are
                 // skipped and cannot match.
-                bool isEnd = false;
                 var matchedIps = new List<string>();
 
                 for (int i = 0; i < printCountInfos.Count; i++)
@@ -182,19 +181,12 @@ namespace PrintControl.Web.PrinterStatusMonitor
                             // filtered after the loop.
                             matchedIps.Add(printCountInfos[i].PrinterIP);
 
-                            isEnd = true;
                         }
                     }
                 }
-                printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-
-                // If nothing matched, the list is cleared, so the grid shows its empty-data view
+                // If nothing matched, the list ends up empty, so the grid shows its empty-data view
                 // instead of unfiltered rows.
-                if (!isEnd)
-                {
-                    //所有选择的IP上线并循环结束，没有找到对应的打印机型号，则执行清空操作
-                    printCountInfos.Clear();
-                }
+                printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
             }
 
             #region 自定义属性名称排序
@@ -367,7 +359,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             string printerName = txtPrinterName.Text;
             if (!string.IsNullOrEmpty(printerName))
             {
-                bool isEnd = false;
                 var matchedIps = new List<string>();
 
                 for (int i = 0; i < printCountInfos.Count; i++)
@@ -381,17 +372,11 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         {
                             matchedIps.Add(printCountInfos[i].PrinterIP);
 
-                            isEnd = true;
                         }
                     }
                 }
                 printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
 
-                if (!isEnd)
-                {
-                    //所有选择的IP上线并循环结束，没有找到对应的打印机型号，则执行清空操作
-                    printCountInfos.Clear();
-                }
             }
 
             foreach (PrintCountInfoEntity data in printCountInfos)

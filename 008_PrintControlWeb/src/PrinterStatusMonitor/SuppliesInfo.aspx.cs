@@ -112,7 +112,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             // ignoring case, is kept. If none matches, the list is emptied.
             if (!string.IsNullOrEmpty(printername))
             {
-                bool found = false;
                 var matchedIps = new List<string>();
                 for (int i = 0; i < suppliesInfos.Count; i++)
                 {
@@ -124,16 +123,11 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         {
                             // The matching printer is remembered; the list is filtered after the loop.
                             matchedIps.Add(suppliesInfos[i].PrinterIP);
-                            found = true;
                         }
                     }
 
                 }
                 suppliesInfos = suppliesInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!found)
-                {
-                    suppliesInfos.Clear();
-                }
 
             }
             var modelType = typeof(SuppliesInfoEntity);
@@ -370,7 +364,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
             var printername = txtPrinterName.Text;
             if (!string.IsNullOrEmpty(printername))
             {
-                bool found = false;
                 var matchedIps = new List<string>();
                 for (int i = 0; i < suppliesInfos.Count; i++)
                 {
@@ -381,16 +374,11 @@ namespace PrintControl.Web.PrinterStatusMonitor
                         if (printerModel.ToLower().Contains(printername.ToLower()))
                         {
                             matchedIps.Add(suppliesInfos[i].PrinterIP);
-                            found = true;
                         }
                     }
 
                 }
                 suppliesInfos = suppliesInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!found)
-                {
-                    suppliesInfos.Clear();
-                }
 
             }
 

@@ -144,7 +144,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
                 // The model filter keeps every reachable printer whose model contains the
                 // text, ignoring case. If none match, or none answer on the network, the list is
                 // emptied, so the grid shows no rows.
-                bool flag = false;
                 var matchedIps = new List<string>();
                 for (int i = 0; i < printCountInfos.Count; i++)
                 {
@@ -160,15 +159,10 @@ namespace PrintControl.Web.PrinterStatusMonitor
                             // The address of every matching printer is collected, and rows for
                             // all of them are kept after the loop.
                             matchedIps.Add(printCountInfos[i].PrinterIP);
-                            flag = true;
                         }
                     }
                 }
                 printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                if (!flag)
-                {
-                    printCountInfos.Clear();
-                }
             }
 
             Type type = typeof(PrintCountInfoEntity);
@@ -335,7 +329,6 @@ namespace PrintControl.Web.PrinterStatusMonitor
                     var printerName = this.txtPrinterName.Text;
                     if (!string.IsNullOrEmpty(printerName))
                     {
-                        bool flag = false;
                         var matchedIps = new List<string>();
                         for (int i = 0; i < printCountInfos.Count; i++)
                         {
@@ -346,15 +339,10 @@ namespace PrintControl.Web.PrinterStatusMonitor
                                 if (printerModel.ToLower().Contains(printerName.ToLower()))
                                 {
                                     matchedIps.Add(printCountInfos[i].PrinterIP);
-                                    flag = true;
                                 }
                             }
                         }
                         printCountInfos = printCountInfos.Where(q => matchedIps.Contains(q.PrinterIP)).ToList();
-                        if (!flag)
-                        {
-                            printCountInfos.Clear();
-                        }
                     }
 
                     foreach (var item in printCountInfos)
