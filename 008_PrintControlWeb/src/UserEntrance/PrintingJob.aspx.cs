@@ -13,30 +13,29 @@ namespace PrintControl.Web.UserEntrance
     {
         private List<string> BoundQueueIds
         {
-            get
-            {
-                List<string> ids = ViewState["QueueIds"] as List<string>;
-                if (ids == null)
-                {
-                    ids = new List<string>();
-                    ViewState["QueueIds"] = ids;
-                }
-                return ids;
-            }
+            get { return ViewStateList("QueueIds"); }
         }
 
+        /// <summary>
+        /// The content files (name|printer) of the rows bound on this page, the only ones it downloads.
+        /// </summary>
         private List<string> ContentKeys
         {
-            get
+            get { return ViewStateList("ContentKeys"); }
+        }
+
+        /// <summary>
+        /// The list kept in ViewState under the key, created empty the first time.
+        /// </summary>
+        private List<string> ViewStateList(string key)
+        {
+            List<string> items = ViewState[key] as List<string>;
+            if (items == null)
             {
-                List<string> keys = ViewState["ContentKeys"] as List<string>;
-                if (keys == null)
-                {
-                    keys = new List<string>();
-                    ViewState["ContentKeys"] = keys;
-                }
-                return keys;
+                items = new List<string>();
+                ViewState[key] = items;
             }
+            return items;
         }
 
         protected void Page_Load(object sender, EventArgs e)
