@@ -115,7 +115,11 @@ namespace PrintControl.Web.Log
             //判断是否显示
             if (OptionBLL.ReportIsFullName())
             {
-                var l = list.Select(p => p.USER_NAME = UsersBLL.GetUserByID(p.USERID) != null ? UsersBLL.GetUserByID(p.USERID).UserFullName : p.USER_NAME).ToList();
+                var l = list.Select(p =>
+                {
+                    var user = UsersBLL.GetUserByID(p.USERID);
+                    return p.USER_NAME = user != null ? user.UserFullName : p.USER_NAME;
+                }).ToList();
             }
             gvAudits.DataSource = list.Where(q => q.USER_NAME.ToUpper().Contains(txtUser.Text.ToUpper()) && q.COMPUTER.ToUpper().Contains(txtComputer.Text.ToUpper()) && q.PRINTER_NAME.ToUpper().Contains(txtPrinter.Text.ToUpper())).ToList();
 
