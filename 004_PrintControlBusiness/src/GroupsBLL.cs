@@ -69,7 +69,10 @@ namespace PrintControl.Business
             while (!string.IsNullOrEmpty(pgroup.Uda01) && pgroup.Uda01 != "0")
             {
                 var next = GetGroupByID(int.Parse(pgroup.Uda01));
-                if (next == null) { break; }
+                if (next == null)
+                {
+                    break;
+                }
                 groups.Add(pgroup);
                 pgroup = next;
             }

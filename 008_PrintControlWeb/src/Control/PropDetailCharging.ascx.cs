@@ -283,7 +283,14 @@ namespace PrintControl.Web.Control
             else
             {
                 radioSimple.Enabled = radioAdv.Enabled = true;
-                if (radioSimple.Checked) EnableSimple(); else DisableSimple();
+                if (radioSimple.Checked)
+                {
+                    EnableSimple();
+                }
+                else
+                {
+                    DisableSimple();
+                }
             }
         }
 

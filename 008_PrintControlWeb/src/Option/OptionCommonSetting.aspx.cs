@@ -51,7 +51,6 @@ namespace PrintControl.Web.Option
                     txtFtpServerIP.Text = settingFTPServer.F1;
                     txtUserName.Text = settingFTPServer.F2;
                     txtPwd.Text = string.Empty;
-                    txtPwd.Attributes.Remove("value");
                 }
             }
         }
