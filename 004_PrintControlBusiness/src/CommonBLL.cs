@@ -1280,7 +1280,7 @@ namespace PrintControl.Business
             if (configQuota.QuotaType != "U" && totalCost > 0)
             {
                 //Now check balance will be incorrect if user print simply and quickly.
-                while(UserInUse.Exists(user.UserName))
+                while(!UserInUse.TryAdd(user.UserName))
                 {
                     Thread.Sleep(100);
                 }

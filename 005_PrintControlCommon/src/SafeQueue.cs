@@ -10,13 +10,18 @@ namespace PrintControl.Common
         private readonly List<T> items = new List<T>();
 
         /// <summary>
-        /// True when the item is in the queue
+        /// Puts the item in the queue; false when it is there already
         /// </summary>
-        public bool Exists(T item)
+        public bool TryAdd(T item)
         {
             lock (items)
             {
-                return items.Contains(item);
+                if (items.Contains(item))
+                {
+                    return false;
+                }
+                items.Add(item);
+                return true;
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using PrintControl.BO;
 using PrintControl.Business;
 using PrintControl.Common;
@@ -97,6 +98,30 @@ namespace PrintControl.Tests
             Dal.SaveEntity(quota);
             Assert.Equal("WP", Check(NewJob(server, printer, user), out desc));
             Assert.Equal("SUCCESS", desc);
+        }
+
+        [Fact]
+        public void TwoJobsOfAUserAtOnceAreCheckedAgainstTheBalanceOneAfterTheOther()
+        {
+            ServersEntity server = NewServer();
+            PrintersEntity printer = NewPrinter(server, NewFeeConfig("%", 20));
+            UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
+            int quotaConfigID = NewConfig("U");
+            Dal.InsertEntity(new ConfigQuotaEntity { ConfigID = quotaConfigID, QuotaType = "M", QuotaValue = 2, AllowOver = "N", OverType = "", MaxOver = 1 });
+            user.ConfigID = quotaConfigID;
+            user.CurrentQuota = 2;
+            UsersBLL.UpdateUser(user);
+
+            // Each job costs 1.55: the balance of 2 pays for one of them, whichever comes first.
+            var results = new string[2];
+            Thread[] checks = Enumerable.Range(0, 2).Select(i => new Thread(() =>
+            {
+                string desc;
+                results[i] = Check(NewJob(server, printer, user), out desc);
+            })).ToArray();
+            Array.ForEach(checks, t => t.Start());
+            Array.ForEach(checks, t => t.Join());
+            Assert.Equal(new[] { "DEL", "WP" }, results.OrderBy(r => r).ToArray());
         }
 
         [Fact]
