@@ -1315,9 +1315,8 @@ namespace PrintControl.Business
                 GroupsEntity groupsEntity = GroupsBLL.GetGroupByID(usersEntity.GroupID);
                 int totalPages = printQueue.TOTAL_PAGES;
                 int copies = printQueue.COPIES;
-                // int.Parse throws on an empty or non-numeric Uda06. The catch below then drops
-                // the whole entry, so no log is written.
-                int colorPages = int.Parse(printQueue.Uda06);
+                // Uda06 holds the color page count. An empty value means 0, as in SavePrintLog.
+                int colorPages = string.IsNullOrEmpty(printQueue.Uda06) ? 0 : int.Parse(printQueue.Uda06);
                 int monoPages = totalPages - colorPages;
                 DateTime submitTime = printQueue.SUBMIT_TIME;
 
@@ -1350,9 +1349,9 @@ namespace PrintControl.Business
                      printQueue.AUDIT_NOTES, printQueue.QUEUE_ID, submitTime, printQueue.DOCUMENT_TITLE,
                      printQueue.COMPUTER, printQueue.CLIENT_IP, strDataType, null, false, auditUser, auditIp);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                log.Error("SavePrintLogByManualDelete error! ", ex);
             }
         }
 

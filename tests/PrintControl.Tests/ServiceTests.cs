@@ -432,8 +432,14 @@ namespace PrintControl.Tests
             Assert.Contains(listed, j => j.StartsWith("QUEUE_ID:" + printed + ",DOCUMENT_TITLE:s17lexprint.pdf,COLOR:M,COPIES:1,PAPER_SIZE:A4,TOTAL_PAGES:2,SUBMIT_TIME:"));
             Assert.Contains(listed, j => j.StartsWith("QUEUE_ID:" + denied + ",DOCUMENT_TITLE:s17lexdeny,"));
 
+            // A held row without its colour count (Uda06), as other writers of the queue leave it, is logged as denied too.
+            PrintQueueEntity held = PrintQueueBLL.GetPrintQueueByID(denied);
+            held.Uda06 = string.Empty;
+            PrintQueueBLL.UpdatePrintQueue(held);
+
             Assert.Equal(string.Empty, Lexmark("printDocs", "userName", user.UserName, "JOBIDS", printed + ","));
             Assert.Equal(string.Empty, Lexmark("denyDocs", "userName", user.UserName, "JOBIDS", denied));
+            Assert.Equal("D", PrintLogsBLL.GetPrintLogs(DateTime.Today, DateTime.Now.AddMinutes(1)).Single(l => l.FunctionGuid == denied).Status);
             Assert.Null(PrintQueueBLL.GetPrintQueueByID(printed));
             Assert.Null(PrintQueueBLL.GetPrintQueueByID(denied));
             Assert.Equal(string.Empty, Lexmark("printQueue", "userName", user.UserName));
