@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using PrintControl.BO;
 using PrintControl.Business;
 using PrintControl.Common;
+using PrintControl.Dal;
 using PrintControl.Entity;
 using Xunit;
 
@@ -459,6 +460,19 @@ namespace PrintControl.Tests
             Assert.Equal(new object[] { "C", device.PrinterID, 6m, 2m, 3, "C", "D" }, new object[] { log.LogType, log.PrinterID, log.TotalPages, log.Copies, log.ColorPages, log.Color, log.Duplex });
             UsersEntity after = UsersBLL.GetUserByID(user.UserID);
             Assert.Equal(new[] { 1m, 6m }, new[] { after.TotalJobs, after.TotalPages });
+
+            // At a printer that prices by paper area, an A3 colour page costs 297 x 420 / 10000 = 12.474.
+            PrintersEntity areaPriced = Rows.NewPrinter("s17_area");
+            areaPriced.PrinterIP = "127.0.3." + new Random().Next(2, 250);
+            areaPriced.ConfigID = ConfigsBLL.InsertConfig(new ConfigsEntity
+            {
+                ConfigName = Rows.Unique("s17_fee"), ConfigType = "P", IsTemplate = "N", ConfigDesc = string.Empty,
+                AddBy = string.Empty, AddDttm = DateTime.Now, AddIP = string.Empty
+            });
+            new CommonDal().InsertEntity(new ConfigFeeEntity { ConfigID = areaPriced.ConfigID, SimpMode = "A", AdvMode = "N", ColorDefault = 1m });
+            PrintersBLL.SavePrinterOnlyInDB(areaPriced);
+            Assert.Equal("true", LexmarkFrom(areaPriced.PrinterIP, "insert", "userName", user.UserName, "pages", "2", "copies", "1", "duplex", "S", "orientation", "P", "paperSize", "A3", "color", "C"));
+            Assert.Equal(12.474m, PrintLogsBLL.GetPrintLogs(DateTime.Today, DateTime.Now.AddMinutes(1)).Single(l => l.PrinterID == areaPriced.PrinterID).UnitCost);
         }
 
         /// <summary>
@@ -478,13 +492,22 @@ namespace PrintControl.Tests
         /// </summary>
         private static string Lexmark(string action, params string[] fields)
         {
+            return LexmarkFrom(null, action, fields);
+        }
+
+        /// <summary>
+        /// Lexmark as sent by the device at <paramref name="deviceIp"/> (X-Forwarded-For).
+        /// </summary>
+        private static string LexmarkFrom(string deviceIp, string action, params string[] fields)
+        {
             var form = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("action", action) };
             for (int i = 0; i < fields.Length; i += 2)
             {
                 string value = fields[i] == "JOBIDS" ? fields[i + 1] : Convert.ToBase64String(Encoding.UTF8.GetBytes(fields[i + 1]));
                 form.Add(new KeyValuePair<string, string>(fields[i], value));
             }
-            return Encoding.UTF8.GetString(Convert.FromBase64String(Calls.PostForm("LexmarkSDK/Service.aspx", form)));
+            var headers = deviceIp == null ? null : new Dictionary<string, string> { { "X-Forwarded-For", deviceIp } };
+            return Encoding.UTF8.GetString(Convert.FromBase64String(Calls.PostForm("LexmarkSDK/Service.aspx", form, headers)));
         }
 
         /// <summary>
@@ -639,10 +662,10 @@ namespace PrintControl.Tests
         /// <summary>
         /// A form POST (application/x-www-form-urlencoded) of the fields; returns the body.
         /// </summary>
-        public static string PostForm(string path, IEnumerable<KeyValuePair<string, string>> fields)
+        public static string PostForm(string path, IEnumerable<KeyValuePair<string, string>> fields, IDictionary<string, string> headers = null)
         {
             string body = string.Join("&", fields.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value)));
-            KeyValuePair<int, string> answer = Send(path, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body));
+            KeyValuePair<int, string> answer = Send(path, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body), headers);
             Assert.Equal(200, answer.Key);
             return answer.Value;
         }

@@ -247,7 +247,7 @@ namespace PrintControl.Web.LexmarkSDK
             decimal priceColor, priceMono;
             decimal paperUnitCost, scanUnitCost, faxRUnitCost, faxSUnitCost, printGrayUnitCost, printColorUnitCost, copyGrayUnitCost, copyColorUnitCost, scanGrayUnitCost, scanColorUnitCost, duplexDown;
             bool isPercent = false;
-            CostBLL.GetUnitCost(printer, server, "A4",
+            CostBLL.GetUnitCost(printer, server, paperSize,
                                      out priceColor, out priceMono, out paperUnitCost,
                                      out scanUnitCost, out faxRUnitCost, out faxSUnitCost,
                                      out printGrayUnitCost, out printColorUnitCost, out copyGrayUnitCost,
