@@ -40,7 +40,7 @@ namespace PrintControl.Business
                 Groups.Clear();
             }
 
-            // With no selection the report covers all groups with all their subgroups.
+            // With no selection the report covers all groups, each without its subgroups.
             if (selectedGroupIdLst != null && selectedGroupIdLst.Count > 0)
             {
                 foreach (int groupId in selectedGroupIdLst)
@@ -60,7 +60,13 @@ namespace PrintControl.Business
             }
             else
             {
-                Groups = GroupsBLL.GetGroupsWithAllSubGroups();
+                foreach (GroupsEntity groupsEntity in GroupsBLL.GetGroups())
+                {
+                    if (!Groups.ContainsKey(groupsEntity.GroupName))
+                    {
+                        Groups.Add(groupsEntity.GroupName, new List<GroupsEntity>() { groupsEntity });
+                    }
+                }
             }
 
             // The grouping columns match GroupsWithSubGroupsReport, so both group reports produce

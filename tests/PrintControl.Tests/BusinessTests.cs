@@ -203,6 +203,27 @@ namespace PrintControl.Tests
         }
 
         [Fact]
+        public void GroupReportWithoutSubgroupsOfAllGroupsCountsEachUserInTheirOwnGroupOnly()
+        {
+            ServersEntity server = NewServer();
+            PrintersEntity printer = NewPrinter(server, 0);
+            GroupsEntity parent = NewGroup("N", "N", "N");
+            GroupsEntity child = NewGroup("N", "N", "N");
+            child.Uda01 = parent.GroupID.ToString();
+            Dal.SaveEntity(child);
+            UsersEntity user = NewUser(child, "N", "N", "N");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            string desc;
+            Assert.Equal("WP", Check(NewJob(server, printer, user), out desc));
+
+            List<string> logtypes;
+            List<SummaryTypeGrouped> rows = ReportBLL.GetTypedSummary(start, DateTime.Now.AddMinutes(1), "GroupWithOutSubGroup", "page",
+                new List<string> { "P" }, false, string.Empty, out logtypes, string.Empty);
+            Assert.Equal(5m, rows.Single(r => r.MainName == child.GroupName && r.SubName == user.UserName).Total);
+            Assert.DoesNotContain(rows, r => r.MainName == parent.GroupName);
+        }
+
+        [Fact]
         public void RightsOfTheAdminsRolesGiveViewAndEdit()
         {
             ServersEntity server = NewServer();
