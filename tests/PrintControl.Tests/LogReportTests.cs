@@ -573,6 +573,8 @@ namespace PrintControl.Tests
 
             SitePage page = client.PostBack(client.Get("Report/UserSumOld.aspx"), "btnSubmit", Window(d));
             List<List<string>> file = TableRows(client.PostBack(page, "btnExport").Html);
+            // The export is of the last query, whatever data type the box shows since.
+            Assert.Equal(file, TableRows(client.PostBack(page, "btnExport", new Dictionary<string, string> { { "ddlDataType", "summary" } }).Html));
             List<string> a1 = file.Single(r => r.Contains(d.A1.UserName));
             // Print: mono A3, A4, other, color A3, A4, other; then copy; the total last.
             Assert.Equal(new[] { "0", "3", "0", "2", "0", "0" }, a1.Skip(2).Take(6).Select(Whole).ToArray());
@@ -609,6 +611,7 @@ namespace PrintControl.Tests
                 Assert.Equal("/Report/DepartSummary.aspx", page.Path);
                 page = client.PostBack(page, "btnSubmit", Window(d));
                 string users = client.PostBack(page, "btnExport").Html;
+                Assert.Equal(TableRows(users), TableRows(client.PostBack(page, "btnExport", new Dictionary<string, string> { { "ddlDataType", "summary" } }).Html));
                 decimal a1 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A1.UserName)).Last());
                 decimal a2 = decimal.Parse(TableRows(users).Single(r => r.Contains(d.A2.UserName)).Last());
 

@@ -591,7 +591,8 @@ namespace PrintControl.Web.Report
 
         protected void btnExport_Click(object sender, EventArgs e)
         {
-            if (ddlDataType.SelectedValue == "summary")
+            // The export is of the last query, whose data type is kept in the session.
+            if (curDataType == "summary")
             {
                 ExportSummary2();
             }
