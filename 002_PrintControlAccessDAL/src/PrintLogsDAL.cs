@@ -683,6 +683,11 @@ namespace PrintControl.AccessDAL
                 sql = string.Format(cmd2.ToString(), pageSize, sbFilter.ToString().Replace("[SubmitTimeS]=", "[SubmitTime]>=").Replace("[SubmitTimeE]=", "[SubmitTime]<=")
                     , (string.IsNullOrEmpty(sortColumn) ? "SubmitTime" : "[" + sortColumn + "]"), (string.Equals(sortDirection, "ASC", StringComparison.OrdinalIgnoreCase) ? "ASC" : "DESC"));
             }
+            else
+            {
+                // The filter stands twice (this page and the rows before it), and OleDb binds by position.
+                paraList.AddRange(paraList.Select(q => new OleDbParameter(q.ParameterName, q.Value)).ToList());
+            }
 
             List<PrintLogsEntity> printLogsEntityList = new List<PrintLogsEntity>();
             using (OleDbConnection conn = new OleDbConnection(OleDbHelper.ConnStr))
