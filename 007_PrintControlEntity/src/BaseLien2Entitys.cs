@@ -1256,32 +1256,32 @@ namespace PrintControl.Entity
 	/// <summary>
 	/// Represents a record of the 'tSerialNumber' table.
 	/// </summary>
-	public class ISerialNumberEntity
+	public interface ISerialNumberEntity
 	{
 		/// <summary>
 		/// 远程序列ID
 		/// </summary>
-		private int SerialID { get; set; }
+		int SerialID { get; set; }
 		
         /// <summary>
         /// 组ID
         /// </summary>
-        private int GroupID { get; set; }
+        int GroupID { get; set; }
 		
         /// <summary>
         /// 年
         /// </summary>
-        private string Years { get; set; }
+        string Years { get; set; }
 		
         /// <summary>
         /// 是否机密
         /// </summary>
-        private int IsSecret { get; set; }
+        int IsSecret { get; set; }
 		
         /// <summary>
         /// 序列号
         /// </summary>
-        private string Num { get; set; }
+        string Num { get; set; }
 	}
 	#endregion
 	#region SerialNumberEntity
