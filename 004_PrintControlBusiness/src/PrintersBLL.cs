@@ -781,8 +781,9 @@ namespace PrintControl.Business
                 }
                 return lstPrinterObjs;
             }
-            catch
+            catch (Exception ex)
             {
+                log.Error("GetPrinters error! ", ex);
                 return null;
             }
         }
