@@ -335,8 +335,8 @@ namespace PrintControl.Web.User
         /// <param name="e"></param>
         protected void btnBatchSetting_Click(object sender, EventArgs e)
         {
-            // Nothing happens when no user is ticked. The list is handed over through a static
-            // member of UserPropBatchSetting before the redirect.
+            // Nothing happens when no user is ticked. The list is handed over through
+            // UserPropBatchSetting.selectIds, which keeps it in this session, before the redirect.
             if (SelectIds == null || SelectIds.Count == 0)
                 return;
 
