@@ -81,19 +81,14 @@ namespace PrintControl.Tests
         {
             ServersEntity server = NewServer();
             PrintersEntity printer = NewPrinter(server, NewFeeConfig("%", 20));
-            UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
-            int quotaConfigID = NewConfig("U");
-            Dal.InsertEntity(new ConfigQuotaEntity { ConfigID = quotaConfigID, QuotaType = "M", QuotaValue = 1, AllowOver = "N", OverType = "", MaxOver = 1 });
-            user.ConfigID = quotaConfigID;
-            user.CurrentQuota = 1;
-            UsersBLL.UpdateUser(user);
+            UsersEntity user = NewUserWithBalance(1);
 
             string desc;
             // The job costs 1.55, the balance is 1.
             Assert.Equal("DEL", Check(NewJob(server, printer, user), out desc));
             Assert.Equal("InsufficientQuota", desc);
 
-            ConfigQuotaEntity quota = ConfigsBLL.GetConfigQuotaByConfigID(quotaConfigID);
+            ConfigQuotaEntity quota = ConfigsBLL.GetConfigQuotaByConfigID(user.ConfigID);
             quota.AllowOver = "Y";
             Dal.SaveEntity(quota);
             Assert.Equal("WP", Check(NewJob(server, printer, user), out desc));
@@ -105,12 +100,7 @@ namespace PrintControl.Tests
         {
             ServersEntity server = NewServer();
             PrintersEntity printer = NewPrinter(server, NewFeeConfig("%", 20));
-            UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
-            int quotaConfigID = NewConfig("U");
-            Dal.InsertEntity(new ConfigQuotaEntity { ConfigID = quotaConfigID, QuotaType = "M", QuotaValue = 2, AllowOver = "N", OverType = "", MaxOver = 1 });
-            user.ConfigID = quotaConfigID;
-            user.CurrentQuota = 2;
-            UsersBLL.UpdateUser(user);
+            UsersEntity user = NewUserWithBalance(2);
 
             // Each job costs 1.55: the balance of 2 pays for one of them, whichever comes first.
             var results = new string[2];
@@ -365,6 +355,19 @@ namespace PrintControl.Tests
             user.IsCardAudit = isCardAudit;
             user.IsFollowMe = isFollowMe;
             user.IsClientAudit = "N";
+            UsersBLL.UpdateUser(user);
+            return user;
+        }
+
+        /// <summary>
+        /// A user of a new group on a monthly quota of the given balance, without overdraft.
+        /// </summary>
+        private static UsersEntity NewUserWithBalance(decimal balance)
+        {
+            UsersEntity user = NewUser(NewGroup("N", "N", "N"), "N", "N", "N");
+            user.ConfigID = NewConfig("U");
+            Dal.InsertEntity(new ConfigQuotaEntity { ConfigID = user.ConfigID, QuotaType = "M", QuotaValue = balance, AllowOver = "N", OverType = "", MaxOver = 1 });
+            user.CurrentQuota = balance;
             UsersBLL.UpdateUser(user);
             return user;
         }
